@@ -1,0 +1,740 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using Core.Mes.Schedule.Comm;
+using Core.Mes.ClientFrameWork;
+using Core.Mes.IBaseInterface;
+using Core.Mes.Gantt.Common;
+using Core.Mes.Gantt.DataProcess;
+
+
+namespace Core.Mes.Client.Plan
+{
+	public partial class frmCoreGantt: frmBase
+	{
+		/// <summary>
+		/// Left press: outside the message area, this starts a drag rectangle in drawing mode, or
+		/// hit-tests a bar and updates the selection lists. Any exception is swallowed so the form
+		/// stays usable.
+		/// </summary>
+		private void OnLeftMouseDown(object sender, MouseEventArgs e)
+		{
+			try
+			{
+				ptFocus.X = e.X;
+				ptFocus.Y = e.Y;
+				blTimeMove = false;
+				// Presses inside the message list are left to it, and the Gantt state is not
+				// touched.
+				if (!_RectCalcMgt.m_rectMessage.Contains(ptFocus))
+				{
+					bMouseDown = true;
+					switch (m_enMM)
+					{
+						case MOUSE_MODE.MM_DRAWING:
+							ptStart = new Point(ptFocus.X, ptFocus.Y);
+							DrawingRect = new Rectangle(ptFocus.X, ptFocus.Y, 10, 10);
+							if (blDraw)
+							{
+								TrackerImage = (Bitmap)_imgeDrawFrt.Clone();
+							}
+							else
+							{
+								TrackerImage = (Bitmap)_imgeDrawBck.Clone();
+							}
+							break;
+						case MOUSE_MODE.MM_NONE:
+						case MOUSE_MODE.MM_OBJ_SELECTED:
+							// When a bar is already selected and the cursor shows a resize arrow,
+							// the press starts a resize, so the selection is kept unchanged.
+							if (m_enMM == MOUSE_MODE.MM_OBJ_SELECTED && (this.Cursor == Cursors.SizeNS || this.Cursor == Cursors.SizeWE))
+							{
+								return;
+							}
+							ptStart = new Point(ptFocus.X, ptFocus.Y);
+							SelectedNode = new RectSelected(new Rectangle(0, 0, 0, 0));
+							if (FindSelectedRect(new Point(ptFocus.X, ptFocus.Y), ref SelectedNode))
+							{
+								if (bMutiSelectAllow)
+								{
+									if (m_rectType == RECTSEL_TYPE.TASK)
+									{
+										// With multi-select, ids that start with "A" go to the Ipp
+										// list and all other task ids go to the stove list. In
+										// single-select mode, "P" ids are also routed to the Ipp
+										// list.
+										if (!(SelectedNode.strID.Substring(0, 1) == "A"))
+										{
+											AddNewSelectStovePlanInf(SelectedNode.strID);
+										}
+										else
+										{
+											AddNewSelectIppInf(SelectedNode.strID);
+										}
+									}
+									if (m_rectType == RECTSEL_TYPE.PLAN)
+									{
+										AddNewSelectMakingBillInf(SelectedNode.strID);
+									}
+									if (m_rectType == RECTSEL_TYPE.FIX)
+									{
+										AddNewSelectFixInf(SelectedNode.strID);
+									}
+								}
+								else
+								{
+									if (m_rectType == RECTSEL_TYPE.TASK)
+									{
+										// Single-select clears only the list of the hit type
+										// before adding. The other lists keep their entries.
+										if (SelectedNode.strID.Substring(0, 1) == "A" || SelectedNode.strID.Substring(0, 1) == "P")
+										{
+											m_SelectIppList.Clear();
+											AddNewSelectIppInf(SelectedNode.strID);
+										}
+										else
+										{
+											m_SelectStoveList.Clear();
+											AddNewSelectStovePlanInf(SelectedNode.strID);
+										}
+									}
+									else if (m_rectType == RECTSEL_TYPE.PLAN)
+									{
+										m_SelectMakingBillList.Clear();
+										AddNewSelectMakingBillInf(SelectedNode.strID);
+									}
+									else if (m_rectType == RECTSEL_TYPE.FIX)
+									{
+										m_SelectFixList.Clear();
+										AddNewSelectFixInf(SelectedNode.strID);
+									}
+								}
+								RectTracker rectTracker = new RectTracker();
+								if (_LgRouteMgt != null && _EqtsMgt != null && SelectedNode != null)
+									_LgRouteMgt.NotifyCreatePath(SelectedNode.strPlanID, SelectedNode.strTaskID);
+								if (blDraw)
+								{
+									TrackerImage = (Bitmap)_imgeDrawFrt.Clone();
+								}
+								else
+								{
+									TrackerImage = (Bitmap)_imgeDrawBck.Clone();
+								}
+								// The route overlay is drawn under the selection ghost and
+								// trackers, so those marks stay on top.
+								_LgRouteMgt.Draw((Bitmap)TrackerImage);
+								rectTracker.DrawSelectionGhostRect(SelectedNode.rc, (Bitmap)TrackerImage);
+								rectTracker.DrawSelectionTrackers(SelectedNode.rc, (Bitmap)TrackerImage);
+								DrawImgOnForm(TrackerImage);
+								m_enMM = MOUSE_MODE.MM_OBJ_SELECTED;
+								this.Cursor = Cursors.Hand;
+							}
+							else
+							{
+								// A click on empty space drops the route overlay and redraws the
+								// plain buffer without selection marks.
+								_LgRouteMgt.Dispose();
+								if (blDraw)
+									DrawImgOnForm(_imgeDrawFrt);
+								else
+									DrawImgOnForm(_imgeDrawBck);
+								m_enMM = MOUSE_MODE.MM_NONE;
+							}
+							break;
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		/// <summary>
+		/// Toggles an id in the making-bill selection. A second click on a selected id removes it.
+		/// Null entries are skipped.
+		/// </summary>
+		private void AddNewSelectMakingBillInf(string Process)
+		{
+			bool isFound = false;
+			int itemNum = m_SelectMakingBillList.Count;
+			for (int i = 0; i < itemNum; i++)
+			{
+				string tmpString = (string)m_SelectMakingBillList[i];
+				if ((object)tmpString == null)
+				{
+					continue;
+				}
+				if (tmpString.CompareTo(Process) == 0)
+				{
+					isFound = true;
+					m_SelectMakingBillList.RemoveAt(i);
+					return;
+				}
+			}
+			if (!isFound)
+			{
+				m_SelectMakingBillList.Add(Process);
+			}
+		}
+
+		private void AddNewSelectFixInf(string Process)
+		{
+			bool isFound = false;
+			int itemNum = m_SelectFixList.Count;
+			for (int i = 0; i < itemNum; i++)
+			{
+				string tmpString = (string)m_SelectFixList[i];
+				if ((object)tmpString == null)
+				{
+					continue;
+				}
+				if (tmpString.CompareTo(Process) == 0)
+				{
+					isFound = true;
+					m_SelectFixList.RemoveAt(i);
+					return;
+				}
+			}
+			if (!isFound)
+			{
+				m_SelectFixList.Add(Process);
+			}
+		}
+
+		/// <summary>
+		/// Unlike the other selectors, this only adds an id when it is absent. It never removes
+		/// one, so clicking again does not deselect.
+		/// </summary>
+		private void AddNewSelectIppInf(string Process)
+		{
+			bool isFound = false;
+			int itemNum = m_SelectIppList.Count;
+			for (int i = 0; i < itemNum; i++)
+			{
+				string tmpString = (string)m_SelectIppList[i];
+				if (tmpString.CompareTo(Process) == 0)
+				{
+					isFound = true;
+				}
+			}
+			if (!isFound)
+			{
+				m_SelectIppList.Add(Process);
+			}
+		}
+
+		/// <summary>
+		/// Before toggling a stove id, the making-bill selection is cut down to its first entry.
+		/// For example, a list of 3 ends with 1, and a list of 0 or 1 is left as it is.
+		/// </summary>
+		private void AddNewSelectStovePlanInf(string Process)
+		{
+			if (m_SelectMakingBillList.Count > 1)
+			{
+				int j = 1;
+				while (j < m_SelectMakingBillList.Count)
+				{
+					m_SelectMakingBillList.RemoveAt(j);
+				}
+			}
+			bool isFound = false;
+			int itemNum = m_SelectStoveList.Count;
+			for (int i = 0; i < itemNum; i++)
+			{
+				string tmpString = (string)m_SelectStoveList[i];
+				if (tmpString.CompareTo(Process) == 0)
+				{
+					isFound = true;
+					m_SelectStoveList.RemoveAt(i);
+					return;
+				}
+			}
+			if (!isFound)
+			{
+				m_SelectStoveList.Add(Process);
+			}
+		}
+
+		/// <summary>
+		/// Hit-tests the main chart area. FindRect codes 1, 2 and 3 map to plan, task and fix, and
+		/// anything else counts as no hit. On a hit, the result is copied into both SelectedNode
+		/// and n.
+		/// </summary>
+		private bool FindSelectedRect(Point pt, ref RectSelected n)
+		{
+			Rectangle rectMain = _RectCalcMgt.m_rectMain;
+			if (rectMain.Contains(pt))
+			{
+				RectSelected rectSelected = new RectSelected(new Rectangle(0, 0, 0, 0));
+				int num;
+				// objLock serialises this access to _EqtsMgt with the UpdateRect and detail calls
+				// on mouse-up.
+				lock (objLock)
+				{
+					num = _EqtsMgt.FindRect(pt, ref rectSelected);
+				}
+				if (num == 1)
+					m_rectType = RECTSEL_TYPE.PLAN;
+				else if (num == 2)
+					m_rectType = RECTSEL_TYPE.TASK;
+				else if (num == 3)
+					m_rectType = RECTSEL_TYPE.FIX;
+				else
+					m_rectType = RECTSEL_TYPE.NONE;
+				if (!(m_rectType == RECTSEL_TYPE.NONE))
+				{
+					SelectedNode.rc = n.rc = rectSelected.rc;
+					SelectedNode.strID = n.strID = rectSelected.strID;
+					SelectedNode.strTaskID = n.strTaskID = rectSelected.strTaskID;
+					SelectedNode.strPlanID = n.strPlanID = rectSelected.strPlanID;
+					SelectedNode.ColorPlan = n.ColorPlan = rectSelected.ColorPlan;
+					SelectedNode.ColorTask = n.ColorTask = rectSelected.ColorTask;
+					return true;
+				}
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Releasing over the message area returns before bMouseDown is cleared and before any
+		/// drawing mode ends, so that state stays as it was.
+		/// </summary>
+		private void OnLeftMouseUp(object sender, MouseEventArgs e)
+		{
+			if (_RectCalcMgt.m_rectMessage.Contains(e.X, e.Y))
+			{
+				return;
+			}
+			// At the end of a drag-draw, the tracker bitmap becomes the new back buffer. The old
+			// back image is disposed first, and TrackerImage and _imgeDrawBck then refer to the
+			// same bitmap.
+			if (m_enMM == MOUSE_MODE.MM_DRAWING)
+			{
+				_imgeDrawBck.Dispose();
+				_imgeDrawBck = TrackerImage;
+				this.Cursor = Cursors.Default;
+			}
+			else if (m_enMM == MOUSE_MODE.MM_OBJ_SELECTED)
+			{
+				// A selected bar is only re-laid out, saved and converted when a drag has set
+				// bShouldRePaint. A plain click on a bar skips all of that.
+				if (bShouldRePaint)
+				{
+					this.RePaintForm();
+					RectTracker rectTracker = new RectTracker();
+					// The tracker image is rebuilt from a fresh clone of the current buffer, so
+					// ghost and tracker marks from the previous position are not kept.
+					TrackerImage.Dispose();
+					if (blDraw)
+					{
+						TrackerImage = (Bitmap)_imgeDrawFrt.Clone();
+					}
+					else
+					{
+						TrackerImage = (Bitmap)_imgeDrawBck.Clone();
+					}
+					rectTracker.DrawSelectionGhostRect(SelectedNode.rc, (Bitmap)TrackerImage);
+					rectTracker.DrawSelectionTrackers(SelectedNode.rc, (Bitmap)TrackerImage);
+					DrawImgOnForm(TrackerImage);
+					bShouldRePaint = false;
+					int num = 0;
+					// The numeric code here differs from the one returned by _EqtsMgt.FindRect:
+					// task is 1, plan is 2 and fix is 3. UpdateRect, SaveUIPictureChange and
+					// ShowDetailMessage all receive this mapping.
+					if (m_rectType == RECTSEL_TYPE.TASK)
+						num = 1;
+					else if (m_rectType == RECTSEL_TYPE.PLAN)
+						num = 2;
+					else if (m_rectType == RECTSEL_TYPE.FIX)
+						num = 3;
+					// In schedule mode the dragged bar is taken out of its multi-select list, so
+					// UpdateRect gets it only through SelectedNode. The time scale is recalculated
+					// whatever UpdateRect returns.
+					if (m_bScheduleState)
+					{
+						lock (objLock)
+						{
+							if (num == 1)
+							{
+								// Task bars use the stove list, and every other type uses the
+								// making-bill list.
+								this.ExcludeRect(SelectedNode.strID, ref m_SelectStoveList);
+								if (_EqtsMgt.UpdateRect(ref m_SelectStoveList, ref m_SelectIppList, ref m_SelectMakingBillList, bMutiMoveAllow, num, ref SelectedNode))
+								{
+									_EqtsMgt.CalculateTimeScale();
+								}
+								else
+								{
+									_EqtsMgt.CalculateTimeScale();
+								}
+							}
+							else
+							{
+								this.ExcludeRect(SelectedNode.strID, ref m_SelectMakingBillList);
+								if (_EqtsMgt.UpdateRect(ref m_SelectStoveList, ref m_SelectIppList, ref m_SelectMakingBillList, bMutiMoveAllow, num, ref SelectedNode))
+								{
+									_EqtsMgt.CalculateTimeScale();
+								}
+								else
+								{
+									_EqtsMgt.CalculateTimeScale();
+								}
+							}
+						}
+					}
+					else
+					{
+						int num2 = 0;
+						lock (objLock)
+						{
+							_EqtsMgt.GetSelectBarDetail(ref SelectedNode, ref num2);
+						}
+					}
+					if (_LgRouteMgt != null && SelectedNode != null)
+						_LgRouteMgt.NotifyCreatePath(SelectedNode.strPlanID, SelectedNode.strTaskID);
+					this.RePaintForm();
+					this.SaveUpdateInfoToDB();
+					// With multi-move allowed, the other selected bars are converted first, and
+					// then the dragged bar is converted on its own.
+					if (m_bScheduleState)
+					{
+						if (bMutiMoveAllow)
+						{
+							PictureConvert.SaveUIPictureChange(ref PlanScheduleManager, num, ref _EqtsMgt, ref m_SelectStoveList,
+								ref m_SelectMakingBillList);
+						}
+						PictureConvert.SaveUIPictureChange(ref PlanScheduleManager, num, ref _EqtsMgt, ref SelectedNode);
+					}
+					else if (m_bHarmonize)
+					{
+						m_bNeedSaveDataToDB = true;
+					}
+				}
+			}
+			bMouseDown = false;
+			if (m_enMM == MOUSE_MODE.MM_DRAWING)
+				m_enMM = MOUSE_MODE.MM_NONE;
+			// This uses ptFocus, the mouse-down point, rather than the release point. The details
+			// shown therefore follow the bar that was pressed.
+			if (_RectCalcMgt.m_rectMain.Contains(ptFocus.X, ptFocus.Y))
+			{
+				if (m_bScheduleState)
+				{
+					this.ShowDetailMessage(ref SelectedNode, ref PlanScheduleManager);
+				}
+				else if (m_bHarmonize)
+				{
+					this.ShowDetailMessage(ref SelectedNode, ref PlanScheduleManager);
+				}
+				else
+				{
+					this.ShowDetailMessage(ref SelectedNode, ref PlanRealDataInfManager);
+				}
+			}
+		}
+
+		private void ExcludeRect(string strSelRectID, ref ArrayList SelList)
+		{
+			SelList.Remove(strSelRectID);
+		}
+
+		/// <summary>
+		/// Builds the planned start, end and duration text for the process step named by the id's
+		/// first letter. An unknown letter or a null code returns only the prefix.
+		/// </summary>
+		private string getPlanTime(ref PlanOfVStove vStove, string strCode)
+		{
+			string text = " 选中任务计划的时间-开始：";
+			int num = 0;
+			TimeSpan timeSpan;
+			string text2;
+			if ((text2 = strCode) != null)
+			{
+				if (text2 == "C")
+				{
+					text += vStove.planSteelFurnace.PLAN_BOF_STR_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_BOF_STR_TIME.Minute.ToString("00");
+					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_BOF_END_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_BOF_END_TIME.Minute.ToString("00");
+					timeSpan = vStove.planSteelFurnace.PLAN_BOF_END_TIME - vStove.planSteelFurnace.PLAN_BOF_STR_TIME;
+					// Duration is in whole minutes, rounded by Convert.ToInt32. For example, 08:00
+					// to 08:45:40 gives 46.
+					num = Convert.ToInt32(timeSpan.TotalMinutes);
+					text += " 时长：";
+					text += num.ToString();
+				}
+				else if (text2 == "D")
+				{
+					text += vStove.planSteelFurnace.PLAN_AR_STR_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_AR_STR_TIME.Minute.ToString("00");
+					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_AR_END_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_AR_END_TIME.Minute.ToString("00");
+					timeSpan = vStove.planSteelFurnace.PLAN_AR_END_TIME - vStove.planSteelFurnace.PLAN_AR_STR_TIME;
+					num = Convert.ToInt32(timeSpan.TotalMinutes);
+					text += " 时长：";
+					text += num.ToString();
+				}
+				else if (text2 == "E")
+				{
+					text += vStove.planSteelFurnace.PLAN_LF_STR_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_LF_STR_TIME.Minute.ToString("00");
+					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_LF_END_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_LF_END_TIME.Minute.ToString("00");
+					timeSpan = vStove.planSteelFurnace.PLAN_LF_END_TIME - vStove.planSteelFurnace.PLAN_LF_STR_TIME;
+					num = Convert.ToInt32(timeSpan.TotalMinutes);
+					text += " 时长：";
+					text += num.ToString();
+				}
+				else if (text2 == "F")
+				{
+					text += vStove.planSteelFurnace.PLAN_RH_STR_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_RH_STR_TIME.Minute.ToString("00");
+					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_RH_ENT_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_RH_ENT_TIME.Minute.ToString("00");
+					timeSpan = vStove.planSteelFurnace.PLAN_RH_ENT_TIME - vStove.planSteelFurnace.PLAN_RH_STR_TIME;
+					num = Convert.ToInt32(timeSpan.TotalMinutes);
+					text += " 时长：";
+					text += num.ToString();
+				}
+				else if (text2 == "G")
+				{
+					text += vStove.planSteelFurnace.PLAN_CCM_STR_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_CCM_STR_TIME.Minute.ToString("00");
+					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_CCM_END_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_CCM_END_TIME.Minute.ToString("00");
+					timeSpan = vStove.planSteelFurnace.PLAN_CCM_END_TIME - vStove.planSteelFurnace.PLAN_CCM_STR_TIME;
+					num = Convert.ToInt32(timeSpan.TotalMinutes);
+					text += " 时长：";
+					text += num.ToString();
+				}
+				else if (text2 == "V")
+				{
+					text += vStove.planSteelFurnace.PLAN_VDM_STR_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_VDM_STR_TIME.Minute.ToString("00");
+					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_VDM_END_TIME.Hour.ToString("00");
+					text = text + ":" + vStove.planSteelFurnace.PLAN_VDM_END_TIME.Minute.ToString("00");
+					timeSpan = vStove.planSteelFurnace.PLAN_VDM_END_TIME - vStove.planSteelFurnace.PLAN_VDM_STR_TIME;
+					num = Convert.ToInt32(timeSpan.TotalMinutes);
+					text += " 时长：";
+					text += num.ToString();
+				}
+			}
+			return text;
+		}
+
+		private void ShowDetailMessage(ref RectSelected selectedNode, ref PlanOfManage mgr)
+		{
+			int num = 0;
+			if (m_rectType == RECTSEL_TYPE.TASK)
+				num = 1;
+			else if (m_rectType == RECTSEL_TYPE.PLAN)
+				num = 2;
+			else if (m_rectType == RECTSEL_TYPE.FIX)
+				num = 3;
+			if (num == 1)
+			{
+				string text = "";
+				if ((object)SelectedNode.strPlanID == null)
+				{
+					return;
+				}
+				PlanOfVStove planOfVStove = mgr.StoveVList[SelectedNode.strPlanID];
+				string text2 = "";
+				string text3 = "";
+				if (planOfVStove != null)
+				{
+					// CAST_SEQ is padded to two digits, so "3" is shown as "03".
+					text = text + " 浇注顺序：" + planOfVStove.planSteelFurnace.CAST_SEQ.PadLeft(2, '0') + "； 目标牌号：" + this.dataRead.GetSteelName(planOfVStove.planSteelFurnace.AIM_GRADE_CODE);
+					text += "；目标钢量：";
+					text = text + planOfVStove.planSteelFurnace.AIM_STEEL_QTY.ToString() + " 吨";
+					text2 = planOfVStove.planSteelFurnace.CAST_NO;
+					text3 = this.getPlanTime(ref planOfVStove, selectedNode.strID.Substring(0, 1));
+				}
+				PlanOfStoveFactDetail planOfStoveFactDetail = null;
+				// Ids that start with "V" have no fact-detail lookup.
+				if (!(selectedNode.strID.Substring(0, 1) == "V"))
+				{
+					planOfStoveFactDetail = mgr.StoveDetailList[selectedNode.strID];
+				}
+				if (planOfStoveFactDetail != null)
+				{
+					int num2 = (int)planOfStoveFactDetail.heatRecord.FACTTIMEUSED;
+					// The actual end time is the start plus FACTTIMEUSED in whole minutes. The
+					// fractional part is dropped by the int cast, so 12.9 becomes 12 minutes.
+					DateTime dateTime = planOfStoveFactDetail.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, num2, 0, 0);
+					text = text + "     选中任务的时间-开始：" + planOfStoveFactDetail.heatRecord.FACTSTARTTIME.Hour.ToString("00");
+					text = text + ":" + planOfStoveFactDetail.heatRecord.FACTSTARTTIME.Minute.ToString("00");
+					text = text + " 结束：" + dateTime.Hour.ToString("00");
+					text = text + ":" + dateTime.Minute.ToString("00");
+					text = text + " 时长：" + num2.ToString();
+				}
+				this.listHelp.AddMessage("详细信息", "浇次号：" + text2 + "，炉号：" + SelectedNode.strTaskID + "，虚拟炉号:" + SelectedNode.strPlanID + text3, text, "详细信息");
+			}
+			else if (num == 2)
+			{
+				string text = "";
+				PlanOFCast planOfCast = mgr.CastList[SelectedNode.strPlanID];
+				if (planOfCast != null)
+				{
+					text = "铸机号：" + planOfCast.planCast.CAST_ID + " ，计划浇注炉数：" + planOfCast.planCast.HEAT_NUM + " ，计划浇注重量：" + planOfCast.planCast.WEIGHT;
+					text += "，浇次描述：";
+					text = text + planOfCast.planCast.REMARK.ToString() + " ";
+				}
+				this.listHelp.AddMessage("详细信息", "浇次号：" + SelectedNode.strPlanID, text, "详细信息");
+			}
+			else if (num == 3)
+			{
+				string text = "";
+				PlanOfFix planOfFix = mgr.FixList[SelectedNode.strID];
+				if (planOfFix != null)
+				{
+					text = planOfFix.fixPlan.DEVICENAME;
+					text = text + "     维修开始时间:" + planOfFix.fixPlan.EXEBEGINTIME.Hour.ToString("00");
+					text = text + ":" + planOfFix.fixPlan.EXEBEGINTIME.Minute.ToString("00");
+					text = text + "     维修结束时间:" + planOfFix.fixPlan.EXECLOSETIME.Hour.ToString("00");
+					text = text + ":" + planOfFix.fixPlan.EXECLOSETIME.Minute.ToString("00");
+				}
+				this.listHelp.AddMessage("详细信息", "维修计划编号:" + SelectedNode.strID, "维修设备：" + text, "详细信息");
+			}
+		}
+
+		/// <summary>
+		/// The command id is the client IP followed by a second-resolution timestamp. Two calls
+		/// within the same second on one host return the same id.
+		/// </summary>
+		private string GetNewCommandId()
+		{
+			string iPAddress = DataReadServer.getIPAddress();
+			string str = DateTime.Now.ToString("yyyyMMddHHmmss");
+			return string.Format("{0}{1}", iPAddress, str);
+		}
+
+		/// <summary>
+		/// Clears every value field and sets the fixed command type and object descriptors used for
+		/// schedule moves. FLT_VALUE uses -1 and DTT_VALUE uses MinValue as their empty values.
+		/// </summary>
+		private void CommandReset()
+		{
+			this.commandTransObj.OBJECTPOS = "";
+			this.commandTransObj.STR_VALUE = "";
+			this.commandTransObj.OBJECTID = "";
+			this.commandTransObj.DTT_VALUE = DateTime.MinValue;
+			this.commandTransObj.OBJECTLINKTABLE = "";
+			this.commandTransObj.OBJECTLINKKEY1 = "";
+			this.commandTransObj.OBJECTLINKKEY2 = "";
+			this.commandTransObj.BOL_VALUE = "";
+			this.commandTransObj.FLT_VALUE = -1m;
+			this.commandTransObj.COMMANDTYPE = "SCHEDULE_MOVE";
+			this.commandTransObj.OBJECTTYPE = "MOLSTL";
+			this.commandTransObj.OBJECTNAME = "MOLSTL";
+			this.commandTransObj.VALUETYPE = "STRTYPE";
+		}
+
+		/// <summary>
+		/// Builds the device code and a position suffix. For example, "1#转炉" with hit index 1 gives
+		/// "BOF01_DEVICE". A name missing from the table yields only the suffix, such as "_IDLE".
+		/// </summary>
+		private string GetDeviceCode(string strDeviceName, int nHitIndex)
+		{
+			string text = "";
+			string result = "";
+			if (nHitIndex == 1)
+			{
+				if (strDeviceName.Contains("转炉"))
+				{
+					text = "_DEVICE";
+				}
+				else
+				{
+					text = "_FRONT";
+				}
+			}
+			else if (nHitIndex == 2)
+			{
+				text = "_DEVICE";
+			}
+			else
+			{
+				// For hit indexes other than 1 and 2, converter and refining devices get "_BACK",
+				// while other devices get "_DEVICE". Index 0 always gives "_IDLE".
+				if (strDeviceName.Contains("转炉") || strDeviceName.Contains("精炼") || strDeviceName.Contains("RH") ||
+				    strDeviceName.Contains("VD"))
+				{
+					if (nHitIndex == 0)
+					{
+						text = "_IDLE";
+					}
+					else
+					{
+						text = "_BACK";
+					}
+				}
+				else if (nHitIndex == 0)
+				{
+					text = "_IDLE";
+				}
+				else
+				{
+					text = "_DEVICE";
+				}
+			}
+			string text2 = strDeviceName;
+			switch (text2)
+			{
+				case "1#铁水":
+					result = "HMP01";
+					break;
+				case "2#铁水":
+					result = "HMP02";
+					break;
+				case "1#转炉":
+					result = "BOF01";
+					break;
+				case "2#转炉":
+					result = "BOF02";
+					break;
+				case "3#转炉":
+					result = "BOF03";
+					break;
+				case "1#氩站":
+					result = "CAS01";
+					break;
+				case "2#氩站":
+					result = "CAS02";
+					break;
+				case "3#氩站":
+					result = "CAS03";
+					break;
+				case "1#精炼":
+					result = "LFS01";
+					break;
+				case "2#精炼":
+					result = "LFS02";
+					break;
+				case "3#精炼":
+					result = "LFS03";
+					break;
+				case "1#RH炉":
+					result = "RHS01";
+					break;
+				case "1#VD炉":
+					result = "VDS01";
+					break;
+				case "1#铸机":
+					result = "CCM01";
+					break;
+				case "2#铸机":
+					result = "CCM02";
+					break;
+				case "3#铸机":
+					result = "CCM03";
+					break;
+				case "4#铸机":
+					result = "CCM04";
+					break;
+			}
+			return result + text;
+		}
+	}
+}
