@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using Core.Mes.DataInterface;
 using Core.Mes.Gantt.DataProcess;
 using Core.Mes.Client.PlanDraw;
 

@@ -7,15 +7,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using Core.Mes.Gantt.Common;
-using Core.Mes.Gantt.DataProcess.Comm;
-using Core.Mes.Gantt.Data;
-using Core.Mes.Gantt.Data.BaseForm;
 using Core.Mes.Gantt.DataProcess;
-using Core.Mes.Gantt.DataProcess.PanData;
-using Core.Mes.Gantt.DataProcess.Common;
-using Core.Mes.Gantt.DataProcess.ScheDuleData;
-using Core.Mes.Gantt.DataProcess.Procinfo;
-using Core.Mes.Gantt.Render;
 
 
 using Core.Mes.IBaseInterface;

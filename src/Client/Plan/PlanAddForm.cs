@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using Core.LgMes.Client.LgGlobalMap;
 using Core.Mes.Gantt.Common;
 using Core.Mes.Gantt.DataProcess;
 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using Core.Mes.Client.Schedule.PlanGantt;
-using Core.Mes.Client.Schedule;
 
 
 namespace Core.Mes.Client.Plan

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Core.Mes.Client.Schedule.PlanGantt;
 
 namespace Core.Mes.Client.Plan
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using CoreFS.CA06;
 using Core.Mes.IBaseInterface;
 using Core.Mes.Gantt.DataProcess;
-using Core.Mes.Gantt.BasePage;
 
 namespace Core.Mes.Client.Plan
 {

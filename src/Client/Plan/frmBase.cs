@@ -5,7 +5,6 @@ using CoreFS.CA06;
 using Core.Mes.Gantt.Common;
 using Core.Mes.ClientFrameWork;
 using Core.Mes.Gantt.DataProcess;
-using Core.Mes.Ant;
 
 namespace Core.Mes.Client.Plan
 {

@@ -8,13 +8,7 @@ using System.Windows.Forms;
 
 using CoreFS.CA06;
 using System.Drawing.Design;
-using Trans.Comm;
-using Core.Mes.Plan;
 using Core.Mes.Gantt.Common;
-using Core.Mes.Gantt.Common.Web;
-using Core.Mes.Gantt.Common.SQLServer;
-using Core.Mes.Gantt.Common.OleDb;
-using Core.Mes.CaDI.Predicate;
 #region 调度程序入口
 namespace Core.Mes.Client.Plan
 {

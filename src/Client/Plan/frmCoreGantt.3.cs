@@ -2,21 +2,12 @@ using System;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
-using mes.client;
-using Core.Mes.Client.Lib;
-using base_button;
-using Core.Assembly.PlugIns;
 using Core.Mes;
-using Core.Mes.Client.Lib.PlanXmlFile;
-using Core.Mes.Client.Lib.Gantt;
-using PlusForWeb;
-using Core.Mes.Gantt.DataAccess;
 using Core.Mes.Gantt;
 using Core.Mes.Gantt.Common;
 using Core.LgMes.Client.lgGlobalMap;
 using Core.Mes.Gantt.DataProcess;
 using Core.Mes.Schedule.Comm;
-using Core.Mes.Gantt.Draw.Basic;
 
 namespace Core.Mes.Client.Plan
 {

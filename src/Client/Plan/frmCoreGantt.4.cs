@@ -3,12 +3,8 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 
 using Core.Mes.IBaseInterface;
-using Core.Mes.Gantt.Enum;
 using Core.Mes.Gantt.Common;
 using Core.Mes.Gantt.DataProcess;
-using Core.Mes.Plan;
-using Core.Mes.Plan.Enum;
-using Core.Mes.ND.Common;
 using Core.Mes.ClientFrameWork;
 
 using Core.Mes.Schedule.Comm;

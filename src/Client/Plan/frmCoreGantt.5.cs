@@ -1,10 +1,6 @@
 using System; 
 using System.Collections.Generic;
-using Core.Bos.PlanStucture; 
 using System.Windows.Forms ; 
-using COMM;
-using ITC.I2.MESComm.DAL.dao;
-using Core.Mes.Plan;
 
 namespace Core.Mes.Client.Plan
 {

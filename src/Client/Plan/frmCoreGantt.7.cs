@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Threading;
 using System.Data.SqlClient;
 using Core.Mes.Gantt.Common;
-using Core.Mes.Gantt.PlanModel ;
 using Core.Mes.Gantt.DataProcess;
 using System.Diagnostics;
 

@@ -11,7 +11,6 @@ using System.Threading;			 //Thread Class
 using System.Diagnostics;
 using Core.Mes.Gantt.Common;
 using Core.Mes.Gantt.DataProcess;
-using Core.Mes.Gantt.CastDataService;
 using Core.Mes.Schedule.Comm;
 
 namespace Core.Mes.Client.Plan

@@ -3,12 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections;
 using System.Windows.Forms;
-using Core.IxvoZa.Client.lgGlobalMap.Common;
-using Core.Mes.Gantt.APS;
-using Core.Mes.BackAssemblies.SysConst;
-using Core.Mes.BackAssemblies.Reason;
 using CoreFS.CA06;
-using Core.Mes.Schedule.Comm.Logic.AboutBasicInfo;
 
 namespace Core.Mes.Gantt.Common
 {

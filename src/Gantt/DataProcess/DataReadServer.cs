@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Diagnostics;
-using FuncPackNS;
 using Core.Mes.Client.Plan;
 using System.Reflection;
-using Core.App.Common;
 using System.Net;
 
 namespace Core.Mes.Gantt.DataProcess
