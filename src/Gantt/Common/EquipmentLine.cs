@@ -831,9 +831,9 @@ namespace Core.Mes.Gantt.Common
 		}
 
 		 /// <summary>
-		 /// X is minutes from currentTime times pixels per minute, so a heat starting 90 minutes
-		 /// after currentTime at a scale of 4 gets X = 360. Width is duration times scale.
-		 /// nBeginPos is not used here, although the reverse methods subtract it.
+		 /// X is nBeginPos plus minutes from currentTime times pixels per minute, so a heat
+		 /// starting 90 minutes after currentTime at a scale of 4 gets X = nBeginPos + 360, the
+		 /// same as the reverse methods read back. Width is duration times scale.
 		 /// </summary>
 		 public void CacuPosScale(int nBeginPos,DateTime currentTime,int nScaleLength)
 		 {
@@ -843,7 +843,7 @@ namespace Core.Mes.Gantt.Common
 				 foreach(DictionaryEntry de in _ArrTask)
 				 {
 					 ts = ((RectHeat)de.Value).BeginTime - currentTime;
-					 ((RectHeat)de.Value).X = ToInt32(ts.TotalMinutes * nScaleLength);
+					 ((RectHeat)de.Value).X = nBeginPos + ToInt32(ts.TotalMinutes * nScaleLength);
 
 					 ts = ((RectHeat)de.Value).EndTime - ((RectHeat)de.Value).BeginTime;
 					 ((RectHeat)de.Value).Width    = ToInt32(ts.TotalMinutes * nScaleLength);
@@ -854,7 +854,7 @@ namespace Core.Mes.Gantt.Common
 				 foreach(DictionaryEntry de in _ArrFix)
 				 {
 					 ts = ((RectEqtHalt)de.Value).BeginTime - currentTime;
-					 ((RectEqtHalt)de.Value).X = ToInt32(ts.TotalMinutes * nScaleLength);
+					 ((RectEqtHalt)de.Value).X = nBeginPos + ToInt32(ts.TotalMinutes * nScaleLength);
 					 ts = ((RectEqtHalt)de.Value).EndTime - ((RectEqtHalt)de.Value).BeginTime;
 					 ((RectEqtHalt)de.Value).Width = ToInt32(ts.TotalMinutes * nScaleLength);
 				 }
@@ -866,7 +866,7 @@ namespace Core.Mes.Gantt.Common
 					 foreach(DictionaryEntry de in _ArrPlan)
 					 {
 						 ts = ((RectAssigned)de.Value).BeginTime - currentTime;
-						 ((RectAssigned)de.Value).X    = ToInt32(ts.TotalMinutes * nScaleLength);
+						 ((RectAssigned)de.Value).X    = nBeginPos + ToInt32(ts.TotalMinutes * nScaleLength);
 
 						 ts = ((RectAssigned)de.Value).EndTime - ((RectAssigned)de.Value).BeginTime;
 						 ((RectAssigned)de.Value).Width    = ToInt32(ts.TotalMinutes * nScaleLength);
