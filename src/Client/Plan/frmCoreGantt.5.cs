@@ -4,7 +4,7 @@ using System.Windows.Forms ;
 
 namespace Core.Mes.Client.Plan
 {
-    public partial  class frmCoreGantt : Core.Mes.IBaseInterface.frmBase 
+    public partial  class frmCoreGantt : frmBase 
     {
         /// <summary> 
         /// 修改路径函数

@@ -97,6 +97,8 @@ namespace Core.Mes.Client.Plan
         private MenuHelpGantt menuDrawArea = null;
         private MenuHelpGantt menuIDLE = null;
         private RealDataCommand commandTransObj = null;//通信对象
+        private volatile bool On_Off_Thread = true;//数据读取和界面刷新线程开关
+        public object ob = null;//交给全厂地图模块的调用者对象
 
         //刷新参数改变
         public int m_nRefreshPictureFrequence;
