@@ -9,7 +9,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Core.LgMes.Client.lgGlobalMap;
 
 namespace Core.Mes.Client.Plan
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
 using Core.Mes.Gantt.Common;
-using Core.Mes.Gantt.DataProcess;
 
 
 using Core.Mes.IBaseInterface;

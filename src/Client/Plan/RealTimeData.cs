@@ -12,7 +12,6 @@ using System.Data;
 using System.Collections;
 using Core.Mes.Gantt.DataProcess;
 using Core.Mes.Schedule.Comm;
-using Core.Mes.Gantt.Common;
 using Core.Mes.Client.PlanDraw;
 using System.Diagnostics;
 

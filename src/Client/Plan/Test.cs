@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CoreFS.CA06;
 using Core.Mes.IBaseInterface;
 using Core.Mes.Gantt.DataProcess;
 

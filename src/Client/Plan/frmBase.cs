@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using CoreFS.CA06;
 using Core.Mes.Gantt.Common;
-using Core.Mes.ClientFrameWork;
 using Core.Mes.Gantt.DataProcess;
 
 namespace Core.Mes.Client.Plan

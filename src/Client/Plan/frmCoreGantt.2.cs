@@ -6,7 +6,6 @@ using System.IO;
 using System.Timers;
 using System.Windows.Forms;
 
-using CoreFS.CA06;
 using System.Drawing.Design;
 using Core.Mes.Gantt.Common;
 #region 调度程序入口

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
-using Core.Mes;
 using Core.Mes.Gantt;
 using Core.Mes.Gantt.Common;
 using Core.LgMes.Client.lgGlobalMap;

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 
-using Core.Mes.IBaseInterface;
 using Core.Mes.Gantt.Common;
-using Core.Mes.Gantt.DataProcess;
 using Core.Mes.ClientFrameWork;
 
 using Core.Mes.Schedule.Comm;

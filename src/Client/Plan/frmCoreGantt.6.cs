@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using Core.Mes.Schedule.Comm;
 using Core.Mes.ClientFrameWork;
 using Core.Mes.IBaseInterface;
 using Core.Mes.Gantt.Common;
