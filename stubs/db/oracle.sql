@@ -98,19 +98,23 @@ END;
 //
 
 -- 炉号管理: takes the heat number off the heat at i_seq of cast i_cast (not yet started) and drops
--- its treatment steps; i_flag '1' also puts the heat back to the unscheduled plan state.
+-- its treatment steps; i_flag '1' (同时删除炉次计划) deletes that heat's plan as well.
 CREATE OR REPLACE PROCEDURE mes_lg_cmdchg.HeatIDDel(i_cast VARCHAR2, i_seq VARCHAR2, i_flag VARCHAR2, o_code OUT INT, o_msg OUT VARCHAR2) AS
 BEGIN
   DELETE FROM mes.ppc_steel_program
    WHERE v_heat_id IN (SELECT h.v_heat_id FROM mes.ppc_steel_heat h WHERE h.cast_no = i_cast AND h.cast_seq + 0 = i_seq + 0 AND h.heat_state < '04');
-  UPDATE mes.ppc_steel_heat SET heatno = NULL, heat_state = CASE WHEN i_flag = '1' THEN '02' ELSE heat_state END
-   WHERE cast_no = i_cast AND cast_seq + 0 = i_seq + 0 AND heat_state < '04';
+  IF i_flag = '1' THEN
+    DELETE FROM mes.ppc_steel_heat WHERE cast_no = i_cast AND cast_seq + 0 = i_seq + 0 AND heat_state < '04';
+  ELSE
+    UPDATE mes.ppc_steel_heat SET heatno = NULL WHERE cast_no = i_cast AND cast_seq + 0 = i_seq + 0 AND heat_state < '04';
+  END IF;
   o_code := SQL%ROWCOUNT;
   IF o_code = 0 THEN
     o_code := -1;
     o_msg := '没有可删除炉号的炉次: ' || i_cast || ' ' || i_seq;
     RETURN;
   END IF;
+  UPDATE mes.ppc_steel_cast SET heat_num = (SELECT count(*) FROM mes.ppc_steel_heat WHERE cast_no = i_cast) WHERE cast_no = i_cast AND i_flag = '1';
   o_msg := 'heat number removed';
 END;
 //
