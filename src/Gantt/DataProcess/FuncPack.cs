@@ -643,8 +643,13 @@ namespace Core.Mes.Gantt.DataProcess
         }
         public static object GetWorkTime(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            err = "";
-            return null;
+            string Sql = "select CRAFTCODE,STEELCODE,STEEL,HMPAVGTIME,HMPFSTTIME,HMPSECTIME,VDMAVGTIME,VDMFSTTIME,VDMSECTIME,BOFAVGTIME,BOFFSTTIME,BOFSECTIME,ARAVGTIME,ARFSTTIME,ARSECTIME,LFAVGTIME,LFFSTTIME,LFSECTIME,RHAVGTIME,RHFSTTIME,RHSECTIME,CCMAVGTIME,CCMFSTTIME,CCMSECTIME from PPC_STEEL_WORKTIME ORDER BY CRAFTCODE";
+            DataSet ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", Sql, out err);
+            if (err != "")
+            {
+                return null;
+            }
+            return ds;
         }
         public static object ExecuteCastFinishProc(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
