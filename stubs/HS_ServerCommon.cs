@@ -67,11 +67,10 @@ namespace Core.Mes.Server.PlanGantt
             try
             {
                 using (MySqlConnection conn = Open())
-                using (MySqlCommand cmd = new MySqlCommand(RewriteSysdate(sql), conn))
-                using (MySqlDataReader rd = cmd.ExecuteReader())
+                using (MySqlDataAdapter da = new MySqlDataAdapter(RewriteSysdate(sql), conn))
                 {
                     r.SourceDataTable = new DataTable();
-                    r.SourceDataTable.Load(rd);
+                    da.Fill(r.SourceDataTable);
                 }
             }
             catch (Exception e)
