@@ -1,7 +1,8 @@
 // Stands in for the application server class Core.Mes.Server.PlanGantt.HS_ServerCommon. It runs
 // the SQL it is given as it is on MariaDB in sql_mode=ORACLE (stubs/db/start) through
-// MySqlConnector; the only change it makes to a query is rewriting Oracle's `sysdate ± n` (days)
-// to interval arithmetic. Stored procedures get their arguments as parameters and two trailing
+// MySqlConnector; the only changes it makes to a query are rewriting Oracle's `sysdate ± n` (days)
+// to interval arithmetic and, because MariaDB's EXECUTE IMMEDIATE ... USING takes no stored
+// function, the stand-in `to_date(...)` in a USING list to the same built-in date parsing. Stored procedures get their arguments as parameters and two trailing
 // OUT arguments (code, message) that come back as ReturnObject = ArrayList [code, message].
 // A statement that fails comes back as ReturnInfo = the error text and ReturnCode = -1.
 using System;
@@ -56,9 +57,22 @@ namespace Core.Mes.Server.PlanGantt
         }
 
         /// <summary>Oracle's `sysdate - 2` / `sysdate-0.2` / `sysdate+1` count days; MariaDB needs an interval.</summary>
-        internal static string RewriteSysdate(string sql)
+        internal static string Rewrite(string sql)
         {
+            sql = UsingList.Replace(sql, m => m.Groups[1].Value + ToDateCall.Replace(m.Groups[2].Value, BuiltinToDate));
             return SysdateArith.Replace(sql, "sysdate $1 interval ($2*86400) second");
+        }
+
+        private static readonly Regex UsingList = new Regex(@"(EXECUTE\s+IMMEDIATE\s+'(?:[^']|'')*'\s+USING\s)([^;]*)", RegexOptions.IgnoreCase);
+        private static readonly Regex ToDateCall = new Regex(@"\bto_date\(\s*('[^']*')\s*,\s*'([^']*)'\s*\)", RegexOptions.IgnoreCase);
+
+        /// <summary>What stubs/db/oracle.sql's to_date does, with built-in functions only.</summary>
+        private static string BuiltinToDate(Match m)
+        {
+            string fmt = m.Groups[2].Value.ToLower().Replace("yyyy", "%Y").Replace("hh24", "%H").Replace("mm", "%c")
+                .Replace("dd", "%e").Replace("mi", "%i").Replace("ss", "%s");
+            fmt = Regex.Replace(fmt, "[^%A-Za-z]+", "-");
+            return "str_to_date(regexp_replace(trim(" + m.Groups[1].Value + "), '[^0-9]+', '-'), '" + fmt + "')";
         }
 
         public CoreClientParam executeQuery(string sql)
@@ -67,7 +81,7 @@ namespace Core.Mes.Server.PlanGantt
             try
             {
                 using (MySqlConnection conn = Open())
-                using (MySqlDataAdapter da = new MySqlDataAdapter(RewriteSysdate(sql), conn))
+                using (MySqlDataAdapter da = new MySqlDataAdapter(Rewrite(sql), conn))
                 {
                     r.SourceDataTable = new DataTable();
                     da.Fill(r.SourceDataTable);
@@ -86,7 +100,7 @@ namespace Core.Mes.Server.PlanGantt
             try
             {
                 using (MySqlConnection conn = Open())
-                using (MySqlCommand cmd = new MySqlCommand(RewriteSysdate(sql), conn))
+                using (MySqlCommand cmd = new MySqlCommand(Rewrite(sql), conn))
                     r.ReturnObject = cmd.ExecuteNonQuery();
             }
             catch (Exception e)

@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Globalization;
 using System.Threading;
+using Core.Mes.Client.Plan;
 using Core.Mes.Gantt.DataProcess;
 using Core.Mes.Schedule.Comm;
 using MySqlConnector;
@@ -86,18 +87,23 @@ namespace PlanDraw.Tests
         public void ExecuteSqlCollectionAndAddNewCommandWriteTheirRows()
         {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
-            Db("delete from plan_steelforcast where castno = 'T_FC'");
+            Db("delete from ppc_steel_cast where cast_no = 'T_SAVE'");
             Db("delete from tpm_command where objectid = 'T_CMD'");
             string err;
+            var cast = new PlanOFCast();
+            cast.planCast.CAST_NO = "T_SAVE";
+            cast.planCast.STR_TIME = new DateTime(2026, 1, 5, 8, 5, 9);
             var sc = new StringCollection();
-            sc.Add("insert into plan_steelforcast (castno, status) values ('T_FC', '1')");
-            sc.Add("update plan_steelforcast set status = '0' where castno = 'T_FC'");
+            sc.Add(cast.GetInsertSQL());
+            cast.planCast.STR_TIME = new DateTime(2026, 1, 5, 9, 0, 0);
+            sc.Add(cast.GetUpdateSQL());
             Assert.Equal(false, FuncPack.ExecuteSqlCollection("", "", "", new object[] { sc }, out err));
+            Assert.Equal("", err);
 
             var cmd = new RealDataCommand { COMMANDTYPE = "SCHEDULE_MOVE", OBJECTID = "T_CMD", DTT_VALUE = new DateTime(2026, 1, 5, 8, 5, 9) };
             Assert.Equal(1, FuncPack.AddNewCommand("", "", "", new object[] { cmd }, out err));
 
-            Assert.Equal("0", Scalar("select status from plan_steelforcast where castno = 'T_FC'"));
+            Assert.Equal(cast.planCast.STR_TIME, Scalar("select str_time from ppc_steel_cast where cast_no = 'T_SAVE'"));
             Assert.Equal(cmd.DTT_VALUE, Scalar("select dtt_value from tpm_command where objectid = 'T_CMD'"));
         }
 
