@@ -1,8 +1,9 @@
 // Stands in for the application server class Core.Mes.Server.PlanGantt.HS_ServerCommon. It runs
 // the SQL it is given as it is on MariaDB in sql_mode=ORACLE (stubs/db/start) through
 // MySqlConnector; the only changes it makes to a query are rewriting Oracle's `sysdate ± n` (days)
-// to interval arithmetic and, because MariaDB's EXECUTE IMMEDIATE ... USING takes no stored
-// function, the stand-in `to_date(...)` in a USING list to the same built-in date parsing. Stored procedures get their arguments as parameters and two trailing
+// to interval arithmetic, the stand-in `to_date(...)` in an EXECUTE IMMEDIATE ... USING list to the
+// same built-in date parsing (MariaDB takes no stored function there), and Oracle's
+// `delete from T a where` to `delete a from T a where` (MariaDB 10.11 takes no alias otherwise). Stored procedures get their arguments as parameters and two trailing
 // OUT arguments (code, message) that come back as ReturnObject = ArrayList [code, message].
 // A statement that fails comes back as ReturnInfo = the error text and ReturnCode = -1.
 using System;
@@ -60,9 +61,11 @@ namespace Core.Mes.Server.PlanGantt
         internal static string Rewrite(string sql)
         {
             sql = UsingList.Replace(sql, m => m.Groups[1].Value + ToDateCall.Replace(m.Groups[2].Value, BuiltinToDate));
+            sql = DeleteAlias.Replace(sql, "delete $2 from $1 $2 where");
             return SysdateArith.Replace(sql, "sysdate $1 interval ($2*86400) second");
         }
 
+        private static readonly Regex DeleteAlias = new Regex(@"\bdelete\s+from\s+(\w+)\s+(?!where\b)(\w+)\s+where\b", RegexOptions.IgnoreCase);
         private static readonly Regex UsingList = new Regex(@"(EXECUTE\s+IMMEDIATE\s+'(?:[^']|'')*'\s+USING\s)([^;]*)", RegexOptions.IgnoreCase);
         private static readonly Regex ToDateCall = new Regex(@"\bto_date\(\s*('[^']*')\s*,\s*'([^']*)'\s*\)", RegexOptions.IgnoreCase);
 
