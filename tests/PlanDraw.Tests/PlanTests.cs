@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using Core.Mes.Client.Plan;
+using Core.Mes.Gantt.Common;
+using Xunit;
+
+namespace PlanDraw.Tests
+{
+    public class PlanTests
+    {
+        [Fact]
+        public void ChangedDraftQueuesHeatUpdateAndRepairDelete()
+        {
+            var origin = new PlanOfManage();
+            var heat = new PLAN_STEEL_FURNACE { V_HEAT_ID = "V001", HEATNO = "2601050001", PLAN_ROUTE = "C1G1" };
+            origin.Add(ref heat);
+            var repair = new PLAN_DEVICE_CHECK { STOPPINGID = "R01", DEVICENAME = "1#转炉" };
+            origin.Add(ref repair);
+
+            var draft = new PlanOfManage();
+            draft.Copy(ref origin);
+            draft.StoveVList["V001"].planSteelFurnace.PLAN_ROUTE = "C1D1G1";
+            draft.RemovePlanOfFix("R01");
+
+            var sql = new SQLCollection();
+            origin.FormSqlInf(ref sql, ref origin, ref draft);
+
+            Assert.Equal(2, sql.Count);
+            Assert.Equal("DETAILPLAN", sql[0].ModelName);
+            Assert.Equal("UPDATE", sql[0].SQLType);
+            Assert.Contains("PLAN_ROUTE = 'C1D1G1'", sql[0].SQL);
+            Assert.EndsWith("WHERE V_HEAT_ID='V001'", sql[0].SQL);
+            Assert.Equal("DELETE", sql[1].SQLType);
+            Assert.Equal("delete from pln_repair  WHERE  STOPPINGID='R01'", sql[1].SQL);
+        }
+
+        [Fact]
+        public void PlanBecomesBarsOnTheirDeviceRows()
+        {
+            var eqts = new EquipmentsMgt(new Rectangle(0, 0, 800, 400));
+            eqts.CreateNewDevice("1#转炉", 2, LG_EQT_CATEGORY.LEC_BOF);
+            eqts.CreateNewDevice("1#铸机", 5, LG_EQT_CATEGORY.LEC_CCM);
+
+            DateTime start = DateTime.Today.AddHours(8);
+            var plan = new PlanOfManage();
+            var heat = new PLAN_STEEL_FURNACE { V_HEAT_ID = "V001", CAST_NO = "J001", CAST_ID = "1" };
+            plan.Add(ref heat);
+            var step = new PLAN_FORHEAT_DETAIL { DETAILPLANROWID = "C012601050001", V_HEAT_ID = "V001", HEATNO = "2601050001", STATUS = "03", PLANSTARTTIME = start, PLANTIMEUSED = 45 };
+            plan.Add(ref step);
+            var cast = new PLAN_STEEL_CAST { CAST_NO = "J001", CAST_ID = "1", STR_TIME = start.AddHours(1), END_TIME = start.AddHours(3) };
+            plan.Add(ref cast);
+
+            object objLock = new object();
+            PictureConvert.DetailPlanResourceToPictureResource(ref plan, ref eqts, ref objLock);
+            PictureConvert.PlanResourceToPictureResource(ref plan, ref eqts, ref objLock);
+
+            EquipmentLine bof = eqts.GetDevice(eqts.GetDeviceByName("1#转炉"));
+            EquipmentLine ccm = eqts.GetDevice(eqts.GetDeviceByName("1#铸机"));
+            Assert.Equal(1, bof._ArrTask.Count);
+            Assert.Equal(start.AddMinutes(45), bof._ArrTask["C012601050001"].EndTime);
+            Assert.Equal(0, bof._ArrPlan.Count);
+            Assert.Equal(0, ccm._ArrTask.Count);
+            Assert.Equal(start.AddHours(1), ccm._ArrPlan["J001"].BeginTime);
+        }
+    }
+}
