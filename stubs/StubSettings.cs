@@ -1,5 +1,6 @@
 // Stand-in helper: the settings the stand-ins read from appSettings of the program's config
-// (src/App.config → PlanDraw.exe.config), with defaults that match stubs/db/start.
+// (src/App.config → PlanDraw.exe.config), or from an environment variable of the same name,
+// with defaults that match stubs/db/start.
 using System.Configuration;
 
 namespace Core.Mes.Server.PlanGantt
@@ -8,7 +9,7 @@ namespace Core.Mes.Server.PlanGantt
     {
         internal static string Get(string key, string fallback)
         {
-            string v = ConfigurationManager.AppSettings[key];
+            string v = System.Environment.GetEnvironmentVariable(key) ?? ConfigurationManager.AppSettings[key];
             return string.IsNullOrEmpty(v) ? fallback : v;
         }
 
