@@ -7,40 +7,15 @@ using System.Threading;
 using Core.Mes.Client.Plan;
 using Core.Mes.Gantt.DataProcess;
 using Core.Mes.Schedule.Comm;
-using MySqlConnector;
 using Xunit;
+
+using static PlanDraw.Tests.TestDb;
 
 namespace PlanDraw.Tests
 {
     // Against the database that stubs/db/start made.
     public class FuncPackTests
     {
-        private const string Conn = "Server=127.0.0.1;Port=3306;Database=mes;User ID=mes;Password=mes";
-
-        private static void Db(string sql, params object[] values)
-        {
-            using (var c = new MySqlConnection(Conn))
-            using (var cmd = new MySqlCommand(sql, c))
-            {
-                c.Open();
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                cmd.ExecuteNonQuery();
-            }
-        }
-
-        private static object Scalar(string sql, params object[] values)
-        {
-            using (var c = new MySqlConnection(Conn))
-            using (var cmd = new MySqlCommand(sql, c))
-            {
-                c.Open();
-                for (int i = 0; i < values.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
-
         private static bool Has(object ds, string filter)
         {
             return ((DataSet)ds).Tables[0].Select(filter).Length > 0;
