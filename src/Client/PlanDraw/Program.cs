@@ -20,7 +20,10 @@ namespace Core.Mes.Client.PlanDraw
             Thread.CurrentThread.CurrentCulture = zhCN;
             Thread.CurrentThread.CurrentUICulture = zhCN;
 
-            Application.Run(new frmCoreGantt());
+            frmCoreGantt frm = new frmCoreGantt();
+            // 行高由窗口尺寸而定：窗口占满屏幕工作区，与宿主框架中最大化显示一致。
+            frm.Bounds = Screen.PrimaryScreen.WorkingArea;
+            Application.Run(frm);
         }
     }
 }
