@@ -61,7 +61,7 @@ namespace Core.Mes.Client.Plan
                 gridCrane.Rows[i].Cells["desc"].Value = GetCraneDesc(gridCrane.Rows[i].Cells["CRANENAME"].Value.ToString());
             }
             gridCrane.Columns["CRANENAME"].Width = 100;
-            gridCrane.Columns["cranetime"].Width = 90;
+            gridCrane.Columns["CRANETIME"].Width = 90;
             gridCrane.Columns["desc"].Width = 165;
             gridCrane.RowHeadersWidth = 20;
 

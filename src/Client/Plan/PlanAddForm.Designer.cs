@@ -1003,7 +1003,6 @@ namespace Core.Mes.Client.Plan
             // btnCancelPlan
             // 
             this.btnCancelPlan.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancelPlan.Enabled = false;
             this.btnCancelPlan.Location = new System.Drawing.Point(405, 484);
             this.btnCancelPlan.Name = "btnCancelPlan";
             this.btnCancelPlan.Size = new System.Drawing.Size(101, 30);
@@ -1014,7 +1013,6 @@ namespace Core.Mes.Client.Plan
             // btnPlanAdd
             // 
             this.btnPlanAdd.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnPlanAdd.Enabled = false;
             this.btnPlanAdd.Location = new System.Drawing.Point(679, 484);
             this.btnPlanAdd.Name = "btnPlanAdd";
             this.btnPlanAdd.Size = new System.Drawing.Size(88, 30);

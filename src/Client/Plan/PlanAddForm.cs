@@ -378,6 +378,8 @@ namespace Core.Mes.Client.Plan
 				{
 					gridSub.Columns[i].Visible = false;
 					gridSub.Columns[i].SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+					// Mono 按列名查列区分大小写，列名统一为小写，下面按小写列名取列
+					gridSub.Columns[i].Name = gridSub.Columns[i].Name.ToLower();
 				}
 
 				gridSub.Columns["cast_no"].HeaderText = "浇次号";
@@ -386,8 +388,8 @@ namespace Core.Mes.Client.Plan
 				gridSub.Columns["v_heat_id"].Visible = true;
 				gridSub.Columns["cast_seq"].HeaderText = "浇注顺序";
 				gridSub.Columns["cast_seq"].Visible = true;
-				gridSub.Columns["HeatNo"].HeaderText = "炉号";
-				gridSub.Columns["HeatNo"].Visible = true;
+				gridSub.Columns["heatno"].HeaderText = "炉号";
+				gridSub.Columns["heatno"].Visible = true;
 				gridSub.Columns["plan_iron_qty"].HeaderText = "计划铁水量";
 				gridSub.Columns["plan_iron_qty"].Visible = true;
 				gridSub.Columns["aim_steel_qty"].HeaderText = "目标出钢量";
@@ -408,7 +410,7 @@ namespace Core.Mes.Client.Plan
 				gridSub.Columns["thick"].Visible = true;
 				
 				gridSub.Columns["v_heat_id"].DisplayIndex = 0;
-				gridSub.Columns["HeatNo"].DisplayIndex = 1;
+				gridSub.Columns["heatno"].DisplayIndex = 1;
 
 				DataGridViewColumn dc = gridSub.Columns["p_lines"] as DataGridViewTextBoxColumn;
                 
@@ -467,7 +469,7 @@ namespace Core.Mes.Client.Plan
 
 				float  fFontSize = gridSub.Font.Size;
 				gridSub.Columns["v_heat_id"].Width = (int)(fFontSize *8.5);
-				gridSub.Columns["HeatNo"].Width = (int)(fFontSize *8.5);
+				gridSub.Columns["heatno"].Width = (int)(fFontSize *8.5);
 
 				gridSub.Columns["cast_seq"].Width = (int)(fFontSize *8);
 				gridSub.Columns["aim_grade_code"].Width= (int)(fFontSize *16);
