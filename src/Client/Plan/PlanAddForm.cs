@@ -2820,9 +2820,8 @@ namespace Core.Mes.Client.Plan
                 string strcommand = "";
                 bool execute = false;
                 itemS = objSrc as PLAN_STEEL_FURNACE;
-                // itemTs refers to the same object as itemT, so the second half reads values itemT
-                // already received from the source.
-                PLAN_STEEL_FURNACE itemTs = objDes as PLAN_STEEL_FURNACE;
+                // itemTs is a second copy of the target, read before itemT receives the source's values.
+                PLAN_STEEL_FURNACE itemTs = GetVstove(strVHeatIDDes) as PLAN_STEEL_FURNACE;
                 itemT.HEATNO = strFHeatIDSrc;
                 itemT.FACT_ROUTE = itemS.FACT_ROUTE;
                 itemT.PLAN_ROUTE = itemS.PLAN_ROUTE;
