@@ -468,14 +468,15 @@ namespace Core.Mes.Client.Plan {
             this.Cursor = Cursors.Default;
         }
         /// <summary>
-        /// Rows whose state is not listed keep their default colour. "计划" and "排产" share the same
-        /// colour.
+        /// Rows whose state is not listed keep their default colour.
         /// </summary>
         private void SetGridRowColor() {
             for (int i = 0; i < grid.Rows.Count; i++) {
                 string strState = grid.Rows[i].Cells["状态"].Value.ToString();
                 switch (strState) {
                     case "计划":
+                        grid.Rows[i].DefaultCellStyle.BackColor = colRec;
+                        break;
                     case "排产":
                         grid.Rows[i].DefaultCellStyle.BackColor = colPlan;
                         break;
@@ -506,7 +507,7 @@ namespace Core.Mes.Client.Plan {
                 gridSub.Columns["v_heat_id"].Visible = true;
                 gridSub.Columns["cast_seq"].HeaderText = "浇注顺序";
                 gridSub.Columns["cast_seq"].Visible = true;
-                gridSub.Columns["HeatNo"].HeaderText = "炉号";
+                gridSub.Columns["heatno"].HeaderText = "炉号";
                 gridSub.Columns["plan_route"].HeaderText = "计划作业路线";
                 gridSub.Columns["fact_route"].HeaderText = "实际作业路线";
                 gridSub.Columns["plan_iron_qty"].HeaderText = "计划铁水量";
@@ -562,7 +563,7 @@ namespace Core.Mes.Client.Plan {
                 // 94 pixels.
                 float size = gridSub.Font.Size;
                 gridSub.Columns["v_heat_id"].Width = (int)(9 * size);
-                gridSub.Columns["HeatNo"].Width = (int)(7 * size);
+                gridSub.Columns["heatno"].Width = (int)(7 * size);
                 gridSub.Columns["plan_lines"].Width = (int)(9 * size);
                 gridSub.Columns["plan_route"].Width = (int)(11 * size);
                 gridSub.Columns["cast_seq"].Width = (int)(9 * size);
@@ -618,6 +619,10 @@ namespace Core.Mes.Client.Plan {
                     col.DisplayIndex = 0;
                     col.Width = 50;
                 }
+            }
+            // Mono 的 DataGridView 按列名取列时区分大小写（.NET 不区分），数据列名统一成代码中的小写写法
+            foreach (DataGridViewColumn c in gridSub.Columns) {
+                c.Name = c.Name.ToLower();
             }
             SetSubGridCaption();
             #region 5002

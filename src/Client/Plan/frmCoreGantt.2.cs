@@ -489,14 +489,15 @@ namespace Core.Mes.Client.Plan
                 frm.GetHeatDetail = new FrmChangeVStove.GetPlanHeatDetail(this.GetPlanHeatDetail);
                 frm.dataRead = this.dataRead;
                 frm.ShowDialog();
-                // The dialog reports whether the heat was moved between casters; the move command
-                // is sent right away here, unlike the save path which sends it on Yes.
+                // The dialog reports whether the heat was moved between casters. Outside scheduling
+                // the change is kept at once, so the move command is sent here; in scheduling it is
+                // sent when the draft is kept (setscheduleState / changeProgrameStatus on Yes).
                 this.blCCMTOCCM = frm.blCCMTOCCM;
                 this.strCCMHeatID = frm.strCCMHeatID;
                 this.strCCMNextPos = frm.strCCMNextPos;
                 this.ManageDataEnd();
 
-                if (this.blCCMTOCCM)
+                if (this.blCCMTOCCM && !this.m_bScheduleState)
                 {
                     String strCasterPos = GetObjectPos(strCCMHeatID, ("CCM0" + this.strCCMHeatID.Substring(2, 1)));
                     if (strCasterPos.Trim() == "")
