@@ -1,5 +1,9 @@
 using System;
 using MySqlConnector;
+using Xunit;
+
+// The forms share static state (FuncPack._fb) and the tests answer message boxes by their captions: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PlanDraw.Tests
 {
