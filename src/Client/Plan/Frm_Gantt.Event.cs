@@ -161,6 +161,7 @@ namespace Core.Mes.Client.Plan
                 {
                     _EqtsMgt.FindRect(ptRightMouseDown, ref rectFind);
                 }
+                menuDrawArea.ShowMenu(this, e.Location);
             }
         }
 

@@ -121,6 +121,7 @@ namespace Core.Mes.Client.Plan
             newMenu = menuDrawArea.AddMenu(10, "维修执行结束", true, new System.EventHandler(this.DeviceMaintFinsh));
             newMenu = menuDrawArea.AddMenu(11, "删除维修任务", true, new System.EventHandler(this.DeviceMaintTaskDel));
             menuDrawArea.AddMenu(12, "更改计划", true, new System.EventHandler(this.ChangeSteel));
+            menuDrawArea.AddMenu(13, "作业路线更改", true, new System.EventHandler(this.ChangePath));
 			
 			menuIDLE=new MenuHelpGantt();
             menuIDLE.AddMenu(0, "进站", true, new System.EventHandler(this.ScheduleCasIdleEnter));

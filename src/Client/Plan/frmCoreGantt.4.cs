@@ -679,6 +679,15 @@ namespace Core.Mes.Client.Plan
             }
 
         }
+        private void ChangePath(object sender, EventArgs e)
+        {
+            lock (objDBScanLock)
+            {
+                ManageDataPerpar();
+                ChangeWorkPath("", PlanScheduleManager.GetSelectSmeltingID(ref m_SelectStoveList), "");
+                ManageDataEnd();
+            }
+        }
         private void ChangeWorkPath(string strMakeBillID, string strSmeltingID, string strHeatId)
         {
             StovePathUpdate fix = new StovePathUpdate();

@@ -868,6 +868,7 @@ namespace Core.Mes.Client.Plan
 
 		public override void DoButtonClick(object sender, System.EventArgs e)
 		{
+			changeProgrameStatus(sender, e);
 		}
 
 		/// <summary>
