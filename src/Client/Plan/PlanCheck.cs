@@ -439,9 +439,7 @@ namespace Core.Mes.Client.Plan
 
                 detail.heatRecord.PLANSTARTTIME = dt;
                 detail.heatRecord.FACTSTARTTIME = dt;
-                // The post-increment advances by the old duration, then stores one extra minute in
-                // FACTTIMEUSED. Calling it again therefore lengthens the operation again.
-                dt += new TimeSpan(0, 0, (int)(detail.heatRecord.FACTTIMEUSED++), 0, 0);
+                dt += new TimeSpan(0, 0, (int)detail.heatRecord.FACTTIMEUSED, 0, 0);
 
             }
         }
@@ -569,9 +567,8 @@ namespace Core.Mes.Client.Plan
                     bof.heatRecord.PLANSTARTTIME = dtBof01;
                     bof.heatRecord.FACTSTARTTIME = dtBof01;
 
-                    // The converter's cursor advances by the old duration, and PLANTIMEUSED grows
-                    // by one minute.
-                    dtBof01 += new TimeSpan(0, 0, (int)(bof.heatRecord.PLANTIMEUSED++), 0, 0);
+                    // The converter's cursor advances by the heat's duration.
+                    dtBof01 += new TimeSpan(0, 0, (int)bof.heatRecord.PLANTIMEUSED, 0, 0);
                     tempTime = dtBof01;
                 }
                 else if (node.StoveNum == 2)
@@ -579,7 +576,7 @@ namespace Core.Mes.Client.Plan
                     chkDeviceFixTime.CheckFixTime("C02", ref dtBof02, (int)bof.heatRecord.PLANTIMEUSED);
                     bof.heatRecord.PLANSTARTTIME = dtBof02;
                     bof.heatRecord.FACTSTARTTIME = dtBof02;
-                    dtBof02 += new TimeSpan(0, 0, (int)(bof.heatRecord.PLANTIMEUSED++), 0, 0);
+                    dtBof02 += new TimeSpan(0, 0, (int)bof.heatRecord.PLANTIMEUSED, 0, 0);
                     tempTime = dtBof02;
                 }
                 else if (node.StoveNum == 3)
@@ -587,7 +584,7 @@ namespace Core.Mes.Client.Plan
                     chkDeviceFixTime.CheckFixTime("C03", ref dtBof03, (int)bof.heatRecord.PLANTIMEUSED);
                     bof.heatRecord.PLANSTARTTIME = dtBof03;
                     bof.heatRecord.FACTSTARTTIME = dtBof03;
-                    dtBof03 += new TimeSpan(0, 0, (int)(bof.heatRecord.PLANTIMEUSED++), 0, 0);
+                    dtBof03 += new TimeSpan(0, 0, (int)bof.heatRecord.PLANTIMEUSED, 0, 0);
                     tempTime = dtBof03;
                 }
             }
@@ -652,13 +649,12 @@ namespace Core.Mes.Client.Plan
                     }
                     task.heatRecord.PLANSTARTTIME = tempTime;
                     task.heatRecord.FACTSTARTTIME = tempTime;
-                    tempTime = tempTime+new TimeSpan(0,0,(int)(task.heatRecord.PLANTIMEUSED++),0,0);
+                    tempTime = tempTime+new TimeSpan(0,0,(int)task.heatRecord.PLANTIMEUSED,0,0);
                     heatStatus = tempStatus;
                     continue;
                 }
-                // A running operation pushes tempTime to its expected end if that is later. The
-                // post-increment also lengthens it by one minute.
-                DateTime dtCompute = task.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,(int)(task.heatRecord.FACTTIMEUSED++),0,0);
+                // A running operation pushes tempTime to its expected end if that is later.
+                DateTime dtCompute = task.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,(int)task.heatRecord.FACTTIMEUSED,0,0);
                 if (dtCompute > tempTime) tempTime = dtCompute;
                 heatStatus = tempStatus;
                 bofBefore = strDeviceCode;

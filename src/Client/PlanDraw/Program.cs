@@ -14,6 +14,11 @@ namespace Core.Mes.Client.PlanDraw
         [STAThread]
         static void Main()
         {
+            Application.Run(CreateMainWindow());
+        }
+
+        internal static frmCoreGantt CreateMainWindow()
+        {
             CultureInfo zhCN = new CultureInfo("zh-CN");
             CultureInfo.DefaultThreadCurrentCulture = zhCN;
             CultureInfo.DefaultThreadCurrentUICulture = zhCN;
@@ -23,7 +28,7 @@ namespace Core.Mes.Client.PlanDraw
             frmCoreGantt frm = new frmCoreGantt();
             // 行高由窗口尺寸而定：窗口占满屏幕工作区，与宿主框架中最大化显示一致。
             frm.Bounds = Screen.PrimaryScreen.WorkingArea;
-            Application.Run(frm);
+            return frm;
         }
     }
 }

@@ -151,7 +151,7 @@ namespace Core.Mes.Gantt.DataProcess
             {
                 return null;
             }
-            else if(ds.Tables.Count>0 &&ds.Tables[0].Rows.Count>0)
+            else if(ds.Tables.Count>0)
             {
                 return ds;
             }
