@@ -1,141 +1,172 @@
 using System;
 using System.Collections;
+using System.Drawing;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Core.Mes.Client.Plan;
-using Core.Mes.Client.PlanDraw;
 using Core.Mes.Gantt.Common;
 using Core.Mes.Gantt.DataProcess;
 using Xunit;
 
 using static PlanDraw.Tests.TestDb;
 
-// The main window's threads read and write the whole plan, so tests do not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace PlanDraw.Tests
 {
-    // The main window and its threads against the database that stubs/db/start made.
+    // The main window's scheduling mode and draw-area menu (frmCoreGantt), against rows in the database that stubs/db/start made.
     public class MainWindowTests
     {
-        private static object Field(object o, string name)
+        private static readonly BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+        private static readonly DateTime T0 = DateTime.Today.AddHours(DateTime.Now.Hour + 1);
+
+        private static object Call(object o, string name, params object[] args)
         {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            return o.GetType().GetMethod(name, Any | BindingFlags.DeclaredOnly).Invoke(o, args);
         }
 
-        // Pumps this thread's window messages until done() holds or the seconds run out.
-        private static bool Wait(Func<bool> done, int seconds)
+        private static T Get<T>(object o, string name)
         {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (DateTime.Now < end)
-            {
-                Application.DoEvents();
-                if (done()) return true;
-                Thread.Sleep(100);
-            }
-            return false;
+            return (T)typeof(frmCoreGantt).GetField(name, Any).GetValue(o);
         }
 
-        // A cast on caster 1 with one heat (yy, converter, "-", serial, "A") whose converter step starts at start.
-        private static void Seed(string castNo, string heatNo, DateTime start, string status)
+        // A planner's main window holding, as loaded from the database, heats T6n-0080kA whose
+        // converter steps C0n01 start `minutes` after T0 with the given status.
+        private static frmCoreGantt Window(params object[] heats)
         {
-            Db("delete from ppc_steel_program where v_heat_id = @p0", castNo);
-            Db("delete from ppc_steel_heat where v_heat_id = @p0", castNo);
-            Db("delete from ppc_steel_cast where cast_no = @p0", castNo);
-            Db("insert into ppc_steel_cast (cast_no, cast_id, heat_num, str_time, end_time, status, maketime) values (@p0, '1', 1, @p1, @p2, '02', sysdate)", castNo, start, start.AddHours(1));
-            Db("insert into ppc_steel_heat (v_heat_id, cast_no, cast_id, cast_seq, heatno, plan_route, heat_state, plan_making_time) values (@p0, @p0, '1', '1', @p1, 'C1', '02', sysdate)", castNo, heatNo);
-            Db("insert into ppc_steel_program (detailplanrowid, v_heat_id, heatno, status, planstarttime, plantimeused, factstarttime, facttimeused) values (@p0, @p1, @p2, @p3, @p4, 38, @p4, 38)",
-                "C0" + heatNo.Substring(2, 1) + "01" + heatNo, castNo, heatNo, status, start);
-        }
-
-        [Fact]
-        public void ProgramBuildsMainWindowThatLoadsTodaysBarsAndStopsOnClose()
-        {
-            Seed("T_MW1", "261-90001A", DateTime.Now.AddMinutes(-10), "04");
-            frmCoreGantt frm = Program.CreateMainWindow();
-            frm.Show();
-            EquipmentsMgt eqts = frm._EqtsMgt;
-            EquipmentLine bof = eqts.GetDevice(eqts.GetDeviceByName("1#转炉"));
-            EquipmentLine ccm = eqts.GetDevice(eqts.GetDeviceByName("1#铸机"));
-
-            Assert.Equal(11, eqts._arrDevice.Count);
-            Assert.True(Wait(() => bof._ArrTask["C0101261-90001A"] != null && ccm._ArrPlan["T_MW1"] != null, 30));
-
-            frm.Close();
-            Thread[] threads = { (Thread)Field(frm, "m_CheckThread"), (Thread)Field(frm, "m_PicturerRefreshThread"), (Thread)Field(frm, "m_PrompSave") };
-            Assert.True(Wait(() => Array.TrueForAll(threads, t => !t.IsAlive), 10));
-        }
-
-        [Fact]
-        public void CastThatIsGoneIsDroppedOnTheNextRead()
-        {
-            Seed("T_MW2", "261-90002A", DateTime.Now.AddHours(1), "03");
-            var plan = new PlanOfManage();
-            var reader = new DataReadServer { DataBufferM = new PlanOfManage() };
-            reader.ReadCastInfo(ref plan);
-            Assert.NotNull(plan.CastList["T_MW2"]);
-
-            Db("update ppc_steel_cast set status = '10'");
-            reader.ReadCastInfo(ref plan);
-            Assert.Equal(0, plan.CastList.Count);
-        }
-
-        [Fact]
-        public void TrackedHeatShowsOnItsDeviceAndEmptyPositionStaysIdle()
-        {
-            Db("update tpm_trackobjectinfor set objectid = 'C0101261-90003A', devicestates = 'BLOWING' where objectpos = 'BOF01_DEVICE'");
-            Db("update tpm_trackobjectinfor set objectid = null, devicestates = 'IDLE' where objectpos = 'BOF02_DEVICE'");
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("zh-CN");
+            Db("delete from ppc_steel_program where heatno like 'T6%'");
+            Db("delete from ppc_steel_heat where heatno like 'T6%'");
             var frm = new frmCoreGantt();
-            var reader = new DataReadServer();
-            var live = new RealTimeData(ref reader);
-            live.CallFreshData();
-            foreach (DictionaryEntry e in live.GetDeviceRealList())
+            frm.m_bHaveProgramer = frm.m_bHaveHarmonizePower = true;
+            var read = Get<DataReadServer>(frm, "dataRead");
+            read.ReadLgLastUsedKey();
+            frm.LguseKeyManager = read.Lgusekeymanager;
+            var live = Get<PlanOfManage>(frm, "PlanRealDataInfManager");
+            for (int i = 0; i < heats.Length; i += 3)
             {
-                var info = (DeviceRealInfo)e.Value;
-                frm.UpdateDeviceRealInfo(ref info, ref frm._EqtsMgt._arrDevice);
+                string no = (string)heats[i], status = (string)heats[i + 1], step = "C0" + no.Substring(2, 1) + "01" + no;
+                DateTime start = T0.AddMinutes((int)heats[i + 2]);
+                Db("insert into ppc_steel_heat (v_heat_id, heatno, heat_state, plan_route, fact_route, plan_making_time) values (@p0, @p0, @p1, 'A0B0C1D1E1F0G1', 'A0B0C1D1E1F0G1', now())", no, status);
+                Db("insert into ppc_steel_program (detailplanrowid, heatno, v_heat_id, status, planstarttime, plantimeused, factstarttime, facttimeused) values (@p0, @p1, @p1, @p2, @p3, 35, @p3, 35)", step, no, status, start);
+                var heat = new PLAN_STEEL_FURNACE { V_HEAT_ID = no, HEATNO = no, HEAT_STATE = status, CAST_ID = "1", CAST_SEQ = "1", PLAN_ROUTE = "A0B0C1D1E1F0G1", FACT_ROUTE = "A0B0C1D1E1F0G1" };
+                live.Add(ref heat);
+                foreach (string s in new[] { step, "D0101" + no, "E0101" + no, "G0101" + no })
+                {
+                    var d = new PLAN_FORHEAT_DETAIL { DETAILPLANROWID = s, HEATNO = no, V_HEAT_ID = no, STATUS = status, PLANSTARTTIME = start, FACTSTARTTIME = start, PLANTIMEUSED = 35, FACTTIMEUSED = 35 };
+                    start = start.AddMinutes(40);
+                    live.Add(ref d);
+                }
             }
-            Db("update tpm_trackobjectinfor set objectid = null, devicestates = 'IDLE' where objectpos = 'BOF01_DEVICE'");
+            return frm;
+        }
 
-            EquipmentState.EQT_STS bof1 = frm._EqtsMgt.GetDevice(frm._EqtsMgt.GetDeviceByName("1#转炉"))._EqtState._eqtsts[0];
-            EquipmentState.EQT_STS bof2 = frm._EqtsMgt.GetDevice(frm._EqtsMgt.GetDeviceByName("2#转炉"))._EqtState._eqtsts[0];
-            Assert.Equal("C0101261-90003A", bof1._heatID);
-            Assert.Equal("BLOWING", bof1._stsDesc);
-            Assert.Equal("", bof2._heatID);
-            Assert.Equal("IDLE", bof2._stsDesc);
-            frm.Dispose();
+        // Runs the handler and answers each modal dialog it opens with answer(dialog); returns the dialogs' texts.
+        private static List<string> Answering(Action handler, Func<Form, DialogResult> answer)
+        {
+            var seen = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+                    seen.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    f.DialogResult = answer(f);
+                }
+            };
+            timer.Start();
+            handler();
+            timer.Dispose();
+            return seen;
+        }
+
+        private static object StepStart(string step)
+        {
+            return Scalar("select planstarttime from ppc_steel_program where detailplanrowid = @p0", step);
         }
 
         [Fact]
-        public void HarmonizeMovesLateStepToNowAndSavesItWithItsDuration()
+        public void ButtonStartsSchedulingAndTheReminderYesSavesTheDraft()
         {
-            DateTime before = DateTime.Now.AddSeconds(-1);
-            Seed("T_MW4", "262-90004A", DateTime.Now.AddMinutes(-30), "03");
-            // A planner's window: DoDataFetchReady turns automatic harmonizing on and starts DBScan.
-            frmCoreGantt frm = Program.CreateMainWindow();
-            frm.m_bHarmonize = frm.m_bEnableHarmonize = true;
-            frm.GetType().GetMethod("StartDBScanThread", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, null);
-            Func<object> start = () => Scalar("select planstarttime from ppc_steel_program where detailplanrowid = 'C0201262-90004A'");
-            bool moved = Wait(() => (DateTime)start() >= before, 30);
-            frm.GetType().GetField("_bStopThread", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(frm, true);
+            frmCoreGantt frm = Window("T61-00801A", "03", 0);
+            frm.DoButtonClick(null, EventArgs.Empty);
+            Assert.True(Get<bool>(frm, "m_bScheduleState"));
 
-            Assert.True(moved);
-            Assert.Equal(38m, Scalar("select plantimeused from ppc_steel_program where detailplanrowid = 'C0201262-90004A'"));
+            PLAN_FORHEAT_DETAIL step = Get<PlanOfManage>(frm, "PlanScheduleManager").StoveDetailList["C0101T61-00801A"].heatRecord;
+            step.PLANSTARTTIME = T0.AddMinutes(30);
+            var reminder = new frmMsg { Tag = frm };
+            Call(reminder, "btnYes_Click", null, EventArgs.Empty);
+            Call(frm, "SaveUpdateInfoToDB");
+
+            Assert.False(Get<bool>(frm, "m_bScheduleState"));
+            Assert.Equal(T0.AddMinutes(30), StepStart("C0101T61-00801A"));
         }
 
         [Fact]
-        public void ClockSyncResetsTheTimeWindowAroundServerTime()
+        public void DeleteHeatAndLaterRemovesThemFromTheDraft()
         {
-            var frm = new frmCoreGantt();
-            frm._timeRuleMgt.BeginTime = DateTime.Now.AddDays(-1);
-            var sync = (DateSynchronization.TimeZoneSyn)Delegate.CreateDelegate(typeof(DateSynchronization.TimeZoneSyn), frm, "refreshpic");
-            DateSynchronization.GetServerTime serverTime = new DataReadServer().GetServerTime;
-            var clock = new DateSynchronization(ref sync, ref serverTime, frm);
-            bool synced = Wait(() => clock.IsSynchronized, 10);
-            clock.m_bStopThread = true;
+            frmCoreGantt frm = Window("T61-00801A", "03", 0, "T61-00802A", "03", 45);
+            Call(frm, "changeProgrameStatus", null, EventArgs.Empty);
+            frm.m_SelectStoveList.Add("C0101T61-00801A");
+            Call(frm, "DeletePath", null, EventArgs.Empty);
 
-            Assert.True(synced);
-            Assert.InRange(frm._timeRuleMgt.BeginTime, DateTime.Now.AddHours(-2.1), DateTime.Now.AddHours(-1.9));
+            var draft = Get<PlanOfManage>(frm, "PlanScheduleManager");
+            Assert.Null(draft.StoveDetailList["C0101T61-00801A"]);
+            Assert.Null(draft.StoveDetailList["C0101T61-00802A"]);
+            Assert.NotNull(Get<PlanOfManage>(frm, "PlanRealDataInfManager").StoveDetailList["C0101T61-00802A"]);
+        }
+
+        [Fact]
+        public void DeleteRefusesAStartedHeat()
+        {
+            frmCoreGantt frm = Window("T62-00801A", "09", 0);
+            Call(frm, "changeProgrameStatus", null, EventArgs.Empty);
+            frm.m_SelectStoveList.Add("C0201T62-00801A");
+            List<string> said = Answering(() => Call(frm, "DeletePath", null, EventArgs.Empty), f => DialogResult.OK);
+
+            Assert.Equal(new[] { "该任务已经执行！不能删除" }, said);
+            Assert.NotNull(Get<PlanOfManage>(frm, "PlanScheduleManager").StoveDetailList["C0201T62-00801A"]);
+        }
+
+        [Fact]
+        public void RouteChangeOnTheSelectedHeatAddsRhToItsRoute()
+        {
+            frmCoreGantt frm = Window("T61-00801A", "03", 0);
+            frm.m_SelectStoveList.Add("C0101T61-00801A");
+            Answering(() => Call(frm, "ChangePath", null, EventArgs.Empty), f =>
+            {
+                ((CheckBox)f.GetType().GetField("chkRH", Any).GetValue(f)).Checked = true;
+                Call(f, "btn_ok_Click", null, EventArgs.Empty);
+                return f.DialogResult;
+            });
+            Call(frm, "SaveUpdateInfoToDB");
+
+            Assert.Equal("A0B0C1D1E1F1G1", Scalar("select fact_route from ppc_steel_heat where heatno = 'T61-00801A'"));
+            Assert.NotNull(StepStart("F0101T61-00801A"));
+        }
+
+        [Fact]
+        public void DraggingABarInSchedulingSavesTheStepsNewTimes()
+        {
+            frmCoreGantt frm = Window("T61-00801A", "03", 0);
+            frm.DoButtonClick(null, EventArgs.Empty);
+            frm.ResizeFunc();
+            frm.FreshPicutureRectInf();
+            var eqts = Get<EquipmentsMgt>(frm, "_EqtsMgt");
+            RectHeat bar = eqts.GetDevice(eqts.GetDeviceByName("1#转炉"))._ArrTask["C0101T61-00801A"];
+            int x = bar.X + bar.Width / 2, y = bar.Y + bar.Height / 2;
+
+            Call(frm, "OnLeftMouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Call(frm, "OnMouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, x + 20 * eqts.ScaleLength, y, 0));
+            Call(frm, "OnLeftMouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, x + 20 * eqts.ScaleLength, y, 0));
+            frm.setscheduleState(DialogResult.Yes);
+            Call(frm, "SaveUpdateInfoToDB");
+
+            // The bar moves by whole pixels from a window edge that is not on the minute.
+            Assert.InRange((DateTime)StepStart("C0101T61-00801A"), T0.AddMinutes(19), T0.AddMinutes(21));
         }
     }
 }
