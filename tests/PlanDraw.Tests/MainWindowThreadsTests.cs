@@ -1,8 +1,11 @@
 using System;
 using System.Collections;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Core.LgMes.Client.lgGlobalMap;
 using Core.Mes.Client.Plan;
 using Core.Mes.Client.PlanDraw;
 using Core.Mes.Gantt.Common;
@@ -133,6 +136,21 @@ namespace PlanDraw.Tests
 
             Assert.True(synced);
             Assert.InRange(frm._timeRuleMgt.BeginTime, DateTime.Now.AddHours(-2.1), DateTime.Now.AddHours(-1.9));
+        }
+
+        [Fact]
+        public void DoubleClickOnADeviceOpensThePlantMapWithItsCode()
+        {
+            frmCoreGantt frm = Program.CreateMainWindow();
+            Rectangle row = frm._EqtsMgt.GetDevice(frm._EqtsMgt.GetDeviceByName("1#转炉")).RectDraw;
+            frm.GetType().GetField("ptFocus", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(frm, new Point(frm._RectCalcMgt.m_rectDevice.X + 5, row.Y + row.Height / 2));
+            frm.GetType().GetMethod("OnLeftDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+
+            Form map = Application.OpenForms.Cast<Form>().OfType<LgGlobalMapInterface>().Single();
+            Assert.StartsWith("设备：BOF01", map.Controls[0].Text);
+            map.Dispose();
+            frm.Dispose();
         }
     }
 }
