@@ -168,5 +168,24 @@ namespace PlanDraw.Tests
             // The bar moves by whole pixels from a window edge that is not on the minute.
             Assert.InRange((DateTime)StepStart("C0101T61-00801A"), T0.AddMinutes(19), T0.AddMinutes(21));
         }
+
+        [Fact]
+        public void RelineStartAndEndOnAConverterSaveItsRepair()
+        {
+            Db("delete from pln_repair where devicename = '2#转炉'");
+            frmCoreGantt frm = Window();
+            frm.ResizeFunc();
+            var eqts = Get<EquipmentsMgt>(frm, "_EqtsMgt");
+            Rectangle row = eqts.GetDevice(eqts.GetDeviceByName("2#转炉")).RectDraw;
+            FieldInfo at = typeof(frmCoreGantt).GetField("ptRightMouseDown", Any);
+            typeof(frmCoreGantt).GetField("m_HitDeviceName", Any).SetValue(frm, "2#转炉");
+            at.SetValue(frm, new Point(row.X + row.Width / 2, row.Y + 5));
+            Call(frm, "StartTempCheckBof", null, EventArgs.Empty);
+            at.SetValue(frm, new Point(row.X + row.Width * 3 / 4, row.Y + 5));
+            Answering(() => Call(frm, "EndTempCheckBof", null, EventArgs.Empty), f => DialogResult.Yes);
+            Call(frm, "SaveUpdateInfoToDB");
+
+            Assert.Equal("临时补炉", Scalar("select remark from pln_repair where devicename = '2#转炉' and stoppingtype = '2' and stoppstate = '03'"));
+        }
     }
 }
