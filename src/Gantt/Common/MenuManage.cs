@@ -1,7 +1,6 @@
 /*
- * Keeps the context menu that a MenuHelp or MenuHelpGantt is about to show. Start takes the new
- * menu and End lets go of the one shown before on that form. The menus are drawn by Windows
- * Forms; Patter holds the font and colours for menu items that are drawn by the program
+ * Brackets the showing of a MenuHelp or MenuHelpGantt context menu (Start before, End after).
+ * The menus are drawn by Windows Forms, so there is nothing to keep between the two; Patter holds the font and colours for menu items that are drawn by the program
  * (MainMenuItemDrawing).
  */
 using System;
@@ -15,18 +14,11 @@ namespace Core.Mes.Gantt.Common
 	/// </summary>
 	public class MenuManage
 	{
-		private ContextMenu _menu = null;
-
-		public MenuManage()
-		{
-		}
-
 		/// <summary>
 		/// 开始管理将要显示的菜单
 		/// </summary>
 		public void Start(ref ContextMenu menu)
 		{
-			_menu = menu;
 		}
 
 		/// <summary>
@@ -34,7 +26,6 @@ namespace Core.Mes.Gantt.Common
 		/// </summary>
 		public void End(Form frm)
 		{
-			_menu = null;
 		}
 	}
 
