@@ -565,8 +565,7 @@ namespace Core.Mes.Client.Plan
             try
             {
                 // The image is drawn straight onto a Graphics created for the form, outside a
-                // Paint event, so a call from the refresh thread also draws directly on the
-                // window.
+                // Paint event; RePaintForm brings every draw onto the window's thread first.
                 Graphics g = CreateGraphics();
                 g.DrawImage(i, base.ClientRectangle);
                 g.Dispose();
@@ -578,6 +577,13 @@ namespace Core.Mes.Client.Plan
         }
         private void RePaintForm()
         {
+            // A call from a background thread (refresh, data scan, clock sync, data reader) is
+            // handed to the window's thread, so only one thread ever draws.
+            if (InvokeRequired && IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(RePaintForm));
+                return;
+            }
             // While the mouse is held down on a selected object, redraws are skipped so a drag in
             // progress is not overwritten by a refresh.
             if (!bMouseDown || m_enMM != MOUSE_MODE.MM_OBJ_SELECTED)
