@@ -62,5 +62,26 @@ namespace PlanDraw.Tests
             Assert.Equal(0, ccm._ArrTask.Count);
             Assert.Equal(start.AddHours(1), ccm._ArrPlan["J001"].BeginTime);
         }
+
+        [Fact]
+        public void RepairOnADeviceWithNoRowDoesNotStopTheRepairsAfterIt()
+        {
+            var eqts = new EquipmentsMgt(new Rectangle(0, 0, 800, 400));
+            eqts.CreateNewDevice("1#转炉", 2, LG_EQT_CATEGORY.LEC_BOF);
+
+            DateTime start = DateTime.Today.AddHours(8);
+            var plan = new PlanOfManage();
+            var unknown = new PLAN_DEVICE_CHECK { STOPPINGID = "R01", DEVICENAME = "1#RH", STOPPSTATE = "03", PLANBEGINTIME = start, PLANCLOSETIME = start.AddHours(1) };
+            plan.Add(ref unknown);
+            var bofRepair = new PLAN_DEVICE_CHECK { STOPPINGID = "R02", DEVICENAME = "1#转炉", STOPPSTATE = "03", PLANBEGINTIME = start, PLANCLOSETIME = start.AddHours(2) };
+            plan.Add(ref bofRepair);
+
+            object objLock = new object();
+            PictureConvert.FixPlanResourceToPictureResource(ref plan, ref eqts, ref objLock);
+
+            EquipmentLine bof = eqts.GetDevice(eqts.GetDeviceByName("1#转炉"));
+            Assert.Equal(1, bof._ArrFix.Count);
+            Assert.Equal(start.AddHours(2), bof._ArrFix["R02"].EndTime);
+        }
     }
 }

@@ -339,8 +339,9 @@ namespace Core.Mes.Client.Plan
                         strName = GetDeviceNameCode(objFix.fixPlan.STOPPINGID, false);
                         strName = objFix.fixPlan.DEVICENAME;
                         index = eqtsMgt.GetDeviceByName(strName);
-                        // The bar is created through the line from GetDevice; it is added only if
-                        // the index is valid.
+                        // A repair on a device with no row on the chart is skipped before its
+                        // line is fetched; the bar is created through the line from GetDevice.
+                        if (index < 0) continue;
                         line = eqtsMgt.GetDevice(index);
                         rectTemp = line.CreateFixPlan(objFix.fixPlan.STOPPINGID, objFix.fixPlan.STOPPINGID);
                         //方式1：用后台数据
