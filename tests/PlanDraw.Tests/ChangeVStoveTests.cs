@@ -86,6 +86,26 @@ namespace PlanDraw.Tests
         }
 
         [Fact]
+        public void NewRefiningAndRhStagesFollowOneAnother()
+        {
+            var plan = new PlanOfManage();
+            using (FrmChangeVStove frm = OpenDialog(plan))
+            {
+                Field<ComboBox>(frm, "cmbCast").SelectedIndex = 1;
+                Call(frm, "bindDataToSubGrid", "TCV2");
+                Field<CheckBox>(frm, "chkLFS").Checked = true;
+                Field<ComboBox>(frm, "CBOLFS").SelectedIndex = 0;
+                Field<CheckBox>(frm, "chkRHS").Checked = true;
+                DataGridViewRow target = Field<DataGridView>(frm, "gridSub").Rows.Cast<DataGridViewRow>().First(r => r.Cells["v_heat_id"].Value.ToString() == "TCV2-03");
+                Call(frm, "SaveData", target, 2);
+
+                DateTime lf = plan.StoveDetailList["E0101" + Heat].heatRecord.PLANSTARTTIME;
+                Assert.Equal(plan.StoveDetailList["D0101" + Heat].heatRecord.FACTSTARTTIME.AddMinutes(31), lf);
+                Assert.Equal(lf.AddMinutes(31), plan.StoveDetailList["F0101" + Heat].heatRecord.PLANSTARTTIME);
+            }
+        }
+
+        [Fact]
         public void ChangeWithNoTargetHeatIsRefused()
         {
             var plan = new PlanOfManage();

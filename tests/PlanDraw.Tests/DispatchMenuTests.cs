@@ -160,5 +160,24 @@ namespace PlanDraw.Tests
             Assert.Equal(new[] { "去1#小车", "去2#小车" }, menu.ConvertToRowArray().Where(m => m.Visible).Select(m => m.Text));
             Assert.Equal("SCHEDULE_MOVE LFS01_IDLE E01019912180008 LFS01_BACK", Pick(menu, "去2#小车"));
         }
+
+        [Fact]
+        public void MenuFilledAgainAfterClearShowsOnlyItsNewItemsAndOneEditSubmenu()
+        {
+            var menu = new MenuHelpGantt();
+            open = menu;
+            menu.AddMenu(0, "旧");
+            menu.ShowMenu(form, Point.Empty);
+            menu.Clear();
+            menu.AddMenu(0, "新");
+            menu.AddSubMenu(0, "改1");
+            menu.ShowMenu(form, Point.Empty);
+            menu.AddSubMenu(0, "改2");
+            menu.ShowMenu(form, Point.Empty);
+
+            var shown = (ContextMenu)typeof(MenuHelpGantt).GetField("_menu", Any).GetValue(menu);
+            Assert.Equal(new[] { "新", "编辑菜单" }, shown.MenuItems.Cast<MenuItem>().Select(m => m.Text));
+            Assert.Equal("改2", shown.MenuItems[1].MenuItems[0].Text);
+        }
     }
 }

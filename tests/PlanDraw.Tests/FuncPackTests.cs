@@ -125,6 +125,11 @@ namespace PlanDraw.Tests
             string err;
             Assert.Equal(false, FuncPack.ExecuteMySql("", "", "", new object[] { "update no_such_table set x = 1" }, out err));
             Assert.Contains("no_such_table", err);
+
+            // In a batch, a failing statement is reported even when a later one succeeds.
+            var sc = new StringCollection { "update no_such_table set x = 1", "update ppc_steel_cast set remark = remark where 1 = 0" };
+            Assert.Equal(true, FuncPack.ExecuteSqlCollection("", "", "", new object[] { sc }, out err));
+            Assert.Contains("no_such_table", err);
         }
     }
 }

@@ -92,5 +92,43 @@ namespace PlanDraw.Tests
             Assert.Equal("H1", line.getTask(0).m_strID);
             Assert.Equal("H2", line.getTask(1).m_strID);
         }
+        [Fact]
+        public void SlowDragOfTheRuleMovesTheTimeAndLeavesTheRuleInPlace()
+        {
+            var rule = new TimeRule(new Rectangle(140, 0, 800, 30));
+            rule._timeAsynAgt = (current, begin, end) => { };
+            DateTime start = rule.CurrentTime;
+            Rectangle place = rule.RectDraw;
+            rule.BeginTime = start.AddHours(-5);
+            rule.EndTime = start.AddHours(5);
+
+            rule.BeginMove(500, 10);
+            for (int x = 499; x >= 500 - 2 * rule.ScaleLength; x--)
+                rule.Move(x, 10);
+            rule.EndMove(500 - 2 * rule.ScaleLength, 10);
+
+            Assert.Equal(start.AddMinutes(2 * rule.ScaleUnit), rule.CurrentTime);
+            Assert.Equal(place, rule.RectDraw);
+        }
+
+        [Fact]
+        public void RouteOfTheSelectedHeatIsFoundWithItsNodes()
+        {
+            RectHeat heat;
+            var mgt = MakeChart(out heat);
+            var route = new RouteMgt(mgt);
+            route.NotifyCreatePath("P1", "T1");
+
+            Assert.Same(route, route.FindPath("P1"));
+            Assert.Null(route.FindPath("P2"));
+            Assert.IsType<RouteNode>(route.GetPath(0));
+        }
+
+        [Fact]
+        public void BarBitmapOfAnEmptyRectangleIsNone()
+        {
+            Assert.Null(EquipmentState.GetBitmap(new Rectangle(0, 0, 0, 20), 0, 0));
+            Assert.Null(EquipmentState.GetBitmap(new Rectangle(0, 0, 20, 0), 0, 0));
+        }
     }
 }

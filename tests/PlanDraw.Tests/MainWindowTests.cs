@@ -148,6 +148,76 @@ namespace PlanDraw.Tests
             Assert.NotNull(StepStart("F0101T61-00801A"));
         }
 
+        // The heat's route becomes `route`, and its LF step is replaced by an RH step F0101 with the given status.
+        private static PlanOfManage WithRh(frmCoreGantt frm, string no, string route, string rhStatus)
+        {
+            var live = Get<PlanOfManage>(frm, "PlanRealDataInfManager");
+            live.StoveVList[no].planSteelFurnace.PLAN_ROUTE = live.StoveVList[no].planSteelFurnace.FACT_ROUTE = route;
+            PLAN_FORHEAT_DETAIL lf = live.StoveDetailList["E0101" + no].heatRecord;
+            live.StoveDetailList.Remove("E0101" + no);
+            var rh = new PLAN_FORHEAT_DETAIL { DETAILPLANROWID = "F0101" + no, HEATNO = no, V_HEAT_ID = no, STATUS = rhStatus, PLANSTARTTIME = lf.PLANSTARTTIME, FACTSTARTTIME = lf.FACTSTARTTIME, PLANTIMEUSED = 35, FACTTIMEUSED = 35 };
+            live.Add(ref rh);
+            return live;
+        }
+
+        private static void RouteChange(frmCoreGantt frm, string no, Action<Form> choose)
+        {
+            frm.m_SelectStoveList.Add("C0101" + no);
+            Answering(() => Call(frm, "ChangePath", null, EventArgs.Empty), f =>
+            {
+                choose(f);
+                Call(f, "btn_ok_Click", null, EventArgs.Empty);
+                return f.DialogResult;
+            });
+        }
+
+        [Fact]
+        public void RouteChangeKeepsAStartedRhStep()
+        {
+            frmCoreGantt frm = Window("T61-00801A", "07", 0);
+            PlanOfManage live = WithRh(frm, "T61-00801A", "A0B0C1D1E0F1G1", "05");
+            RouteChange(frm, "T61-00801A", f => { });
+
+            Assert.Equal("A0B0C1D1E0F1G1", live.StoveVList["T61-00801A"].planSteelFurnace.FACT_ROUTE);
+            Assert.NotNull(live.StoveDetailList["F0101T61-00801A"]);
+        }
+
+        [Fact]
+        public void LfAddedAfterRhGoesBeforeTheCaster()
+        {
+            frmCoreGantt frm = Window("T61-00801A", "03", 0);
+            PlanOfManage live = WithRh(frm, "T61-00801A", "A0B0C1D1F1E0G1", "03");
+            DateTime rhStart = live.StoveDetailList["F0101T61-00801A"].heatRecord.PLANSTARTTIME;
+            DateTime casterStart = live.StoveDetailList["G0101T61-00801A"].heatRecord.PLANSTARTTIME;
+            RouteChange(frm, "T61-00801A", f =>
+            {
+                ((CheckBox)f.GetType().GetField("chkLFS", Any).GetValue(f)).Checked = true;
+                ((ComboBox)f.GetType().GetField("CBOLFS", Any).GetValue(f)).SelectedIndex = 0;
+            });
+
+            Assert.Equal("A0B0C1D1F1E1G1", live.StoveVList["T61-00801A"].planSteelFurnace.FACT_ROUTE);
+            Assert.Equal(rhStart, live.StoveDetailList["F0101T61-00801A"].heatRecord.PLANSTARTTIME);
+            Assert.Equal(casterStart, live.StoveDetailList["E0101T61-00801A"].heatRecord.PLANSTARTTIME);
+            Assert.Equal(casterStart.AddMinutes(41), live.StoveDetailList["G0101T61-00801A"].heatRecord.PLANSTARTTIME);
+        }
+
+        [Fact]
+        public void AnsweringNoToARepairStartLeavesHarmonizingAndSavingOn()
+        {
+            frmCoreGantt frm = Window();
+            var repair = new PLAN_DEVICE_CHECK { STOPPINGID = "T_NO", DEVICENAME = "1#转炉", STOPPSTATE = "03" };
+            Get<PlanOfManage>(frm, "PlanRealDataInfManager").Add(ref repair);
+            typeof(frmCoreGantt).GetField("m_HitDeviceName", Any).SetValue(frm, "1#转炉");
+            typeof(frmCoreGantt).GetField("SelectedNode", Any).SetValue(frm, new RectSelected(Rectangle.Empty) { strID = "T_NO" });
+            Get<ArrayList>(frm, "m_SelectFixList").Add("T_NO");
+
+            List<string> said = Answering(() => Call(frm, "DeviceMaintBegin", null, EventArgs.Empty), f => DialogResult.No);
+
+            Assert.Single(said);
+            Assert.True(Get<bool>(frm, "m_bEnableHarmonize"));
+            Assert.Equal("03", Get<PlanOfManage>(frm, "PlanRealDataInfManager").FixList["T_NO"].fixPlan.STOPPSTATE);
+        }
+
         [Fact]
         public void DraggingABarInSchedulingSavesTheStepsNewTimes()
         {

@@ -35,5 +35,19 @@ namespace PlanDraw.Tests
                 help.Dispose();
             }
         }
+
+        [Fact]
+        public void RemovedMessageLeavesTheOrderByIndex()
+        {
+            var msgs = new MsgCollection();
+            foreach (string key in new[] { "a", "b", "c" })
+                msgs.Add(new MessageNode(key, key));
+            msgs.Remove("b");
+
+            var keys = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < msgs.Count; i++)
+                keys.Add(msgs[i].Key);
+            Assert.Equal(new[] { "a", "c" }, keys);
+        }
     }
 }

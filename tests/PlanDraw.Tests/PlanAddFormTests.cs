@@ -103,6 +103,23 @@ namespace PlanDraw.Tests
             Assert.Contains("T10B", casts);
             Assert.DoesNotContain("T10OLD", casts);
             Assert.Equal(new[] { "T10A-1", "T10A-2", "T10A-3" }, heats.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["v_heat_id"].Value.ToString()));
+            heats = Pick(f, "T10B");
+            Assert.Single(heats.Columns.Cast<DataGridViewColumn>(), c => c.Name == "select");
+            f.Close();
+        }
+
+        [Fact]
+        public void StatusAndCasterFiltersApplyTogether()
+        {
+            Rows();
+            PlanAddForm f = Open();
+            Func<string[]> casts = () => Get<DataGridView>(f, "grid").Rows.Cast<DataGridViewRow>()
+                .Select(r => r.Cells["浇次号"].Value.ToString()).Where(c => c.StartsWith("T10")).ToArray();
+            Get<ComboBox>(f, "cmbCastFilter").SelectedIndex = 3;
+            Get<ComboBox>(f, "cmbCCMNOFilter").SelectedIndex = 2;
+            Assert.Empty(casts());
+            Get<ComboBox>(f, "cmbCastFilter").SelectedIndex = 2;
+            Assert.Equal(new[] { "T10B" }, casts());
             f.Close();
         }
 
@@ -141,6 +158,11 @@ namespace PlanDraw.Tests
             object[] args = { Y + "1-00001A", Y + "1-0001A", null };
             Assert.Equal(-2, Call(f, "chkSmeltIDValid", args));
             Assert.Equal("检测的炉号格式不对，长度不等于8位，请重新录入！", args[2]);
+
+            // With last year's id stored, the new year's first id passes.
+            f.lgUseKeyManager.BofID01 = DateTime.Now.AddYears(-1).ToString("yy") + "1-00050A";
+            object[] fresh = { Call(f, "GetCurSmeltID", 0), Y + "1-00001A", null };
+            Assert.Equal(1, Call(f, "chkSmeltIDValid", fresh));
             f.Close();
         }
 

@@ -83,5 +83,90 @@ namespace PlanDraw.Tests
             Assert.Equal(1, bof._ArrFix.Count);
             Assert.Equal(start.AddHours(2), bof._ArrFix["R02"].EndTime);
         }
+
+        private static PlanOfStoveFactDetail Step(string id, string status, DateTime planStart, DateTime factStart)
+        {
+            var d = new PlanOfStoveFactDetail();
+            d.heatRecord = new PLAN_FORHEAT_DETAIL { DETAILPLANROWID = id, HEATNO = id.Substring(5), STATUS = status, PLANSTARTTIME = planStart, FACTSTARTTIME = factStart, PLANTIMEUSED = 30, FACTTIMEUSED = 30 };
+            return d;
+        }
+
+        [Fact]
+        public void StepPushedPastOneRepairIsAlsoPushedPastTheNextThatHoldsItsNewEnd()
+        {
+            DateTime t = DateTime.Today.AddHours(8);
+            var repairs = new PlanOfManage();
+            var first = new PLAN_DEVICE_CHECK { STOPPINGID = "R01", DEVICENAME = "1#转炉", EXEBEGINTIME = t, EXECLOSETIME = t.AddHours(1) };
+            var second = new PLAN_DEVICE_CHECK { STOPPINGID = "R02", DEVICENAME = "1#转炉", EXEBEGINTIME = t.AddMinutes(90), EXECLOSETIME = t.AddMinutes(150) };
+            repairs.Add(ref first);
+            repairs.Add(ref second);
+            var check = new CheckDeviceFixTimeUsed();
+            check.Create(ref repairs.FixList);
+            check.Sort();
+
+            DateTime start = t.AddMinutes(30);
+            check.CheckFixTime("C01", ref start, 45);
+            Assert.Equal(t.AddMinutes(151), start);
+        }
+
+        [Fact]
+        public void HarmonizeKeepsThePlannedLengthOfACastWhoseStartHasPassed()
+        {
+            var plan = new PlanOfManage();
+            DateTime before = DateTime.Now;
+            var cast = new PLAN_STEEL_CAST { CAST_NO = "J001", STATUS = "03", STR_TIME = before.AddHours(-1), END_TIME = before.AddHours(2) };
+            plan.Add(ref cast);
+            new PlanCheck().Hamonize(ref plan.CastList);
+
+            PLAN_STEEL_CAST moved = plan.CastList["J001"].planCast;
+            Assert.InRange(moved.STR_TIME, before, DateTime.Now);
+            Assert.Equal(TimeSpan.FromHours(3), moved.END_TIME - moved.STR_TIME);
+        }
+
+        [Fact]
+        public void HeatWithEveryStepFinishedIsFullAndBeginsAtItsActualStart()
+        {
+            DateTime plan = DateTime.Today.AddHours(8), fact = DateTime.Today.AddHours(7);
+            var heat = new Staple();
+            heat.StoreArray.Add(Step("C01012601050001", "10", plan, fact));
+            heat.StoreArray.Add(Step("G01012601050001", "10", plan.AddHours(1), fact.AddHours(1)));
+            heat.Sort();
+
+            Assert.Equal(2, heat.nType);
+            Assert.Equal(6, heat.nWorkLevel);
+            Assert.Equal(fact, heat.BeginTime);
+        }
+
+        [Fact]
+        public void ConverterLookupsFindTheStepInProgressAndTheNextPlannedOne()
+        {
+            DateTime t = DateTime.Today.AddHours(8);
+            var plan = new PlanOfManage();
+            plan.Add(Step("C01012601050001", "10", t, t));
+            plan.Add(Step("C01012601050002", "05", t.AddHours(1), t.AddHours(1)));
+            plan.Add(Step("C01012601050003", "03", t.AddHours(2), t.AddHours(2)));
+            plan.Add(Step("C02012601050004", "05", t, t));
+
+            Assert.Equal("C01012601050002", plan.GetCVTCurrentPlanInf(ref plan.StoveDetailList, 1));
+            Assert.Equal("C01012601050003", plan.GetCVTNextPlanInf(ref plan.StoveDetailList, 1));
+        }
+
+        [Fact]
+        public void HeatEditedWithItsMakingTimeSecondsChangedIsStillSaved()
+        {
+            var origin = new PlanOfManage();
+            var heat = new PLAN_STEEL_FURNACE { V_HEAT_ID = "V001", HEATNO = "2601050001", PLAN_MAKING_TIME = DateTime.Today.AddHours(8) };
+            origin.Add(ref heat);
+            var draft = new PlanOfManage();
+            draft.Copy(ref origin);
+            draft.StoveVList["V001"].planSteelFurnace.PLAN_MAKING_TIME = DateTime.Today.AddHours(8).AddSeconds(5);
+            draft.StoveVList["V001"].planSteelFurnace.HEATNO = "2601050002";
+
+            var sql = new SQLCollection();
+            origin.FormSqlInf(ref sql, ref origin, ref draft);
+
+            Assert.Single(sql);
+            Assert.Contains("2601050002", sql[0].SQL);
+        }
     }
 }

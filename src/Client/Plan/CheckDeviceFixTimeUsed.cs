@@ -429,14 +429,17 @@ namespace Core.Mes.Client.Plan
 
 				// Both bounds are inclusive, so a start exactly equal to a window's begin or end
 				// counts as inside it.
+				// The end moves with the start, so later windows are checked against the new end.
 				if((dtWorkBegin.CompareTo(fixtime.dtBegin)) >= 0 && (dtWorkBegin.CompareTo(fixtime.dtEnd)) <= 0)
 				{
 					dtWorkBegin = fixtime.dtEnd + new TimeSpan(0,0,1,0);// 计划时间紧接维修时间后
+					dtEnd = dtWorkBegin + new TimeSpan(0,0,TimeUse,0,0);
 					continue;
 				}
 				else if((dtEnd.CompareTo(fixtime.dtBegin)) >= 0 && (dtEnd.CompareTo(fixtime.dtEnd)) <= 0)
 				{
 					dtWorkBegin = fixtime.dtEnd + new TimeSpan(0,0,1,0);// 计划时间紧接维修时间后
+					dtEnd = dtWorkBegin + new TimeSpan(0,0,TimeUse,0,0);
 					continue;
 				}
 			}

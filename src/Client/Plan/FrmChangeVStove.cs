@@ -881,7 +881,8 @@ namespace Core.Mes.Client.Plan {
             planHeatDetailC.heatRecord.V_HEAT_ID = strNewVheat;
             // Chained start time for new stages: the converter start plus its used minutes plus 1.
             // For example, a start at 10:00 with 40 minutes used gives 10:41. The value is
-            // advanced past an existing argon record only when argon stays checked.
+            // advanced past an existing argon or refining record that stays checked, and past a
+            // new refining stage's 30 minutes, so a later stage starts after refining.
             DateTime dtTime = planHeatDetailC.heatRecord.FACTSTARTTIME +new TimeSpan(0,0,(Convert.ToInt32(planHeatDetailC.heatRecord.FACTTIMEUSED)+1),0,0);
             if (planHeatDetailD != null) {
                 if (chkCAS.Checked) {
@@ -919,6 +920,7 @@ namespace Core.Mes.Client.Plan {
             if (planHeatDetailE != null) {
                 if (chkLFS.Checked) {
                     planHeatDetailE.heatRecord.V_HEAT_ID = strNewVheat;
+                    dtTime = planHeatDetailE.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (Convert.ToInt32(planHeatDetailE.heatRecord.FACTTIMEUSED) + 1), 0, 0);
                 }
                 else {
                     planManage.StoveDetailList.Remove(planHeatDetailE.heatRecord.DETAILPLANROWID);
@@ -939,6 +941,7 @@ namespace Core.Mes.Client.Plan {
                     pl.TREAT_NO = 0;
                     pl.V_HEAT_ID = strNewVheat;
                     planManage.Add(ref pl);
+                    dtTime += new TimeSpan(0, 0, 31, 0, 0);
                 }
             }
 

@@ -85,11 +85,11 @@ namespace Core.Mes.Client.Plan
                 gridWork.RowHeadersWidth = 20;
                 if (gridWork.Rows.Count > 0)
                 {
-                    // A last row whose craft code is "000" is removed from view; a null craftcode
-                    // cell would throw at ToString.
+                    // A last row whose craft code is "000" is hidden; a null craftcode cell would
+                    // throw at ToString.
                     if (gridWork.Rows[gridWork.Rows.Count - 1].Cells["craftcode"].Value.ToString() == "000")
                     {
-                        gridWork.Rows[gridWork.Rows.Count - 1].Dispose();
+                        gridWork.Rows[gridWork.Rows.Count - 1].Visible = false;
                     }
                 }
             }

@@ -191,6 +191,8 @@ namespace Core.Mes.Client.Plan
                 {
                     // Each move redraws the ghost rectangle on a fresh copy of the back image, so
                     // earlier outlines are not left behind.
+                    // The previous copy is released first, unless it has become the back image.
+                    if (TrackerImage != null && TrackerImage != _imgeDrawBck) TrackerImage.Dispose();
                     TrackerImage = (Bitmap)_imgeDrawBck.Clone();
                     Graphics g = Graphics.FromImage(TrackerImage);
                     Pen p1 = new Pen(Color.Black, 1f);
@@ -316,7 +318,8 @@ namespace Core.Mes.Client.Plan
             {
                 // The visible window spans from two hours before now to 21 hours after now. The
                 // current position is offset from the start by scroll position times ScaleBigUnit
-                // hours; e.g. position 3 with a unit of 2 gives start + 6 h.
+                // minutes, as ScrollBarEvent places it; e.g. position 3 with a unit of 2 gives
+                // start + 6 min.
                 _timeRuleMgt.BeginTime = DateTime.Now - new TimeSpan(0, 2, 0, 0);
 
                 _timeRuleMgt.EndTime = DateTime.Now + new TimeSpan(0, 21, 0, 0);

@@ -158,9 +158,10 @@ namespace Core.Mes.Client.Plan
 					}
 				}
 			}
-			if (iRet != 0)
+			if (iRet == 0)
 			{
-				// Upgrades the result to 2 only when every record's status is exactly "10".
+				// With no record in progress, the result becomes 2 when every record's status is
+				// exactly "10".
 				bool bRet = true;
 				foreach( Object o in StoreArray )
 				{

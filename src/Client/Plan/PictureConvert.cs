@@ -218,10 +218,10 @@ namespace Core.Mes.Client.Plan
                         eqtsMgt.AddTask(index, taskHeat);
                     }
                 }
-            }
 
-            // Runs after the lock is released, pruning bars whose heat is no longer in the plan.
-            CheckRectHeat(ref planRealDataInf.StoveDetailList, ref eqtsMgt._arrDevice);
+                // Still under the lock, bars whose heat is no longer in the plan are pruned.
+                CheckRectHeat(ref planRealDataInf.StoveDetailList, ref eqtsMgt._arrDevice);
+            }
         }
 
         private static void CheckRectHeat(ref PlanOfStoveFactDetailList hashList, ref System.Collections.ArrayList _arrDevice)

@@ -209,6 +209,9 @@ namespace Core.Mes.Client.Plan
                 {
                     dv.RowFilter = "状态='取消'";
                 }
+                // A caster chosen in the caster filter is kept alongside the status filter.
+                if (cmbCCMNOFilter.SelectedIndex > 0)
+                    dv.RowFilter = (dv.RowFilter == "" ? "" : "(" + dv.RowFilter + ") AND ") + "铸机号='" + cmbCCMNOFilter.SelectedIndex + "'";
                 grid.DataSource = dv;
 				
 				grid.Refresh();
@@ -483,12 +486,19 @@ namespace Core.Mes.Client.Plan
 				gridSub.Columns["width"].Width= (int)(fFontSize *6);
 				gridSub.Columns["thick"].Width= (int)(fFontSize *6);
 				
-				// A new checkbox column named "select" is inserted at index 0 on every call.
-				dc= new DataGridViewCheckBoxColumn();
-				dc.Name = "select";
+				// The checkbox column named "select" is inserted at index 0 once and shown again on
+				// later calls.
+				dc = gridSub.Columns["select"] as DataGridViewCheckBoxColumn;
+				if (dc == null)
+				{
+					dc= new DataGridViewCheckBoxColumn();
+					dc.Name = "select";
+					gridSub.Columns.Insert(0,dc);
+				}
 				dc.HeaderText="选择";
 				dc.Width = 50;
-				gridSub.Columns.Insert(0,dc);
+				dc.Visible = true;
+				dc.DisplayIndex = 0;
 				
 
 				gridSub.RowHeadersWidth = 20;
@@ -752,6 +762,18 @@ namespace Core.Mes.Client.Plan
 			else
 			{
 				strRet = strRet.Replace("F0", "");
+			}
+			// The VD stage ("I") is turned into text the same way; routes written before VD
+			// was planned carry no "I" at all.
+			if (strRet.IndexOf("I") != -1 && strRet.IndexOf("I0") == -1)
+			{
+				nIndex = strRet.IndexOf("I");
+				strRet = strRet.Insert(nIndex + 2, "#VD炉->");
+				strRet = strRet.Remove(nIndex, 1);
+			}
+			else
+			{
+				strRet = strRet.Replace("I0", "");
 			}
 			// The caster stage has no arrow after it, so its name is appended at the end.
 			if (strRet.IndexOf("G0") == -1)
@@ -1239,15 +1261,15 @@ namespace Core.Mes.Client.Plan
 			{
 				case 0:
 					// If the stored ID for this converter is from an earlier year, a fresh ID is
-					// built from the two-digit year and the converter digit, with the number set
-					// to 1.
+					// built in the ten-character form from the two-digit year and the converter
+					// digit, with the number set to 1.
 					if(lgUseKeyManager.BofID01.Substring(1,1) == DateTime.Now.Year.ToString("0000").Substring(3,1))
 					{
 						strRet = lgUseKeyManager.BofID01;
 					}
 					else 
 					{
-						strRet = DateTime.Now.Year.ToString("0000").Substring(2,2) + "100001";
+						strRet = DateTime.Now.Year.ToString("0000").Substring(2,2) + "1-00001A";
 					}
 					break;
 				case 1:
@@ -1257,7 +1279,7 @@ namespace Core.Mes.Client.Plan
 					}
 					else 
 					{
-						strRet = DateTime.Now.Year.ToString("0000").Substring(2,2) + "200001";
+						strRet = DateTime.Now.Year.ToString("0000").Substring(2,2) + "2-00001A";
 					}
 					break;
 				case 2:
@@ -1267,7 +1289,7 @@ namespace Core.Mes.Client.Plan
 					}
 					else 
 					{
-						strRet = DateTime.Now.Year.ToString("0000").Substring(2,2) + "300001";
+						strRet = DateTime.Now.Year.ToString("0000").Substring(2,2) + "3-00001A";
 					}
 					break;
 				// Index 3 and above fall back to converter 3's stored ID.
@@ -2259,6 +2281,9 @@ namespace Core.Mes.Client.Plan
             {
                 dv.RowFilter = "状态='取消'";
             }
+            // A caster chosen in the caster filter is kept alongside the status filter.
+            if (cmbCCMNOFilter.SelectedIndex > 0)
+                dv.RowFilter = (dv.RowFilter == "" ? "" : "(" + dv.RowFilter + ") AND ") + "铸机号='" + cmbCCMNOFilter.SelectedIndex + "'";
             grid.DataSource = dv;
             SetGridRowColor();
 
@@ -2282,6 +2307,12 @@ namespace Core.Mes.Client.Plan
         private void cmbCCMNOFilter_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (dsCastPlan == null || dsCastPlan.Tables.Count == 0 || dsCastPlan.Tables[0].Rows.Count == 0) return;
+            // With a status filter chosen, the status filter's handler applies both filters.
+            if (cmbCastFilter.SelectedIndex > 0)
+            {
+                cmbCastFilter_SelectedIndexChanged(sender, e);
+                return;
+            }
             DataView dv = new DataView(dsCastPlan.Tables[0]);
             if (cmbCCMNOFilter.SelectedIndex == 1)
             {
@@ -2855,12 +2886,12 @@ namespace Core.Mes.Client.Plan
 
 
                 // Each update is committed on its own, so the four statements are not atomic as a
-                // group.
+                // group; after a failed one the rest are not sent and the planner is told.
                 strcommand = "BEGIN " + planOfVStove.GetUpdateSQL() + "; COMMIT; END;";
                 execute = dataWriteServer.ExecuteSql(strcommand);
 
                 strcommand = "BEGIN Update PPC_steel_program set v_heat_id='" + strVHeatIDDes.Replace("'", "''") + "'where heatno='" + strFHeatIDSrc.Replace("'", "''") + "'; COMMIT; END; ";
-                execute = dataWriteServer.ExecuteSql(strcommand);
+                execute = execute && dataWriteServer.ExecuteSql(strcommand);
 
                 if (itemS != null)
                 {
@@ -2893,10 +2924,12 @@ namespace Core.Mes.Client.Plan
                     }
                     planOfVStove.Copy(ref itemS);
                     strcommand = "BEGIN " + planOfVStove.GetUpdateSQL() + ";  COMMIT; END;";
-                    execute = dataWriteServer.ExecuteSql(strcommand);
+                    execute = execute && dataWriteServer.ExecuteSql(strcommand);
                     strcommand = "BEGIN Update PPC_steel_program set v_heat_id='" + strVHeatIDSrc.Replace("'", "''") + "'where heatno='" + strFHeatIDDes.Replace("'", "''") + "';  COMMIT; END;";
-                    execute = dataWriteServer.ExecuteSql(strcommand);
+                    execute = execute && dataWriteServer.ExecuteSql(strcommand);
                 }
+                if (!execute)
+                    MessageBox.Show("变更计划出错！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             this.Cursor = Cursors.Default;
         }

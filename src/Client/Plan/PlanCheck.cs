@@ -91,8 +91,14 @@ namespace Core.Mes.Client.Plan
                     return deviceBegin.RHS01Time;
                 case "F02":
                     return deviceBegin.RHS02Time;
+                case "F03":
+                    return deviceBegin.RHS03Time;
                 case "I01":
                     return deviceBegin.VDS01Time;
+                case "I02":
+                    return deviceBegin.VDS02Time;
+                case "I03":
+                    return deviceBegin.VDS03Time;
                 case "C01":
                     return deviceBegin.Bof01Time;
                 case "C02":
@@ -364,7 +370,12 @@ namespace Core.Mes.Client.Plan
                 }
                 else if (status.CompareTo("04") < 0)
                 {
-                    if (cast.planCast.STR_TIME < System.DateTime.Now) cast.planCast.STR_TIME = System.DateTime.Now;
+                    // A planned cast whose start has passed moves to now and keeps its length.
+                    if (cast.planCast.STR_TIME < System.DateTime.Now)
+                    {
+                        cast.planCast.STR_TIME = System.DateTime.Now;
+                        cast.planCast.END_TIME = cast.planCast.STR_TIME + castDur;
+                    }
                     if (cast.planCast.END_TIME < System.DateTime.Now) cast.planCast.END_TIME = cast.planCast.STR_TIME + castDur;
 
                 }

@@ -144,19 +144,14 @@ namespace Core.Mes.Client.Plan
 		public bool IsChangeFromOriginToNewOfPlanOfVStove( ref PlanOfVStove  OriginPlanOfStove, 
 			ref PlanOfVStove  NewPlanOfStove )
 		{
-			// Fields are compared in order and the first difference decides; HEATNO, the route and
-			// the start and end times of the RH, LF, CCM, AR and BOF steps are only reached when
-			// PLAN_MAKING_TIME is equal on both sides.
-			if( OriginPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME != NewPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME )
-			{
-				if( OriginPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME.Second 
+			// Fields are compared in order and the first difference decides. A PLAN_MAKING_TIME
+			// that differs only in its seconds does not count by itself; HEATNO, the route and
+			// the start and end times of the RH, LF, CCM, AR and BOF steps are still compared.
+			if( OriginPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME != NewPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME
+				&& OriginPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME.Second 
 					== NewPlanOfStove.planSteelFurnace.PLAN_MAKING_TIME.Second )
-				{
-					return true;
-				}else
-				{
-					return false ;
-				}
+			{
+				return true;
 			}
 			else if( OriginPlanOfStove.planSteelFurnace.HEATNO  != NewPlanOfStove.planSteelFurnace.HEATNO )
 			{
@@ -1246,7 +1241,7 @@ namespace Core.Mes.Client.Plan
 						//添加
 						currPlanOfCast= new PlanOFCast();
 						currPlanOfCast.Copy( ref newPlanOfCast );
-						this.Add(  newPlanOfCast );
+						this.Add(  currPlanOfCast );
 					}else{
 						//have got
 						currPlanOfCast=this.CastList[ newPlanOfCast.planCast.CAST_NO ];
@@ -1429,11 +1424,12 @@ namespace Core.Mes.Client.Plan
 					// The prefix is Type plus the number padded to two digits: "C" and 2 give
 					// "C02", matched against the first three characters of DETAILPLANROWID, which
 					// must be at least 3 long. A number of 100 or more gives four characters and
-					// never matches. Only details with STATUS "03" are copied into the result.
+					// never matches. Details of every status are copied; the callers pick the
+					// status they look for.
 					string fff=Type + ConvrtTemp.ToString("00");
 					string ggg=PlanOfStoveFactTmpG.heatRecord.DETAILPLANROWID.Substring(0,3);
 					//由计划任务细节里含有查找的转炉项目
-					if( PlanOfStoveFactTmpG.heatRecord.STATUS == "03" && fff == ggg )
+					if( fff == ggg )
 					{
 						PlanOfStoveFactDetail newPlanOfStoveDetail = new PlanOfStoveFactDetail();
 						newPlanOfStoveDetail.Copy( ref PlanOfStoveFactTmpG );

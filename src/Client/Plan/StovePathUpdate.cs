@@ -747,9 +747,9 @@ namespace Core.Mes.Client.Plan
 			}
 
 
-			// A disabled RH checkbox, meaning the RH step has already started, is forced off, so
-			// no RH step is added here.
-			if (!chkRH.Enabled)
+			// A disabled RH checkbox is forced off only on a heat with no RH step; a started RH
+			// step (disabled and checked) stays in the route.
+			if (!chkRH.Enabled && !bOriginPassRH)
 				this.chkRH.Checked = false;
 
 			// bRHAfterLF keeps its previous value when RH is not checked.

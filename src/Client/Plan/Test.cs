@@ -29,6 +29,7 @@ namespace Core.Mes.Client.Plan
 
             if (!sMsg.Equals(""))
             {
+                System.Windows.Forms.MessageBox.Show(sMsg);
             }
         }
     }

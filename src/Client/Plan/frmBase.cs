@@ -44,6 +44,7 @@ namespace Core.Mes.Client.Plan
 		{
             FuncPack._fb = this;
 			Graphics g=CreateGraphics ();
+			g.Dispose();
 
             _RectCalcMgt = new CalculateRect(this.ClientRectangle.Width,this.ClientRectangle.Height);
 			_EqtsMgt=new EquipmentsMgt(_RectCalcMgt.m_rectMain);//绘图对象

@@ -396,7 +396,8 @@ namespace Core.Mes.Client.Plan
                     // ManageDataEnd; both must be called in pairs under objDBScanLock.
                     this.ManageDataPerpar();
                     PlanOFCast castPlan = this.PlanScheduleManager.CastList[(string)m_SelectMakingBillList[0]];
-                    castPlan.planCast.STR_TIME = time;
+                    if (castPlan != null)
+                        castPlan.planCast.STR_TIME = time;
                     this.ManageDataEnd();
                 }
 			}
@@ -496,6 +497,7 @@ namespace Core.Mes.Client.Plan
                 this.blCCMTOCCM = frm.blCCMTOCCM;
                 this.strCCMHeatID = frm.strCCMHeatID;
                 this.strCCMNextPos = frm.strCCMNextPos;
+                frm.Dispose();
                 this.ManageDataEnd();
 
                 if (this.blCCMTOCCM && !this.m_bScheduleState)
@@ -813,6 +815,7 @@ namespace Core.Mes.Client.Plan
 
                 if (GetIIfExcutBySmelt(colJC))
                 {
+                    this.Cursor = System.Windows.Forms.Cursors.Default;
                     MessageBox.Show("有任务已经执行！不能删除", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }

@@ -85,6 +85,9 @@ namespace Core.Mes.Client.Plan
                 // the live manager is cleared and refilled from the draft. Once the copy is done,
                 // both sides are equal and no changes would be found.
                 PlanRealDataInfManager.FormSqlInf(ref m_SQLCollectionList, ref PlanRealDataInfManager, ref PlanScheduleManager);
+                // As after harmonizing, each deletion is turned into SQL once.
+                PlanRealDataInfManager.m_DeleteColl.Clear();
+                PlanRealDataInfManager.m_DeleteColCast.Clear();
                 m_bNeedSaveDataToDB = true;
                 PlanRealDataInfManager.ClearAll();
                 PlanRealDataInfManager.Copy(ref PlanScheduleManager);

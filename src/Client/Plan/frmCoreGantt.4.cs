@@ -499,9 +499,9 @@ namespace Core.Mes.Client.Plan
                         // code used for relining periods already under way.
                         fix.fixPlan.STOPPSTATE = "04";
                     }
-                    // Answering No skips ManageDataEnd here.
-                    ManageDataEnd();
                 }
+                // ManageDataEnd closes the data bracket whatever the answer.
+                ManageDataEnd();
             }
         }
         private void DeviceMaintFinsh(object sender, EventArgs e)
@@ -553,8 +553,8 @@ namespace Core.Mes.Client.Plan
                         // for relining periods already over.
                         fix.fixPlan.STOPPSTATE = "09";
                     }
-                    ManageDataEnd();
                 }
+                ManageDataEnd();
             }
         }
         private void DeviceMaintTaskDel(object sender, EventArgs e)
@@ -601,8 +601,8 @@ namespace Core.Mes.Client.Plan
                     // The task is removed by ID, so a task missing from FixList still reaches this
                     // call.
                     PlanScheduleManager.RemovePlanOfFix(idFix);
-                    ManageDataEnd();
                 }
+                ManageDataEnd();
             }
         }
         #endregion

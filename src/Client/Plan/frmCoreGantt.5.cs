@@ -189,11 +189,12 @@ namespace Core.Mes.Client.Plan
                     core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = null;
-                    // When RH is on the new route, the new LF task goes before the RH task if one
-                    // exists, otherwise before steelmaking. It takes that task's start, and that
-                    // task moves 41 min (40 + 1). Example: RH at 10:00 gives LF 10:00 and RH
-                    // 10:41. Tasks after the moved one are not shifted.
-                    if (bPassRH)
+                    // When RH is on the new route after LF, the new LF task goes before the RH task
+                    // if one exists, otherwise before steelmaking; with RH before LF it goes before
+                    // steelmaking. It takes that task's start, and that task moves 41 min (40 + 1).
+                    // Example: RH at 10:00 gives LF 10:00 and RH 10:41. Tasks after the moved one
+                    // are not shifted.
+                    if (bPassRH && bRHAfterLF)
                     {
                         Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "F"); //RH
                         if (Core_Bos_DailyPlanDetailInfo == null)

@@ -112,6 +112,9 @@ namespace Core.Mes.Client.Plan
 								RectTracker rectTracker = new RectTracker();
 								if (_LgRouteMgt != null && _EqtsMgt != null && SelectedNode != null)
 									_LgRouteMgt.NotifyCreatePath(SelectedNode.strPlanID, SelectedNode.strTaskID);
+								// The previous copy is released first, unless it has become the
+								// back image.
+								if (TrackerImage != null && TrackerImage != _imgeDrawBck) TrackerImage.Dispose();
 								if (blDraw)
 								{
 									TrackerImage = (Bitmap)_imgeDrawFrt.Clone();

@@ -214,15 +214,16 @@ namespace Core.Mes.Client.Plan
 									cheker.BeginCreateFixTime(ref PlanScheduleManager.FixList);
 								}
 								// CheckBofTime and the detail Hamonize run outside objLock, on the
-								// checker's own lists filled by BeginCreate.
+								// checker's own lists filled by BeginCreate; the results are copied
+								// back into the shared detail list under objLock.
 								cheker.CheckBofTime();
 								cheker.Hamonize();//对炉次明细进行协调
 
 								lock(objLock)
 								{
 									cheker.Hamonize(ref PlanScheduleManager.CastList);
+									cheker.Copy(ref PlanScheduleManager.StoveDetailList);
 								}
-								cheker.Copy(ref PlanScheduleManager.StoveDetailList);
 								
 							}
 							catch(Exception exj)
@@ -448,11 +449,10 @@ namespace Core.Mes.Client.Plan
 			bool bflag = true;
 			string strErr="";
 			
-			if(m_SQLCollectionList.Count > 0)
+			// Queued SQL is kept, not dropped, while saving is switched off; the cancel-plan SQL
+			// below is still sent.
+			if(m_SQLCollectionList.Count > 0 && m_bNeedSaveDataToDB)
 			{
-				// Queued SQL is kept, not dropped, while saving is switched off.
-				if(!m_bNeedSaveDataToDB) return bflag;//control by variable
-
 				// The queue is cleared only when the batch reports no error, so on failure the
 				// whole batch is sent again later.
 				dataWrite.ExecuteSqlCollection(m_SQLCollectionList,out strErr);
@@ -802,6 +802,7 @@ namespace Core.Mes.Client.Plan
 			fmtRect.Dispose();
 			fntShow.Dispose();
 			bshForeColor.Dispose();
+			bshBackColor.Dispose();
 
 		}
 		#endregion

@@ -25,8 +25,9 @@ namespace Core.Mes.Gantt.Common
             get { return _IsSynchronized; }
         }
 
+        // The answer is false when the clock was not set, for example without the right to set it.
         [DllImport("Kernel32.dll")]
-        public static extern void SetLocalTime([In, Out] SystemTime st);
+        public static extern bool SetLocalTime([In, Out] SystemTime st);
 
         [StructLayout(LayoutKind.Sequential)]
         public class SystemTime
@@ -93,10 +94,11 @@ namespace Core.Mes.Gantt.Common
                     st.wMinute = Convert.ToUInt16(_today.Minute);
                     st.wSecond = Convert.ToUInt16(_today.Second);
                     st.wMilliseconds = Convert.ToUInt16(_today.Millisecond);
+                    bool bSet = false;
                     try
                     {
 
-                        SetLocalTime(st);//调用系统函数设置时间
+                        bSet = SetLocalTime(st);//调用系统函数设置时间
                     }
                     catch (Exception e)
                     {
@@ -105,7 +107,8 @@ namespace Core.Mes.Gantt.Common
 
                     timezoneSyn();//同步时区
 
-                    _IsSynchronized = true;//同步成功
+                    // Synchronized only when the clock was really set.
+                    _IsSynchronized = bSet;//同步成功
                 }
                 catch { }
                 

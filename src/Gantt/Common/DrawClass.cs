@@ -173,9 +173,8 @@ namespace Core.Mes.Gantt.Common
                 else
                 {
                     #region calculate  itemWidth
-                    // With no values, each column except the last is its longest name plus 4. The
-                    // last column is left at 0.
-                    for (i = 0; i < itemName.GetLength(1) - 1; i++)
+                    // With no values, each column, the last one included, is its longest name plus 4.
+                    for (i = 0; i < itemName.GetLength(1); i++)
                     {
                         max = 0;   //求列最大值
                         tolMax = 0; 

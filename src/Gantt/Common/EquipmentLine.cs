@@ -671,6 +671,7 @@ namespace Core.Mes.Gantt.Common
 			SolidBrush pen = new SolidBrush(this.BckgndColor);
 			_EqtState.FillBKColor(graph);
 			graph.FillRectangle(pen,this.RectDraw.X,this.RectDraw.Y,this.RectDraw.Width,this.RectDraw.Height);
+			pen.Dispose();
 		}
         #endregion
         #region
@@ -698,6 +699,7 @@ namespace Core.Mes.Gantt.Common
 				nXPos   = this.RectDraw.X + ToInt32(ts.TotalMinutes)*this.ScaleLength;
 				Pen pen = new Pen(Color.Red,2);
 				graph.DrawLine(pen,nXPos,this.RectDraw.Y,nXPos,this.RectDraw.Bottom);
+				pen.Dispose();
 			}
 		}
 		#endregion
@@ -787,11 +789,13 @@ namespace Core.Mes.Gantt.Common
 			
 			pen.DashPattern = fDashStyle;
 			graph.DrawLine(pen,this.RectDraw.X,this.RectDraw.Y + this.RectDraw.Height- 20,this.RectDraw.X + this.RectDraw.Width,this.RectDraw.Y + this.RectDraw.Height- 20);
+			pen.Dispose();
 		}
 		private void DrawBottomLine(Graphics graph)
 		{
 			Pen pen = new Pen(BottomLineColor,1);
 			graph.DrawLine(pen,this.RectDraw.X,this.RectDraw.Y + this.RectDraw.Height,this.RectDraw.X + this.RectDraw.Width,this.RectDraw.Y + this.RectDraw.Height);
+			pen.Dispose();
 		}
 		/// <summary>
 		/// Unlike Rectangle.Contains, these tests include the right and bottom edges, so

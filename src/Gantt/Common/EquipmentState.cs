@@ -234,7 +234,8 @@ namespace Core.Mes.Gantt.Common
         }
         private Bitmap GetEquipmentIron(int nIndex)
         {
-            if (nIndex < 0 || nIndex > 2) return null;
+            // Slots are numbered 1 to 3 here.
+            if (nIndex < 1 || nIndex > 3) return null;
             else return (Bitmap)_eqtsts[nIndex - 1]._imagBmp.Clone();
         }
 
@@ -306,7 +307,9 @@ namespace Core.Mes.Gantt.Common
             }
 
 
-            graph.DrawLine(new Pen(Color.FromArgb(180, 0x85, 0xa6, 0xc6)), RectDraw.X + 2, RectDraw.Bottom, RectDraw.X + RectDraw.Width, RectDraw.Bottom);
+            Pen penBottom = new Pen(Color.FromArgb(180, 0x85, 0xa6, 0xc6));
+            graph.DrawLine(penBottom, RectDraw.X + 2, RectDraw.Bottom, RectDraw.X + RectDraw.Width, RectDraw.Bottom);
+            penBottom.Dispose();
 
 
         }
@@ -328,11 +331,11 @@ namespace Core.Mes.Gantt.Common
 
         /// <summary>
         /// Builds a bitmap twice as tall as rectActive and draws only in its lower half. Returns
-        /// null only when both width and height are zero.
+        /// null when the width or the height is zero.
         /// </summary>
         public static Bitmap GetBitmap(Rectangle rectActive, int nVelSet, int nDashOffset)
         {
-            if (rectActive.Height == 0 && rectActive.Width == 0) return null;
+            if (rectActive.Height == 0 || rectActive.Width == 0) return null;
 
             Bitmap memoryImage = new Bitmap(rectActive.Width, 2 * rectActive.Height);
             Graphics memoryGrahics = Graphics.FromImage(memoryImage);

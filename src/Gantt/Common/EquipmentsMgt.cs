@@ -838,6 +838,7 @@ namespace Core.Mes.Gantt.Common
 
 				Pen		ppen	= new Pen(Color.Red, 2.0F);
 				graph.DrawLine(ppen, nMinuteOff, RectDraw.Y, nMinuteOff, RectDraw.Bottom);
+				ppen.Dispose();
 			}
 			
 		}
@@ -846,6 +847,7 @@ namespace Core.Mes.Gantt.Common
 		{
 			SolidBrush brush = new SolidBrush(BckgndColor);
 			graph.FillRectangle(brush, RectDraw.X,RectDraw.Y,RectDraw.Width,RectDraw.Height);
+			brush.Dispose();
 
 			foreach (EquipmentLine device in _arrDevice)
 			{
@@ -890,6 +892,7 @@ namespace Core.Mes.Gantt.Common
 			}
 			Pen pen = new Pen(Color.Black, 2);
 			graph.DrawRectangle(pen, RectDraw.X, RectDraw.Y, RectDraw.Width, RectDraw.Height);
+			pen.Dispose();
 		}
 
 		private void DrawEquipmentArea(Graphics graph)
@@ -914,6 +917,7 @@ namespace Core.Mes.Gantt.Common
 			DrawSelctMakingBill(graph);
 			DrawSelctStovePlan(graph);
 			graph.ResetClip();
+			region.Dispose();
 		}
 
 		public int GetDeviceByName(string strDeviceName)

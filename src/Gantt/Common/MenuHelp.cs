@@ -149,18 +149,19 @@ namespace Core.Mes.Gantt.Common
 		/// <summary>
 		/// Builds a new ContextMenu from the main list on every call. The sub-menu list is cleared
 		/// after it is attached, so sub items must be added again before each show. Main items
-		/// persist until Clear.
+		/// persist until Clear. The previous menu is emptied and released first, so the stored
+		/// items live on in the new one.
 		/// </summary>
 		public void ShowMenu(Form frm, Point pt)
 		{
-      
+			_menu.MenuItems.Clear();
+			_menu.Dispose();
 			_menu = new ContextMenu(ConvertToRowArray());
 			_ParentFrom=frm;//设置父控件
 
 			// The previous menu's management is ended before the new menu is registered with
 			// Start.
 			_manage.End(frm);
-			_menu.Dispose();
 			//
             if (_SubMenuList != null && _SubMenuList.Count > 0) {
                 MenuItem mi = new MenuItem("编辑菜单", ConvertToSubRowArray());

@@ -63,6 +63,7 @@ namespace Core.Mes.Gantt.Common
 		public void Dispose()
 		{
 			Clear();
+			_menu.Dispose();
 		}
 		#endregion
 
@@ -172,9 +173,10 @@ namespace Core.Mes.Gantt.Common
 		/// </summary>
 		public void Clear()
 		{
-			// Only the top-level list is emptied; the built ContextMenu and the pending sub-items
-			// are left as they are.
+			// The top-level list and the built ContextMenu are emptied, so the next ShowMenu builds
+			// the menu from the items added after this call; pending sub-items are left as they are.
 			_menuList.Clear();
+			_menu.MenuItems.Clear();
 		}
 
 		/// <summary>
@@ -212,8 +214,8 @@ namespace Core.Mes.Gantt.Common
 		{
 			_manage.End(frm);
 
-			// The menu is built from the top-level list only while it has no items, so items added
-			// after the first show never reach it.
+			// The menu is built from the top-level list only while it has no items; Clear empties
+			// it, so items added after a Clear reach the next show.
 			if (_menu.MenuItems.Count == 0 )
 			{
 				_menu = new ContextMenu(ConvertToRowArray());
@@ -223,6 +225,10 @@ namespace Core.Mes.Gantt.Common
 			{
 				if (_SubMenuList.Count > 0)
 				{
+					// The menu is refilled from the top-level list first, so an edit submenu of an
+					// earlier show is not kept beside the new one.
+					_menu.MenuItems.Clear();
+					_menu.MenuItems.AddRange(ConvertToRowArray());
 					MenuItem mun = new MenuItem("编辑菜单", ConvertToSubRowArray());
 					_menu.MenuItems.Add(mun);
 					// Emptying the pending list means each batch is appended once; a later show

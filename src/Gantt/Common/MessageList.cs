@@ -178,12 +178,11 @@ namespace Core.Mes.Gantt.Common
 		/// <param name="strKey"></param>
 		public void Remove(string strKey)
 		{
-			// Only the dictionary entry is removed. The key stays in OrderedKeys, so this[int] for
-			// that position returns null, and a later Add with the same key goes through the null
-			// branch below.
+			// The key leaves OrderedKeys with its entry, so this[int] stays in step with Count.
 			if ( OrderedKeys.Contains(strKey) ) 
 			{
 				Dictionary.Remove(strKey);
+				OrderedKeys.Remove(strKey);
 			}
 		}
 
@@ -208,8 +207,8 @@ namespace Core.Mes.Gantt.Common
 			} 
 			else 
 			{
-				// A key that is still ordered but has no dictionary entry (left by Remove) is
-				// re-registered at the end of the order. It is not kept in its old position.
+				// A key that is still ordered but has no dictionary entry is re-registered at the
+				// end of the order. It is not kept in its old position.
 				if (this[value.Key] == null)
 				{
 					OrderedKeys.Remove(value.Key) ;

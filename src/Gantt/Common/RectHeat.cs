@@ -605,6 +605,7 @@ namespace Core.Mes.Gantt.Common
 
                 }
 
+                sf.Dispose();
                 font.Dispose();
                 //-----------stop
 

@@ -221,7 +221,8 @@ namespace Core.Mes.Gantt.Common
         public void Convert()
         {
             // The path list is rebuilt from scratch on every call, so Draw recomputes it each
-            // time.
+            // time; the paths of the previous call are released first.
+            foreach (PathMananageUPDown old in ArrayGraphPath) old.p.Dispose();
             ArrayGraphPath.Clear();
             if (_ArrayPlanPath.Count <= 1)return;
 
@@ -281,11 +282,10 @@ namespace Core.Mes.Gantt.Common
         public RouteMgt FindPath(string strPlanID)
         {
             int nCount = _ArrayPlanPath.Count;
-            foreach (RouteMgt pr in _ArrayPlanPath)
-            {
-                if (pr.m_strPlanID == strPlanID)
-                    return pr;
-            }
+            // The list holds the RouteNode points of the one plan this route was created for, so
+            // the route itself is the match when it holds that plan's nodes.
+            if (nCount > 0 && m_strPlanID == strPlanID)
+                return this;
 
             return null;
         }
@@ -309,9 +309,9 @@ namespace Core.Mes.Gantt.Common
         /// </summary>
         /// <param name="nIndex"></param>
         /// <returns></returns>
-        public RouteMgt GetPath(int nIndex)
+        public RouteNode GetPath(int nIndex)
         { 
-            return (RouteMgt)_ArrayPlanPath[nIndex];
+            return (RouteNode)_ArrayPlanPath[nIndex];
         }
         /// <summary>
         /// 调整屏幕偏移
@@ -332,8 +332,10 @@ namespace Core.Mes.Gantt.Common
         /// </summary>
         public void Dispose()
         {
-            // Only the node list is emptied.
+            // The node list is emptied and the drawn paths are released.
             _ArrayPlanPath.Clear();
+            foreach (PathMananageUPDown old in ArrayGraphPath) old.p.Dispose();
+            ArrayGraphPath.Clear();
         }
 
         /// <summary>

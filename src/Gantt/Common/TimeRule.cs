@@ -170,6 +170,7 @@ namespace Core.Mes.Gantt.Common
 			//Cleaning Resource
 			formatShw.Dispose();
 			fnt.Dispose();
+			brushFore.Dispose();
 		}
 
 		/// <summary>
@@ -281,7 +282,9 @@ namespace Core.Mes.Gantt.Common
 			{
 				_nOffsetX = xPos-_pt.X;
 				_nOffsetY = yPos-_pt.Y;
-				_pt.X = xPos;
+				// Only whole scale steps are taken from the offset; the rest stays with the drag
+				// point, so a slow drag still moves the time.
+				_pt.X = xPos - _nOffsetX % ScaleLength;
 				_pt.Y = yPos;
 				Refreshed = true;
 
@@ -299,10 +302,10 @@ namespace Core.Mes.Gantt.Common
 		{
 			if(_bDrag)
 			{
+				// Only the time moved during the drag; the ruler stays where it is.
 				_bDrag = false;
 				_nOffsetX=0;
 				_nOffsetY=0;
-				RectDraw= new Rectangle(xPos,yPos,RectDraw.Width,RectDraw.Height);
 			}
 		}
 		//----为了提高绘制效率，在绘制屏幕显示时，这里提供了一个刷新菜单

@@ -239,8 +239,9 @@ namespace Core.Mes.Gantt.DataProcess
                     nFirstReadDB = -1;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Trace.WriteLine(ex.Message);
             }
             finally
             {
@@ -445,19 +446,19 @@ namespace Core.Mes.Gantt.DataProcess
                     DataBuffer.Add(ref p);						// 保存这个记录到内存
                 }
 
+                // The caller's manager gets the new heats before the repaint check, as for the
+                // repairs.
+                StoreManage.HarmonizeReadToSiteofPlanOfStoveDetail(ref DataBuffer);
                 if (nFirstReadDB >= 0) nFirstReadDB++;
                 if (nFirstReadDB == 5)		// 首次读取五次后，如果有数据，才开始重绘.
                 {
                     RePaintForm.Invoke();
                     nFirstReadDB = -1;
                 }
-
-                StoreManage.HarmonizeReadToSiteofPlanOfStoveDetail(ref DataBuffer);
             }
             catch (Exception er)
             {
-                // The exception is only stored in a local, so heat-load failures are not logged.
-                string strError = er.Message;
+                Trace.WriteLine(er.Message);
             }
             finally
             {
@@ -706,17 +707,18 @@ namespace Core.Mes.Gantt.DataProcess
 
             }
             // 如果每个炉子都没有，则默认为从1开始.
+            // The default takes the ten-character form that the planning dialog writes and checks.
             if (szBof01Key.Length < 8)
             {
-                szBof01Key = "J" + DateTime.Now.Year.ToString("0000").Substring(3, 1) + "100001";
+                szBof01Key = DateTime.Now.Year.ToString("0000").Substring(2, 2) + "1-00001A";
             }
             if (szBof02Key.Length < 8)
             {
-                szBof02Key = "J" + DateTime.Now.Year.ToString("0000").Substring(3, 1) + "200001";
+                szBof02Key = DateTime.Now.Year.ToString("0000").Substring(2, 2) + "2-00001A";
             }
             if (szBof03Key.Length < 8)
             {
-                szBof03Key = "J" + DateTime.Now.Year.ToString("0000").Substring(3, 1) + "300001";
+                szBof03Key = DateTime.Now.Year.ToString("0000").Substring(2, 2) + "3-00001A";
             }
             if (szBof01FixKey.Length < 8)
             {
@@ -809,8 +811,10 @@ namespace Core.Mes.Gantt.DataProcess
             string szError = "";
             object o = FuncPack.GetServerTime(strServerName, strClassName,
                 "GetServerTime", null, out szError);
-            // szError is ignored. A null result gives DateTime.MinValue, and an error string
-            // throws FormatException.
+            // A failed call throws, so the clock thread skips this pass instead of taking
+            // DateTime.MinValue as the server time.
+            if (szError != "" || o == null)
+                throw new Exception("读取服务器时间失败：" + szError);
             return Convert.ToDateTime(o);
         }
 

@@ -118,7 +118,7 @@ namespace Core.Mes.Gantt.DataProcess
                 cmd.OBJECTTYPE = "MOLSTL";
                 cmd.OBJECTID = strHeatProcessNO;
                 // The link key is the last 10 characters of the heat process number. A shorter
-                // number throws here; the catch below only writes the message to the console.
+                // number throws here; the catch below shows the message.
                 cmd.OBJECTLINKKEY1 = strHeatProcessNO.Substring(
                     strHeatProcessNO.Length - 10, 10);
                 cmd.OBJECTPOS = currPos;
@@ -133,7 +133,7 @@ namespace Core.Mes.Gantt.DataProcess
 
                 FuncPack.AddNewCommand(strServerName, strClassName,
                     "AddNewCommand", new object[] { cmd }, out strErr);
-                // Errors reported by the server are shown to the user; exceptions are not.
+                // Errors reported by the server and exceptions are both shown to the user.
                 if (strErr.Length > 0)
                 {
                     MessageBox.Show("命令发送失败,失败原因：" + strErr, "提示");
@@ -142,6 +142,7 @@ namespace Core.Mes.Gantt.DataProcess
             catch (Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                MessageBox.Show("命令发送失败,失败原因：" + e.Message, "提示");
             }
         }
 
@@ -162,7 +163,7 @@ namespace Core.Mes.Gantt.DataProcess
 
                 cmd.OBJECTTYPE = "MOLSTL";
                 cmd.OBJECTID = strHeatProcessNO;
-                // A number shorter than 10 characters throws here, and the catch swallows it.
+                // A number shorter than 10 characters throws here, and the catch shows it.
                 cmd.OBJECTLINKKEY1 = strHeatProcessNO.Substring(
                     strHeatProcessNO.Length - 10, 10);
                 cmd.OBJECTPOS = currPos;
@@ -184,6 +185,7 @@ namespace Core.Mes.Gantt.DataProcess
             catch (Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                MessageBox.Show("命令发送失败,失败原因：" + e.Message, "提示");
             }
         }
     }

@@ -421,6 +421,12 @@ namespace Core.Mes.Gantt.DataProcess
                 try
                 {
                     aa = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", c, out err);
+                    // The first failing statement stops the batch and its error text is kept.
+                    if (err != "")
+                    {
+                        isRoollBack = true;
+                        break;
+                    }
                 }
                 catch
                 {
