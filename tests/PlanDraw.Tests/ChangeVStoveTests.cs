@@ -57,19 +57,24 @@ namespace PlanDraw.Tests
             return frm;
         }
 
+        // Chooses caster 2 in the dialog, as the planner does, then the stages (choose), and saves the heat onto
+        // caster 2's virtual heat TCV2-03.
+        private static void SaveOntoTcv2(FrmChangeVStove frm, Action choose = null)
+        {
+            Field<ComboBox>(frm, "cmbCast").SelectedIndex = 1;
+            Call(frm, "bindDataToSubGrid", "TCV2");
+            choose?.Invoke();
+            DataGridViewRow target = Field<DataGridView>(frm, "gridSub").Rows.Cast<DataGridViewRow>().First(r => r.Cells["v_heat_id"].Value.ToString() == "TCV2-03");
+            Call(frm, "SaveData", target, 2);
+        }
+
         [Fact]
         public void ChangeMovesTheHeatOntoTheChosenVirtualHeatOfAnotherCaster()
         {
             var plan = new PlanOfManage();
             using (FrmChangeVStove frm = OpenDialog(plan))
             {
-                Field<ComboBox>(frm, "cmbCast").SelectedIndex = 1;
-                Call(frm, "bindDataToSubGrid", "TCV2");
-                DataGridViewRow target = null;
-                foreach (DataGridViewRow r in Field<DataGridView>(frm, "gridSub").Rows)
-                    if (r.Cells["v_heat_id"].Value.ToString() == "TCV2-03")
-                        target = r;
-                Call(frm, "SaveData", target, 2);
+                SaveOntoTcv2(frm);
 
                 PLAN_STEEL_FURNACE moved = plan.StoveVList["TCV2-03"].planSteelFurnace;
                 Assert.Null(plan.StoveVList["TCV1-01"]);
@@ -91,13 +96,12 @@ namespace PlanDraw.Tests
             var plan = new PlanOfManage();
             using (FrmChangeVStove frm = OpenDialog(plan))
             {
-                Field<ComboBox>(frm, "cmbCast").SelectedIndex = 1;
-                Call(frm, "bindDataToSubGrid", "TCV2");
-                Field<CheckBox>(frm, "chkLFS").Checked = true;
-                Field<ComboBox>(frm, "CBOLFS").SelectedIndex = 0;
-                Field<CheckBox>(frm, "chkRHS").Checked = true;
-                DataGridViewRow target = Field<DataGridView>(frm, "gridSub").Rows.Cast<DataGridViewRow>().First(r => r.Cells["v_heat_id"].Value.ToString() == "TCV2-03");
-                Call(frm, "SaveData", target, 2);
+                SaveOntoTcv2(frm, () =>
+                {
+                    Field<CheckBox>(frm, "chkLFS").Checked = true;
+                    Field<ComboBox>(frm, "CBOLFS").SelectedIndex = 0;
+                    Field<CheckBox>(frm, "chkRHS").Checked = true;
+                });
 
                 DateTime lf = plan.StoveDetailList["E0101" + Heat].heatRecord.PLANSTARTTIME;
                 Assert.Equal(plan.StoveDetailList["D0101" + Heat].heatRecord.FACTSTARTTIME.AddMinutes(31), lf);
