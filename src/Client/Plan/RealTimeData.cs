@@ -180,9 +180,10 @@ namespace Core.Mes.Client.Plan
             if (src.OBJECTID != target.OBJECTID)
                 return false;
 
-            // Only device state, object id and POTNO count as a change. A row that differs only in
-            // FRONTPOS, FRONTID or OBJECTTYPE is not copied into the stored node.
             if (src.POTNO != target.POTNO)
+                return false;
+
+            if (src.OBJECTTYPE != target.OBJECTTYPE || src.FRONTPOS != target.FRONTPOS || src.FRONTID != target.FRONTID)
                 return false;
 
             return true;
