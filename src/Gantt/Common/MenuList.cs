@@ -24,8 +24,7 @@ namespace Core.Mes.Gantt.Common
 		{
 			get
 			{
-				object obj = base[Index];
-				return (MenuItem)obj;
+				return (MenuItem)base[Index];
 			}
 		}
 	}

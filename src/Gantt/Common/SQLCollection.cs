@@ -17,8 +17,7 @@ namespace Core.Mes.Gantt.Common
 		{
 			get
 			{
-				object obj = base[Index];
-				return (SQLNode)obj;
+				return (SQLNode)base[Index];
 			}
 		}
 	}		
