@@ -21,44 +21,44 @@ namespace Core.Mes.Gantt.Common
 		// 10#LG03F10710  10#LG03F10715         C20103
 		private static string GetCCMNoFromBillID(string strBillID)
 		{
-			string strTmp1 = "1";
+			string strCCMNo = "1";
 			int nIndex = 0;
 
 			nIndex = strBillID.IndexOf("LG");
 			nIndex += 8;
-			strTmp1 = strBillID.Substring(nIndex, 1);
-			return strTmp1;
+			strCCMNo = strBillID.Substring(nIndex, 1);
+			return strCCMNo;
 		}
 
 		private static string GetCCMNoFromCastNO(string strCastNO)
 		{
-			string strTmp1 = "1";
+			string strCCMNo = "1";
 
-			strTmp1 = strCastNO.Substring(2, 1);
-			return strTmp1;
+			strCCMNo = strCastNO.Substring(2, 1);
+			return strCCMNo;
 		}
 
 
 		private static string GetDayNumFromBillID(string strBillID)
 		{
-			string strTmp1 = "1";
+			string strDayNum = "1";
 			int nIndex = 0;
 
 			nIndex = strBillID.IndexOf("LG");
 			nIndex += 6;
-			strTmp1 = strBillID.Substring(nIndex, 2);
-			return strTmp1;
+			strDayNum = strBillID.Substring(nIndex, 2);
+			return strDayNum;
 		}
 
 		private static string GetSmeltNumFromBillID(string strBillID)
 		{
-			string strTmp1 = "1";
+			string strSmeltNum = "1";
 			int nIndex = 0;
 
 			nIndex = strBillID.IndexOf("LG");
 			nIndex += 9;
-			strTmp1 = strBillID.Substring(nIndex, 2);
-			return strTmp1;
+			strSmeltNum = strBillID.Substring(nIndex, 2);
+			return strSmeltNum;
 		}
 
 		public static Color GetMBColor(string strCastNO)
@@ -75,24 +75,24 @@ namespace Core.Mes.Gantt.Common
 				{
 					string strCCM		= GetCCMNoFromCastNO(strCastNO);
 
-					int nTmp1;
+					int nTailNum;
 					try
 					{
-						nTmp1  = int.Parse(strCastNO.Substring(3));
+						nTailNum  = int.Parse(strCastNO.Substring(3));
 					}
 					catch
 					{	
-						nTmp1 = 0;
+						nTailNum = 0;
 					}
 					
 
 					// For a negative parsed tail, % returns a negative digit, and the key then
 					// contains "-".
-					int i   = nTmp1%10;
-					string strNo = i.ToString();
+					int nLastDigit = nTailNum%10;
+					string strNo = nLastDigit.ToString();
 
-					string strSDKey = "MB"+strCCM+"_0"+strNo;
-					ColorConfigNode node = ColorTable[strSDKey];
+					string strColorKey = "MB"+strCCM+"_0"+strNo;
+					ColorConfigNode node = ColorTable[strColorKey];
 					if (node != null)
 						return node.RanderColor;
 				}
@@ -106,21 +106,21 @@ namespace Core.Mes.Gantt.Common
 			// anything else is white.
 			if(Char.IsDigit(strCastID[0]))
 			{
-				int nTmp1;
+				int nCastSeq;
 				try
 				{
-					nTmp1	= int.Parse(strCastSeq);
+					nCastSeq	= int.Parse(strCastSeq);
 				}
 				catch
 				{
-					nTmp1	= 0;
+					nCastSeq	= 0;
 				}
 
-				int i   = nTmp1%10;
-				string strNo = i.ToString();
+				int nLastDigit = nCastSeq%10;
+				string strNo = nLastDigit.ToString();
 
-				string strSDKey = "MB"+strCastID+"_0"+strNo;
-				ColorConfigNode node = ColorTable[strSDKey];
+				string strColorKey = "MB"+strCastID+"_0"+strNo;
+				ColorConfigNode node = ColorTable[strColorKey];
 				if (node != null)
 					return node.RanderColor;
 			}
@@ -135,12 +135,12 @@ namespace Core.Mes.Gantt.Common
 				nLength = strSmeltingID.Length;
 				if (nLength >= 8)
 				{
-					string strCCM1	  = strSmeltingID.Substring(2,1);
+					string strCCM	  = strSmeltingID.Substring(2,1);
 					// Example: "XX2abcd7" gives the key "SD2_07", from the character at index 2
 					// and the last character.
 					string strSDNoAll = strSmeltingID.Substring(nLength-1,1);
 
-					string strSDKey = "SD"+strCCM1+"_0"+strSDNoAll;
+					string strSDKey = "SD"+strCCM+"_0"+strSDNoAll;
 					ColorConfigNode node = ColorTable[strSDKey];
 					if (node != null)
 						return node.RanderColor;
