@@ -28,7 +28,7 @@ namespace Core.Mes.Gantt.Common
 				return null;
 		}
 
-		public static IAsyncResult Invoke(object obj,string eventName,string param)
+		public static IAsyncResult Invoke(object sender,string eventName,string param)
 		{
 			if(eventName!="")
 			{
@@ -42,8 +42,7 @@ namespace Core.Mes.Gantt.Common
 					if (ev!=null)
 					{
 						STEventArgs e=new STEventArgs(param);
-						IAsyncResult asyncResult = ev.BeginInvoke(obj, e, null, null);
-						return asyncResult;
+						return ev.BeginInvoke(sender, e, null, null);
 					}
 					else
 						return null;			
@@ -54,7 +53,7 @@ namespace Core.Mes.Gantt.Common
 					if (ev!=null)
 					{
 						STEventArgs e=new STEventArgs(param);
-						ev.Invoke(obj,e);
+						ev.Invoke(sender,e);
 						return null;			
 					}
 					else

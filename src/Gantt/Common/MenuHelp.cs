@@ -107,13 +107,13 @@ namespace Core.Mes.Gantt.Common
 		/// <summary>
 		/// 菜单的点击事件
 		/// </summary>
-		/// <param name="obj">事件发出者</param>
+		/// <param name="sender">事件发出者</param>
 		/// <param name="e">事件参数</param>
-		public void ClickMenuItem(object obj, System.EventArgs e)
+		public void ClickMenuItem(object sender, System.EventArgs e)
 		{
 			// The item text is the routing key. Renaming an item changes which handler runs.
-			string strName = ((MenuItem)obj).Text ;
-			EventCollection.Invoke(obj, strName, "") ;//转发到控件的事件处理
+			string strName = ((MenuItem)sender).Text ;
+			EventCollection.Invoke(sender, strName, "") ;//转发到控件的事件处理
 		}
 
 		public void Clear()

@@ -71,15 +71,15 @@ namespace Core.Mes.Gantt.Common
 
 		public void AddMenu(int nIndex, string strText, bool bEnable)
 		{
-			MenuItem mun = new MenuItem();
-			mun.Index = nIndex;
-			mun.Enabled = bEnable;
-			mun.ShowShortcut = false;
-			mun.Text = strText;			
-			mun.Click +=new EventHandler(this.ClickMenuItem);
+			MenuItem menuItem = new MenuItem();
+			menuItem.Index = nIndex;
+			menuItem.Enabled = bEnable;
+			menuItem.ShowShortcut = false;
+			menuItem.Text = strText;			
+			menuItem.Click +=new EventHandler(this.ClickMenuItem);
 			// The caption is the key, so GetMenu and SetMenuVisible(string, bool) find this item
 			// by its text.
-			_menuList.Add(strText,mun);
+			_menuList.Add(strText,menuItem);
 		}
 
 		public System.Windows.Forms.MenuItem GetMenu(string strCaption)
@@ -93,14 +93,14 @@ namespace Core.Mes.Gantt.Common
 		/// </summary>
 		public System.Windows.Forms.MenuItem AddMenu(int nIndex, string strText, bool bEnable,EventHandler eh)
 		{
-			MenuItem mun = new MenuItem();
-			mun.Index = nIndex;
-			mun.Enabled = bEnable;
-			mun.ShowShortcut = false;
-			mun.Text = strText;			
-			mun.Click +=new EventHandler(eh);
-			_menuList.Add(strText,mun);
-			return mun;
+			MenuItem menuItem = new MenuItem();
+			menuItem.Index = nIndex;
+			menuItem.Enabled = bEnable;
+			menuItem.ShowShortcut = false;
+			menuItem.Text = strText;			
+			menuItem.Click +=new EventHandler(eh);
+			_menuList.Add(strText,menuItem);
+			return menuItem;
 		}
 
 		public void SetMenuVisible(bool blVisible)
@@ -129,13 +129,13 @@ namespace Core.Mes.Gantt.Common
 		/// <param name="strText"> 项目内容 </param>
         public void AddMenu(int nIndex,string strText)
         {
-            MenuItem mun = new MenuItem();
-            mun.Index = nIndex;
-            mun.Enabled = true;
-            mun.ShowShortcut = false;
-            mun.Text = strText;			
-            mun.Click +=new EventHandler(this.ClickMenuItem);
-            _menuList.Add(strText,mun);
+            MenuItem menuItem = new MenuItem();
+            menuItem.Index = nIndex;
+            menuItem.Enabled = true;
+            menuItem.ShowShortcut = false;
+            menuItem.Text = strText;			
+            menuItem.Click +=new EventHandler(this.ClickMenuItem);
+            _menuList.Add(strText,menuItem);
         }
 
 		public void AddSubMenu(int nIndex,string strText)
@@ -162,9 +162,9 @@ namespace Core.Mes.Gantt.Common
 		/// <summary>
 		/// 信息菜单点击触发事件
 		/// </summary>
-		public void ClickMenuItem(object obj, System.EventArgs e)
+		public void ClickMenuItem(object sender, System.EventArgs e)
 		{
-			string strMenuItemText = ((MenuItem)obj).Text;
+			string strMenuItemText = ((MenuItem)sender).Text;
 			
 		}
 
@@ -186,25 +186,25 @@ namespace Core.Mes.Gantt.Common
 		{
 			// The array keeps the list's order, and that order becomes the order of the items in
 			// the menu.
-			MenuItem[] lmd = new MenuItem[_menuList.Count];
+			MenuItem[] items = new MenuItem[_menuList.Count];
 			int cnt = _menuList.Count;
 			for(int i=0;i<cnt;i++)
 			{
-				lmd[i] = _menuList[i];
+				items[i] = _menuList[i];
 			}
-			return lmd;
+			return items;
 		}
 
 		public MenuItem[] ConvertToSubRowArray()
 		{
 			if (_SubMenuList == null) return null;
-			MenuItem[] lmd = new MenuItem[_SubMenuList.Count];
+			MenuItem[] items = new MenuItem[_SubMenuList.Count];
 			int cnt = _SubMenuList.Count;
 			for(int i=0;i<cnt;i++)
 			{
-				lmd[i] = _SubMenuList[i];
+				items[i] = _SubMenuList[i];
 			}
-			return lmd;
+			return items;
 		}
 
 		/// <summary>
@@ -229,8 +229,8 @@ namespace Core.Mes.Gantt.Common
 					// earlier show is not kept beside the new one.
 					_menu.MenuItems.Clear();
 					_menu.MenuItems.AddRange(ConvertToRowArray());
-					MenuItem mun = new MenuItem("编辑菜单", ConvertToSubRowArray());
-					_menu.MenuItems.Add(mun);
+					MenuItem editMenu = new MenuItem("编辑菜单", ConvertToSubRowArray());
+					_menu.MenuItems.Add(editMenu);
 					// Emptying the pending list means each batch is appended once; a later show
 					// adds another submenu only if new sub-items were added.
 					_SubMenuList.Clear();
