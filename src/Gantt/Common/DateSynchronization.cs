@@ -52,12 +52,12 @@ namespace Core.Mes.Gantt.Common
 
         Form frmMain = null;
 
-        public DateSynchronization(ref TimeZoneSyn td, ref GetServerTime gst, Form frm)
+        public DateSynchronization(ref TimeZoneSyn timeZoneSyn, ref GetServerTime getServerTime, Form frm)
         {
             _bStopThread = false;
-            getservertime = gst;
+            getservertime = getServerTime;
             frmMain = frm;
-            timezoneSyn = td;
+            timezoneSyn = timeZoneSyn;
             m_CheckThread = new Thread(this.SynchronizeTime);
             m_CheckThread.Name = "时间同步线程";
             m_CheckThread.Priority = ThreadPriority.Lowest;
@@ -84,16 +84,16 @@ namespace Core.Mes.Gantt.Common
                 {
                     // Any failure in the outer try, such as a server call or the time zone
                     // delegate throwing, is swallowed, and the flag stays as it was.
-                    DateTime _today = getservertime();
+                    DateTime serverTime = getservertime();
                     SystemTime st = new SystemTime();
-                    st.wYear = Convert.ToUInt16(_today.Year);
-                    st.wMonth = Convert.ToUInt16(_today.Month);
-                    st.wDayOfWeek = Convert.ToUInt16(_today.DayOfWeek);
-                    st.wDay = Convert.ToUInt16(_today.Day);
-                    st.wHour = Convert.ToUInt16(_today.Hour);
-                    st.wMinute = Convert.ToUInt16(_today.Minute);
-                    st.wSecond = Convert.ToUInt16(_today.Second);
-                    st.wMilliseconds = Convert.ToUInt16(_today.Millisecond);
+                    st.wYear = Convert.ToUInt16(serverTime.Year);
+                    st.wMonth = Convert.ToUInt16(serverTime.Month);
+                    st.wDayOfWeek = Convert.ToUInt16(serverTime.DayOfWeek);
+                    st.wDay = Convert.ToUInt16(serverTime.Day);
+                    st.wHour = Convert.ToUInt16(serverTime.Hour);
+                    st.wMinute = Convert.ToUInt16(serverTime.Minute);
+                    st.wSecond = Convert.ToUInt16(serverTime.Second);
+                    st.wMilliseconds = Convert.ToUInt16(serverTime.Millisecond);
                     bool bSet = false;
                     try
                     {

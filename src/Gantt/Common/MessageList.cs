@@ -194,9 +194,9 @@ namespace Core.Mes.Gantt.Common
 		public MessageNode Add(MessageNode value) 
 		{
             // 开始清空更新标记
-            foreach (DictionaryEntry obj in Dictionary)
+            foreach (DictionaryEntry entry in Dictionary)
             {
-                ((MessageNode)obj.Value).bUpdate = false;
+                ((MessageNode)entry.Value).bUpdate = false;
             }
             // 结束
 			if ( !OrderedKeys.Contains(value.Key) ) 
