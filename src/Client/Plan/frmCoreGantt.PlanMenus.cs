@@ -98,9 +98,9 @@ namespace Core.Mes.Client.Plan
 
 			// Both "开始排程" and "结束排程" share one handler; changeProgrameStatus must tell them apart
 			// from the sender, so only one of the two may be enabled at a time.
-			EventHandler t1 = new EventHandler(this.changeProgrameStatus);
-			menuDrawArea.AddMenu(1, "开始排程", true, t1);
-			MenuItem newMenu = menuDrawArea.AddMenu(2, "结束排程", true, t1);
+			EventHandler scheduleToggle = new EventHandler(this.changeProgrameStatus);
+			menuDrawArea.AddMenu(1, "开始排程", true, scheduleToggle);
+			MenuItem newMenu = menuDrawArea.AddMenu(2, "结束排程", true, scheduleToggle);
 			// Scheduling starts out of edit mode, so ending a schedule is disabled until it has
 			// been started; setscheduleState flips the two items back and forth.
 			newMenu.Enabled = false;
@@ -173,7 +173,7 @@ namespace Core.Mes.Client.Plan
                 if (DialogResult.Yes == MessageBox.Show(msg, "提示", MessageBoxButtons.YesNo))
                 {
                     // The result of the state update is not checked or reported to the user.
-                    bool ret = this.dataRead.ExecUpdateBofTaskState(strNextHeat, commandTransObj.OBJECTPOS);
+                    this.dataRead.ExecUpdateBofTaskState(strNextHeat, commandTransObj.OBJECTPOS);
                 }
             }
         }
@@ -256,8 +256,8 @@ namespace Core.Mes.Client.Plan
 					break;
 			}
 
-			MenuItem newMenu = menuDrawArea.GetMenu("开始排程");
-			MenuItem newMenu1 = menuDrawArea.GetMenu("结束排程");
+			MenuItem startMenu = menuDrawArea.GetMenu("开始排程");
+			MenuItem endMenu = menuDrawArea.GetMenu("结束排程");
 			// Only a user with both coordination rights and programmer rights switches the menus
 			// and refresh flags; for anyone else the schedule state alone is toggled.
 			if (this.m_bHaveHarmonizePower && this.m_bHaveProgramer)
@@ -271,8 +271,8 @@ namespace Core.Mes.Client.Plan
 					m_bHarmonize = true;
 					this.m_bEanbleFreshData = false;
 					m_bEnableHarmonize = true;
-					newMenu.Enabled = true;
-					newMenu1.Enabled = false;
+					startMenu.Enabled = true;
+					endMenu.Enabled = false;
 				}
 				else
 				{
@@ -280,8 +280,8 @@ namespace Core.Mes.Client.Plan
 					m_bHarmonize = false;
 					this.m_bEanbleFreshData = true;
 					m_bEnableHarmonize = false;
-					newMenu.Enabled = false;
-					newMenu1.Enabled = true;
+					startMenu.Enabled = false;
+					endMenu.Enabled = true;
 				}
 
 			}
@@ -322,8 +322,8 @@ namespace Core.Mes.Client.Plan
 
             // GetCastInfo returning false is treated as the cast having already started
             // production, which blocks cancelling.
-            bool bret = dataRead.GetCastInfo((string)m_SelectMakingBillList[0]);
-            if (!bret)
+            bool bCanCancel = dataRead.GetCastInfo((string)m_SelectMakingBillList[0]);
+            if (!bCanCancel)
             {
             	MessageBox.Show("该浇次计划已经开始生产，不能取消了！", "请注意", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
@@ -554,31 +554,31 @@ namespace Core.Mes.Client.Plan
 		{
 			PlanOfVStove vStove = PlanScheduleManager.StoveVList[strSmeltingID] as PlanOfVStove;
 
-			String strIndex = vStove.planSteelFurnace.FACT_ROUTE;
-			string strActiveRoute1 = "";
+			String strRoute = vStove.planSteelFurnace.FACT_ROUTE;
+			string strActiveRoute = "";
 			if (bFlag)
 			{
 
 				// The route string holds stage codes; "E" is followed by one character of unit
 				// number. With bFlag the "E" pair is cut out, for example "AxEyDz" becomes "AxDz";
 				// a route with no "E" is returned as it is.
-				int nIndex = strIndex.IndexOf("E", 0);
+				int nIndex = strRoute.IndexOf("E", 0);
 
 				if (nIndex != -1)
 				{
-					strActiveRoute1 = strIndex.Substring(0, nIndex);
-					strActiveRoute1 += strIndex.Substring(nIndex + 2, strIndex.Length - nIndex - 2);
+					strActiveRoute = strRoute.Substring(0, nIndex);
+					strActiveRoute += strRoute.Substring(nIndex + 2, strRoute.Length - nIndex - 2);
 				}
 				else
 				{
-					strActiveRoute1 = strIndex;
+					strActiveRoute = strRoute;
 				}
 			}
 			else
 			{
-				return strIndex;
+				return strRoute;
 			}
-			return strActiveRoute1;
+			return strActiveRoute;
 		}
 
 		/// <summary>
@@ -609,28 +609,28 @@ namespace Core.Mes.Client.Plan
 		private string GetUpdateActivePath(bool bFlag, int nLfsStove, string strVSmeltingID)
 		{
 			PlanOfVStove vStove = PlanScheduleManager.StoveVList[strVSmeltingID] as PlanOfVStove;
-			String strIndex = vStove.planSteelFurnace.FACT_ROUTE;
-			string strActiveRoute1 = "";
+			String strRoute = vStove.planSteelFurnace.FACT_ROUTE;
+			string strActiveRoute = "";
             if (bFlag)
             {
                 // With bFlag the existing "E" pair is replaced by "E" plus the new unit number,
                 // for example "AxE1Dz" with unit 2 gives "AxE2Dz"; a route without "E" gives
                 // IndexOf -1 and Substring throws.
-                int nIndex = strIndex.IndexOf("E", 0);
-                strActiveRoute1 = strIndex.Substring(0, nIndex);
-                strActiveRoute1 = strActiveRoute1 + "E" + nLfsStove.ToString();
-                strActiveRoute1 += strIndex.Substring(nIndex + 2, strIndex.Length - nIndex - 2);
+                int nIndex = strRoute.IndexOf("E", 0);
+                strActiveRoute = strRoute.Substring(0, nIndex);
+                strActiveRoute = strActiveRoute + "E" + nLfsStove.ToString();
+                strActiveRoute += strRoute.Substring(nIndex + 2, strRoute.Length - nIndex - 2);
             }
             else
             {
                 // Without bFlag a new "E" pair is inserted after the "D" pair, for example "AxDz"
                 // with unit 1 gives "AxDzE1"; the route must contain "D".
-                int nIndex = strIndex.IndexOf("D", 0);
-                strActiveRoute1 = strIndex.Substring(0, nIndex + 2);
-                strActiveRoute1 = strActiveRoute1 + "E" + nLfsStove.ToString();
-                strActiveRoute1 += strIndex.Substring(nIndex + 2, strIndex.Length - nIndex - 2);
+                int nIndex = strRoute.IndexOf("D", 0);
+                strActiveRoute = strRoute.Substring(0, nIndex + 2);
+                strActiveRoute = strActiveRoute + "E" + nLfsStove.ToString();
+                strActiveRoute += strRoute.Substring(nIndex + 2, strRoute.Length - nIndex - 2);
             }
-			return strActiveRoute1;
+			return strActiveRoute;
 		}
 		/// <summary>
 		/// 删除选择的炉次后面所有的炉次
@@ -722,10 +722,10 @@ namespace Core.Mes.Client.Plan
                             // and the pool's last-used id is saved through m_SQLCollectionList.
                             this.LguseKeyManager.CyclBOFID(stapleList[i] as string);//将转炉炉号放入炉次池
                         }
-                        StringCollection m_BofLastIDSQL1 = this.LguseKeyManager.GetBofLastUseIDSQL();
-                        if (m_BofLastIDSQL1 != null)
+                        StringCollection m_BofLastIDSQL = this.LguseKeyManager.GetBofLastUseIDSQL();
+                        if (m_BofLastIDSQL != null)
                         {
-                            SaveSmeltID(ref this.m_SQLCollectionList, ref m_BofLastIDSQL1);
+                            SaveSmeltID(ref this.m_SQLCollectionList, ref m_BofLastIDSQL);
                         }
 
                         this.ManageDataEnd();
