@@ -19,12 +19,12 @@ namespace Core.Mes.Client.Plan
         /// </summary>
         private bool GetIIfExcutBySmelt(StringCollection SmeltIDCol)
         {
-            bool RetValue = false;
+            bool bExecuted = false;
             if (SmeltIDCol.Count == 0)
-                return RetValue;
-            int lenCol = this.PlanRealDataInfManager.StoveDetailList.Count;
+                return bExecuted;
+            int nDetailCount = this.PlanRealDataInfManager.StoveDetailList.Count;
             PlanOfStoveFactDetail heatOfDetail;
-            for (int i = 0; i < lenCol; i++)
+            for (int i = 0; i < nDetailCount; i++)
             {
                 heatOfDetail = this.PlanRealDataInfManager.StoveDetailList[i];
                 if (heatOfDetail == null)
@@ -37,12 +37,12 @@ namespace Core.Mes.Client.Plan
                     // codes keeping a fixed width of two digits.
                     if (string.Compare(heatOfDetail.heatRecord.STATUS, "03") > 0)
                     {
-                        RetValue = true;
+                        bExecuted = true;
                         break;
                     }
                 }
             }
-            return RetValue;
+            return bExecuted;
         }
 
         /// <summary>
@@ -103,9 +103,9 @@ namespace Core.Mes.Client.Plan
         {
             if (m_bScheduleState)
             {
-                MenuItem item = menuDrawArea.GetMenu("开始排程");
-                MenuItem item2 = menuDrawArea.GetMenu("结束排程");
-                MenuItem item3 = menuDrawArea.GetMenu("保存排程结果");
+                MenuItem startMenu = menuDrawArea.GetMenu("开始排程");
+                MenuItem endMenu = menuDrawArea.GetMenu("结束排程");
+                MenuItem saveMenu = menuDrawArea.GetMenu("保存排程结果");
                 if (DialogResult.Yes == MessageBox.Show("是否需要将计划调整或预排结果\r\n保存到数据库?", "预排结果确认",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
                 {
@@ -123,9 +123,9 @@ namespace Core.Mes.Client.Plan
                     {
                         this.m_bScheduleState = false;
                         this.m_bHarmonize = true;
-                        item.Enabled = true;
-                        item2.Enabled = false;
-                        item3.Enabled = false;
+                        startMenu.Enabled = true;
+                        endMenu.Enabled = false;
+                        saveMenu.Enabled = false;
                         m_bEnableHarmonize = true;
                         MessageBox.Show("已经切换到正常的浏览状态", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -139,9 +139,9 @@ namespace Core.Mes.Client.Plan
                     {
                         this.m_bScheduleState = false;
                         this.m_bHarmonize = true;
-                        item.Enabled = true;
-                        item2.Enabled = false;
-                        item3.Enabled = false;
+                        startMenu.Enabled = true;
+                        endMenu.Enabled = false;
+                        saveMenu.Enabled = false;
                         m_bEnableHarmonize = true;
                     }
                 }
@@ -156,8 +156,8 @@ namespace Core.Mes.Client.Plan
 
         private void ScheduleByStov(object sender, System.EventArgs e)
         {
-            string strTmp = m_HitDeviceName;
-            ScheduleByStovFunc(ref strTmp, ptRightMouseDown);
+            string strDeviceName = m_HitDeviceName;
+            ScheduleByStovFunc(ref strDeviceName, ptRightMouseDown);
         }
 
         private void ScheduleByStovFunc(ref string strDeviceName, Point pt)
@@ -198,10 +198,10 @@ namespace Core.Mes.Client.Plan
                 // The last converter key usage is queued as SQL after the dialog closes, whether
                 // or not a heat was actually added. A null result means there is nothing to
                 // record.
-                StringCollection tmpColl = LguseKeyManager.GetBofLastUseIDSQL();
-                if (tmpColl != null)
+                StringCollection m_BofLastIDSQL = LguseKeyManager.GetBofLastUseIDSQL();
+                if (m_BofLastIDSQL != null)
                 {
-                    SaveSmeltID(ref m_SQLCollectionList, ref tmpColl);
+                    SaveSmeltID(ref m_SQLCollectionList, ref m_BofLastIDSQL);
                 }
 
 
@@ -242,16 +242,16 @@ namespace Core.Mes.Client.Plan
                     DeleteCastIDCol.Clear();
                     DeleteSmeltingIDColl.Clear();
                     m_bNeedSaveDataToDB = true;
-                    string str = null;
+                    string strCasterPos = null;
                     if (blCCMTOCCM)
                     {
                         // The caster number is the third character of the heat ID, for example an
                         // ID whose third character is "2" gives "CCM02". If the heat is not found
                         // at any CCM position, the front position is used as the source.
-                        str = GetObjectPos(strCCMHeatID, "CCM0" + strCCMHeatID.Substring(2, 1));
-                        if (str.Trim() == "")
-                            str = "CCM0" + strCCMHeatID.Substring(2, 1) + "_FRONT";
-                        dataWrite.GoNextCmd(strCCMHeatID, str, strCCMNextPos);
+                        strCasterPos = GetObjectPos(strCCMHeatID, "CCM0" + strCCMHeatID.Substring(2, 1));
+                        if (strCasterPos.Trim() == "")
+                            strCasterPos = "CCM0" + strCCMHeatID.Substring(2, 1) + "_FRONT";
+                        dataWrite.GoNextCmd(strCCMHeatID, strCasterPos, strCCMNextPos);
                         // The pending caster-to-caster move is sent only when the draft is kept,
                         // and is cleared either way so it is never sent twice.
                         blCCMTOCCM = false;
@@ -280,8 +280,8 @@ namespace Core.Mes.Client.Plan
                 PlanScheduleManager.ClearAll();
                 PlanScheduleManager.Copy(ref PlanRealDataInfManager);
             }
-            MenuItem item = menuDrawArea.GetMenu("开始排程");
-            MenuItem item2 = menuDrawArea.GetMenu("结束排程");
+            MenuItem startMenu = menuDrawArea.GetMenu("开始排程");
+            MenuItem endMenu = menuDrawArea.GetMenu("结束排程");
 
             // Without harmonize power, only the mode flag is flipped, and the menu items and
             // harmonize flags stay unchanged.
@@ -293,8 +293,8 @@ namespace Core.Mes.Client.Plan
                     this.m_bHarmonize = true;
                     this.m_bEanbleFreshData = false;
                     m_bEnableHarmonize = true;
-                    item.Enabled = true;
-                    item2.Enabled = false;
+                    startMenu.Enabled = true;
+                    endMenu.Enabled = false;
                 }
                 else
                 {
@@ -302,8 +302,8 @@ namespace Core.Mes.Client.Plan
                     this.m_bHarmonize = false;
                     m_bEanbleFreshData = true;
                     m_bEnableHarmonize = false;
-                    item.Enabled = false;
-                    item2.Enabled = true;
+                    startMenu.Enabled = false;
+                    endMenu.Enabled = true;
                 }
             }
             else
@@ -321,7 +321,7 @@ namespace Core.Mes.Client.Plan
         }
 
         #region 调度操作处理
-        private void ScheduleReturn(object obj, System.EventArgs e)
+        private void ScheduleReturn(object sender, System.EventArgs e)
         {
             string strCmd = "回炉处理钢处理";
             // Position codes start with a five-character device code, for example "LFS01" taken
@@ -333,7 +333,7 @@ namespace Core.Mes.Client.Plan
 
 
 
-        private void ScheduleEnter(object obj, System.EventArgs e)
+        private void ScheduleEnter(object sender, System.EventArgs e)
         {
             string strCmd = "进站";
             string strPathSrc = commandTransObj.OBJECTPOS;
@@ -341,7 +341,7 @@ namespace Core.Mes.Client.Plan
             ScheduleGODevice(strPathSrc, strCmd, strTargetPath);
         }
 
-        private void ScheduleCasIdleEnter(object obj, System.EventArgs e)
+        private void ScheduleCasIdleEnter(object sender, System.EventArgs e)
         {
             string strCmd = "从缓冲位进站";
             // The source here is always the device's _IDLE buffer, regardless of which position
@@ -353,29 +353,29 @@ namespace Core.Mes.Client.Plan
         }
 
 
-        private void ScheduleGoSmelt(object obj, System.EventArgs e)
+        private void ScheduleGoSmelt(object sender, System.EventArgs e)
         {
             string strCmd = "去浇注位";
-            string strPathSrc = "";
+            string strPathDest = "";
             // The source is forced to the device's _FRONT position, and the target is that same
             // device's _DEVICE position.
-            string strPathSrc2 = commandTransObj.OBJECTPOS.Substring(0, 5);
-            strPathSrc2 += "_FRONT";
-            strPathSrc = strPathSrc2.Substring(0, 5) + "_DEVICE";
-            ScheduleGODevice(strPathSrc2, strCmd, strPathSrc);
+            string strPathSrc = commandTransObj.OBJECTPOS.Substring(0, 5);
+            strPathSrc += "_FRONT";
+            strPathDest = strPathSrc.Substring(0, 5) + "_DEVICE";
+            ScheduleGODevice(strPathSrc, strCmd, strPathDest);
         }
 
-        private void ScheduleCCMIdleGoFront(object obj, System.EventArgs e)
+        private void ScheduleCCMIdleGoFront(object sender, System.EventArgs e)
         {
             string strCmd = "上台";
-            string strPathSrc = "";
-            string strPathSrc2 = commandTransObj.OBJECTPOS.Substring(0, 5);
-            strPathSrc2 += "_IDLE";
-            strPathSrc = strPathSrc2.Substring(0, 5) + "_FRONT";
-            ScheduleGODevice(strPathSrc2, strCmd, strPathSrc);
+            string strPathDest = "";
+            string strPathSrc = commandTransObj.OBJECTPOS.Substring(0, 5);
+            strPathSrc += "_IDLE";
+            strPathDest = strPathSrc.Substring(0, 5) + "_FRONT";
+            ScheduleGODevice(strPathSrc, strCmd, strPathDest);
         }
 
-        private void ScheduleSmeltEnd(object obj, System.EventArgs e)
+        private void ScheduleSmeltEnd(object sender, System.EventArgs e)
         {
             string strCmd = "浇注结束";
 
@@ -395,7 +395,7 @@ namespace Core.Mes.Client.Plan
             }
         }
 
-        private void ScheduleIdleCasExGoLFS1(object obj, System.EventArgs e)
+        private void ScheduleIdleCasExGoLFS1(object sender, System.EventArgs e)
         {
             string strCmd = "异常去1#精炼";
 
@@ -416,7 +416,7 @@ namespace Core.Mes.Client.Plan
         }
 
 
-        private void ScheduleIdleCasExGoLFS2(object obj, System.EventArgs e)
+        private void ScheduleIdleCasExGoLFS2(object sender, System.EventArgs e)
         {
             string strCmd = "异常去2#精炼";
             if (commandTransObj.OBJECTID == "")
@@ -434,7 +434,7 @@ namespace Core.Mes.Client.Plan
 
         }
 
-        private void ScheduleIdleCasExGoLFS3(object obj, System.EventArgs e)
+        private void ScheduleIdleCasExGoLFS3(object sender, System.EventArgs e)
         {
             string strCmd = "异常去3#精炼";
             if (commandTransObj.OBJECTID == "")
@@ -452,7 +452,7 @@ namespace Core.Mes.Client.Plan
 
         }
 
-        private void ScheduleExGoLFS1(object obj, System.EventArgs e)
+        private void ScheduleExGoLFS1(object sender, System.EventArgs e)
         {
             string strCmd = "异常回1#精炼升温";
             if (commandTransObj.OBJECTID == "")
@@ -472,7 +472,7 @@ namespace Core.Mes.Client.Plan
 
         }
 
-        private void ScheduleExGoLFS2(object obj, System.EventArgs e)
+        private void ScheduleExGoLFS2(object sender, System.EventArgs e)
         {
             string strCmd = "异常回2#精炼升温";
             if (commandTransObj.OBJECTID == "")
@@ -489,7 +489,7 @@ namespace Core.Mes.Client.Plan
             }
         }
 
-        private void ScheduleExGoLFS3(object obj, System.EventArgs e)
+        private void ScheduleExGoLFS3(object sender, System.EventArgs e)
         {
             string strCmd = "异常回3#精炼升温";
             if (commandTransObj.OBJECTID == "")
