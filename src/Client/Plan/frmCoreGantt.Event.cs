@@ -105,19 +105,19 @@ namespace Core.Mes.Client.Plan
                 }
                 else if (strHitDeviceName.Contains("精炼"))
                 {
-                    System.Windows.Forms.MenuItem menuAdd = menuLFS.GetMenu("加热");
-                    System.Windows.Forms.MenuItem menuRemove = menuLFS.GetMenu("停止加热");
+                    System.Windows.Forms.MenuItem menuHeat = menuLFS.GetMenu("加热");
+                    System.Windows.Forms.MenuItem menuStopHeat = menuLFS.GetMenu("停止加热");
 
                     // Slot 2 of a refining unit shows only "停止加热"; other slots show only "加热".
                     if (nDeviceIndex == 2)
                     {
-                        menuAdd.Visible = false;
-                        menuRemove.Visible = true;
+                        menuHeat.Visible = false;
+                        menuStopHeat.Visible = true;
                     }
                     else
                     {
-                        menuRemove.Visible = false;
-                        menuAdd.Visible = true;
+                        menuStopHeat.Visible = false;
+                        menuHeat.Visible = true;
                     }
 
                     menuLFS.ShowMenu(this, e.Location);
@@ -139,15 +139,15 @@ namespace Core.Mes.Client.Plan
             {
                 m_HitDeviceName = _EqtsMgt.HitTestDeviceRegion(e.Location);
 
-                System.Windows.Forms.MenuItem menu = menuDrawArea.GetMenu("按炉排程");
+                System.Windows.Forms.MenuItem menuByStove = menuDrawArea.GetMenu("按炉排程");
                 // Plan-by-heat is enabled only when the right-click falls in a converter region.
                 if (m_HitDeviceName.Contains("转炉"))
                 {
-                    menu.Enabled = true;
+                    menuByStove.Enabled = true;
                 }
                 else
                 {
-                    menu.Enabled = false;
+                    menuByStove.Enabled = false;
                 }
                
                 //右键框选使用
@@ -195,16 +195,16 @@ namespace Core.Mes.Client.Plan
                     if (TrackerImage != null && TrackerImage != _imgeDrawBck) TrackerImage.Dispose();
                     TrackerImage = (Bitmap)_imgeDrawBck.Clone();
                     Graphics g = Graphics.FromImage(TrackerImage);
-                    Pen p1 = new Pen(Color.Black, 1f);
+                    Pen pen = new Pen(Color.Black, 1f);
 
                     // The width and height go negative when dragging up or left of the start
                     // point.
                     DrawingRect = new Rectangle(ptStart.X, ptStart.Y, e.X - ptStart.X, e.Y - ptStart.Y);
-                    g.DrawRectangle(p1, DrawingRect);
+                    g.DrawRectangle(pen, DrawingRect);
 
                     DrawImgOnForm(TrackerImage);
 
-                    p1.Dispose();
+                    pen.Dispose();
                     g.Dispose();
                 }
                 else if (m_enRBorder != RESIZE_BORDER.RB_NONE)//边界调整
@@ -349,9 +349,9 @@ namespace Core.Mes.Client.Plan
             // on exit.
             frmSplash = new FormSplash(this);
             //启动数据获取线程
-            Thread thr = new Thread(new ThreadStart(DoDataFetchReady));
-            thr.IsBackground = true;
-            thr.Start();
+            Thread fetchThread = new Thread(new ThreadStart(DoDataFetchReady));
+            fetchThread.IsBackground = true;
+            fetchThread.Start();
         }
 
         #endregion
@@ -671,20 +671,20 @@ namespace Core.Mes.Client.Plan
         {
             // Nothing to apply until the polling thread has created realHelp on its first pass.
             if (realHelp == null) return;
-            Core.Mes.Gantt.DataProcess.RealInfoList lis = realHelp.GetDeviceRealList();
-            Core.Mes.Gantt.DataProcess.DeviceRealInfo temp;
-            foreach (DictionaryEntry de in lis)
+            Core.Mes.Gantt.DataProcess.RealInfoList realInfoList = realHelp.GetDeviceRealList();
+            Core.Mes.Gantt.DataProcess.DeviceRealInfo realInfo;
+            foreach (DictionaryEntry de in realInfoList)
             {
-                temp = (Core.Mes.Gantt.DataProcess.DeviceRealInfo)de.Value;
+                realInfo = (Core.Mes.Gantt.DataProcess.DeviceRealInfo)de.Value;
                 // Each record is applied to the shared device list read by the drawing code. The
                 // list is cleared afterwards, so a record is applied once per refresh.
-                UpdateDeviceRealInfo(ref temp, ref _EqtsMgt._arrDevice);
+                UpdateDeviceRealInfo(ref realInfo, ref _EqtsMgt._arrDevice);
             }
             // Only when blHarmonize is true are task states also written back through dataRead;
             // the polling thread always passes false.
             if (blHarmonize)
                 dataRead.ExecUpdateTaskState();
-            lis.Clear();
+            realInfoList.Clear();
         }
 
         /// <summary>
