@@ -25,8 +25,8 @@ namespace Core.Mes.Client.Plan
             // "BOF01", so the heat is looked up in "BOF01_DEVICE" and moved to "BOF01_BACK".
             string strSection = commandTransObj.OBJECTPOS.Substring(0, 5);
             strSection += "_DEVICE";
-            string strSection2 = commandTransObj.OBJECTPOS.Substring(0, 5);
-            strSection2 += "_BACK";
+            string strBackSection = commandTransObj.OBJECTPOS.Substring(0, 5);
+            strBackSection += "_BACK";
             EntileSectionNode curSection = realHelp.ArrEntrleSection[strSection];
             if (curSection == null) return;
             string strSmeltingID = "";
@@ -43,26 +43,26 @@ namespace Core.Mes.Client.Plan
                 strSmeltingID = curSection.TrackNode.OBJECTID;
 
 
-                string strBillID = "";
+                string strPrompt = "";
 
                 // Heat IDs starting with "V" keep the "V" prefix in front of their last ten
                 // characters in the dialog, so the operator can tell them apart from ordinary
                 // heats.
                 if (strSmeltingID.Substring(0, 1) == "V")
                 {
-                    strBillID = string.Format("请确定将在 {0}的{1} ：{2}", m_HitDeviceName, "V" + strSmeltingID.Substring(strSmeltingID.Length - 10, 10), strOpName);
+                    strPrompt = string.Format("请确定将在 {0}的{1} ：{2}", m_HitDeviceName, "V" + strSmeltingID.Substring(strSmeltingID.Length - 10, 10), strOpName);
                 }
                 else
                 {
                     // The ID needs at least ten characters, because only its last ten are shown.
-                    strBillID = string.Format("请确定将在 {0}的{1} ：{2}", m_HitDeviceName, strSmeltingID.Substring(strSmeltingID.Length - 10, 10), strOpName);
+                    strPrompt = string.Format("请确定将在 {0}的{1} ：{2}", m_HitDeviceName, strSmeltingID.Substring(strSmeltingID.Length - 10, 10), strOpName);
                 }
 
-                if (DialogResult.Yes == MessageBox.Show(strBillID, "提示", MessageBoxButtons.YesNo))
+                if (DialogResult.Yes == MessageBox.Show(strPrompt, "提示", MessageBoxButtons.YesNo))
                 {
                     // The heat moves from the converter device section to its back section only
                     // after the operator answers Yes.
-                    dataWrite.GoNextCmd(strSmeltingID, strSection, strSection2);//save gantt io data
+                    dataWrite.GoNextCmd(strSmeltingID, strSection, strBackSection);//save gantt io data
                     
                 }
             }
@@ -88,8 +88,8 @@ namespace Core.Mes.Client.Plan
             }
             else
             {
-                string strBillID = string.Format("请确定将在 {0}的{1} ：{2}",m_HitDeviceName,strSmeltingID.Substring(strSmeltingID.Length - 10, 10),"转炉装料");
-                if (DialogResult.Yes == MessageBox.Show(strBillID, "提示",
+                string strPrompt = string.Format("请确定将在 {0}的{1} ：{2}",m_HitDeviceName,strSmeltingID.Substring(strSmeltingID.Length - 10, 10),"转炉装料");
+                if (DialogResult.Yes == MessageBox.Show(strPrompt, "提示",
                                                         MessageBoxButtons.YesNo,
                                                         MessageBoxIcon.Question,
                                                         MessageBoxDefaultButton.Button2))
@@ -274,7 +274,6 @@ namespace Core.Mes.Client.Plan
                 else
                 {
                     strPosition = GetCraftDevicePosition(ref strNextProcessNo, ref strDeviceName);
-                    string str = strHeatID.Substring(strHeatID.Length - 10, 10); 
                     strDialogMsg = string.Format("请确定将在 {0}的{1} 移送到：{2}", strMesage, strHeatID.Substring(strHeatID.Length - 10, 10), strDeviceName);
                     if (DialogResult.Yes == MessageBox.Show(strDialogMsg, "提示", MessageBoxButtons.YesNo))
                     {
@@ -348,14 +347,12 @@ namespace Core.Mes.Client.Plan
                                MessageBoxIcon.Asterisk);
                 return;
             }
-            // 6 is the integer value of DialogResult.Yes.
-            int nOk = 6;
             string strDs = "03";
             // The state starts at "03". It becomes "04" if the start is already past and "09" if
             // the end is also past, and each of these needs the operator to confirm it.
             if (dtFixBofStart.CompareTo(DateTime.Now) < 0)
             {
-                if (nOk == (int)MessageBox.Show("补炉开始时间在当前时间之前,确定补炉已经开始了么?", "提示",
+                if (DialogResult.Yes == MessageBox.Show("补炉开始时间在当前时间之前,确定补炉已经开始了么?", "提示",
                                            MessageBoxButtons.YesNo,
                                            MessageBoxIcon.Question))
                 {
@@ -368,7 +365,7 @@ namespace Core.Mes.Client.Plan
             }
             if (dtFixBofEnd.CompareTo(DateTime.Now) < 0)
             {
-                if (nOk == (int)MessageBox.Show("补炉结束时间在当前时间之前,确定补炉已经结束了么?", "提示",
+                if (DialogResult.Yes == MessageBox.Show("补炉结束时间在当前时间之前,确定补炉已经结束了么?", "提示",
                                            MessageBoxButtons.YesNo,
                                            MessageBoxIcon.Question))
                 {
@@ -388,7 +385,7 @@ namespace Core.Mes.Client.Plan
                                MessageBoxIcon.Asterisk);
                 return;
             }
-            if (nOk == (int)MessageBox.Show("是否在这个时间段：" + dtFixBofStart.ToString("yyyy-MM-dd HH:mm:ss")
+            if (DialogResult.Yes == MessageBox.Show("是否在这个时间段：" + dtFixBofStart.ToString("yyyy-MM-dd HH:mm:ss")
                                        + " 到 " + dtFixBofEnd.ToString("yyyy-MM-dd HH:mm:ss") + " 补炉?", "提示",
                                        MessageBoxButtons.YesNo,
                                        MessageBoxIcon.Question))
@@ -487,8 +484,7 @@ namespace Core.Mes.Client.Plan
                         return;
                     }
                 }
-                int nOk = 6;
-                if (nOk == (int)MessageBox.Show("真的开始执行设备:" + m_HitDeviceName + "的维修任务:" + idFix + "么?", "提示",
+                if (DialogResult.Yes == MessageBox.Show("真的开始执行设备:" + m_HitDeviceName + "的维修任务:" + idFix + "么?", "提示",
                                            MessageBoxButtons.YesNo,
                                            MessageBoxIcon.Question))
                 {
@@ -541,8 +537,7 @@ namespace Core.Mes.Client.Plan
                         return;
                     }
                 }
-                int nOk = 6;
-                if (nOk == (int)MessageBox.Show("真的使设备:" + m_HitDeviceName + "的维修任务:" + idFix + "完成么?", "提示",
+                if (DialogResult.Yes == MessageBox.Show("真的使设备:" + m_HitDeviceName + "的维修任务:" + idFix + "完成么?", "提示",
                                            MessageBoxButtons.YesNo,
                                            MessageBoxIcon.Question))
                 {
@@ -593,8 +588,7 @@ namespace Core.Mes.Client.Plan
                         return;
                     }
                 }
-                int nOk = 6;
-                if (nOk == (int)MessageBox.Show("真的删除设备:" + m_HitDeviceName + "维修任务:" + idFix + "么?", "提示",
+                if (DialogResult.Yes == MessageBox.Show("真的删除设备:" + m_HitDeviceName + "维修任务:" + idFix + "么?", "提示",
                                            MessageBoxButtons.YesNo,
                                            MessageBoxIcon.Question))
                 {
@@ -639,22 +633,22 @@ namespace Core.Mes.Client.Plan
         {
             // All mouse input on the form goes through MouseHelper, and only some of these
             // handlers do anything.
-            mh = new MouseHelper(this);
-            mh.LeftClick += new EventHandler(OnLeftClick);
-            mh.LeftDoubleClick += new EventHandler(OnLeftDoubleClick);
-            mh.MiddleDoubleClick += new EventHandler(OnMiddleDoubleClick);
-            mh.RightDoubleClick += new EventHandler(OnRightDoubleClick);
-            mh.LeftMouseDown += new MouseEventHandler(OnLeftMouseDown);
-            mh.LeftMouseUp += new MouseEventHandler(OnLeftMouseUp);
-            mh.MiddleClick += new EventHandler(OnMiddleClick);
-            mh.MiddleMouseDown += new MouseEventHandler(OnMiddleMouseDown);
-            mh.MiddleMouseUp += new MouseEventHandler(OnMiddleMouseUp);
-            mh.RightClick += new EventHandler(OnRightClick);
-            mh.RightMouseDown += new MouseEventHandler(OnRightMouseDown);
-            mh.RightMouseUp += new MouseEventHandler(OnRightMouseUp);
-            mh.WheelBackward += new MouseEventHandler(OnWheelBackward);
-            mh.WheelForward += new MouseEventHandler(OnWheelForward);
-            mh.MouseMove += new MouseEventHandler(OnMouseMove);
+            mouseHelper = new MouseHelper(this);
+            mouseHelper.LeftClick += new EventHandler(OnLeftClick);
+            mouseHelper.LeftDoubleClick += new EventHandler(OnLeftDoubleClick);
+            mouseHelper.MiddleDoubleClick += new EventHandler(OnMiddleDoubleClick);
+            mouseHelper.RightDoubleClick += new EventHandler(OnRightDoubleClick);
+            mouseHelper.LeftMouseDown += new MouseEventHandler(OnLeftMouseDown);
+            mouseHelper.LeftMouseUp += new MouseEventHandler(OnLeftMouseUp);
+            mouseHelper.MiddleClick += new EventHandler(OnMiddleClick);
+            mouseHelper.MiddleMouseDown += new MouseEventHandler(OnMiddleMouseDown);
+            mouseHelper.MiddleMouseUp += new MouseEventHandler(OnMiddleMouseUp);
+            mouseHelper.RightClick += new EventHandler(OnRightClick);
+            mouseHelper.RightMouseDown += new MouseEventHandler(OnRightMouseDown);
+            mouseHelper.RightMouseUp += new MouseEventHandler(OnRightMouseUp);
+            mouseHelper.WheelBackward += new MouseEventHandler(OnWheelBackward);
+            mouseHelper.WheelForward += new MouseEventHandler(OnWheelForward);
+            mouseHelper.MouseMove += new MouseEventHandler(OnMouseMove);
         }
         private void OnLeftDoubleClick(object sender, EventArgs e)
         {
@@ -670,12 +664,12 @@ namespace Core.Mes.Client.Plan
                 m_HitDeviceName = strLName;
                 // -1 is passed, as in GetDeviceInfo above.
                 string deviceCode = GetDeviceCode (this.m_HitDeviceName , -1);
-                Core.LgMes.Client.lgGlobalMap.LgGlobalMapInterface i = new Core.LgMes.Client.lgGlobalMap.LgGlobalMapInterface();
-                i.ob = this.ob;
+                Core.LgMes.Client.lgGlobalMap.LgGlobalMapInterface globalMap = new Core.LgMes.Client.lgGlobalMap.LgGlobalMapInterface();
+                globalMap.ob = this.ob;
                 // The data thread is started before the form is shown, so the map has data to
                 // read.
-                i.StartReadDataThread();
-                i.ShowForm(deviceCode);
+                globalMap.StartReadDataThread();
+                globalMap.ShowForm(deviceCode);
             }
 
         }
@@ -690,32 +684,32 @@ namespace Core.Mes.Client.Plan
         }
         private void ChangeWorkPath(string strMakeBillID, string strSmeltingID, string strHeatId)
         {
-            StovePathUpdate fix = new StovePathUpdate();
+            StovePathUpdate pathDialog = new StovePathUpdate();
             // This flag marks that another form is open while the path editor dialog is modal.
             this.blExistShowOtherForm = true;
-            fix.OrignMakeBill = strMakeBillID;
-            fix.OrignStoveID = strSmeltingID;
-            fix.OrignHeatID = strHeatId;
-            fix.ShowDataSource = this.PlanScheduleManager;
+            pathDialog.OrignMakeBill = strMakeBillID;
+            pathDialog.OrignStoveID = strSmeltingID;
+            pathDialog.OrignHeatID = strHeatId;
+            pathDialog.ShowDataSource = this.PlanScheduleManager;
             // The list of already reworked heats is shared, so the dialog can see heats changed
             // earlier in this session.
-            fix.strColDeleteSmelt = this.DeleteSmeltingIDColl;  //防止被流程更改之后的白做。
-            fix.SQLList = this.m_SQLCollectionList;
+            pathDialog.strColDeleteSmelt = this.DeleteSmeltingIDColl;  //防止被流程更改之后的白做。
+            pathDialog.SQLList = this.m_SQLCollectionList;
             this.bMouseDown = false;
-            if (DialogResult.OK == fix.ShowDialog())//回车
+            if (DialogResult.OK == pathDialog.ShowDialog())//回车
             {   // 获取到此次修改之前该计划是否走过精炼RH，作为是否设置计划RH、单去RH、搭去RH的依据
                 // The before and after flags for refining, RH and argon are passed on so
                 // UpdateActivePath can decide how RH is set.
-                bool bOriginPassLFs = fix.bOriginPassLFs;
+                bool bOriginPassLFs = pathDialog.bOriginPassLFs;
                
-                bool bPassLFS = fix.bPassLFS;
-                bool bOriginPassRH = fix.bOriginPassRH;
-                bool bPassRH = fix.bPassRH;
-                bool bRHAfterLF = fix.bRHAfterLF;
-                bool bOriginPassCAS = fix.bOriginPassCAS;
-                bool bPassCAS = fix.bPassCAS;
+                bool bPassLFS = pathDialog.bPassLFS;
+                bool bOriginPassRH = pathDialog.bOriginPassRH;
+                bool bPassRH = pathDialog.bPassRH;
+                bool bRHAfterLF = pathDialog.bRHAfterLF;
+                bool bOriginPassCAS = pathDialog.bOriginPassCAS;
+                bool bPassCAS = pathDialog.bPassCAS;
 
-                UpdateActivePath(strSmeltingID, strMakeBillID, fix.ActivePath,
+                UpdateActivePath(strSmeltingID, strMakeBillID, pathDialog.ActivePath,
                         bOriginPassLFs, bPassLFS, bOriginPassRH, bPassRH, bRHAfterLF,bOriginPassCAS, bPassCAS);
 
                 // 记录已经做好修改计划的炉次号
@@ -726,12 +720,12 @@ namespace Core.Mes.Client.Plan
             {
                 // When the dialog is cancelled, the CCM-to-CCM transfer fields are still copied
                 // back from it.
-                this.blCCMTOCCM = fix.blCCMToCCM;
-                this.strCCMHeatID = fix.strCCMHeatID;
-                this.strCCMNextPos = fix.strCCMNextPos;
+                this.blCCMTOCCM = pathDialog.blCCMToCCM;
+                this.strCCMHeatID = pathDialog.strCCMHeatID;
+                this.strCCMNextPos = pathDialog.strCCMNextPos;
             }
             // The dialog is disposed and the flag is cleared whatever button closed it.
-            fix.Dispose();
+            pathDialog.Dispose();
             this.blExistShowOtherForm = false;
         }
         /// <summary>
@@ -740,12 +734,12 @@ namespace Core.Mes.Client.Plan
         ///  <returns></returns>
         private void UpdateHeatID(string strOldHeatID, string strNewHeatID)
         {
-            PlanOfStoveFactDetail dreTemporary = this.PlanScheduleManager.StoveDetailList[strOldHeatID];
+            PlanOfStoveFactDetail oldDetail = this.PlanScheduleManager.StoveDetailList[strOldHeatID];
 
             PlanOfStoveFactDetail detailTemporary = new PlanOfStoveFactDetail();
             // A copy is made with the new ID before the old entry is removed, because the list is
             // keyed by heat ID and the key cannot be changed in place.
-            detailTemporary.Copy(ref dreTemporary);
+            detailTemporary.Copy(ref oldDetail);
             detailTemporary.heatRecord.DETAILPLANROWID = strNewHeatID;
 
             this.PlanScheduleManager.StoveDetailList.Remove(strOldHeatID);

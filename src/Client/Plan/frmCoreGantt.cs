@@ -107,7 +107,7 @@ namespace Core.Mes.Client.Plan
         public DateTime m_LastFreshPictureTime;
 
         private string m_HitDeviceName = "";
-        private MouseHelper mh = null;
+        private MouseHelper mouseHelper = null;
         private System.Collections.Specialized.StringCollection DeleteCastIDCol = null;
 
         public bool m_bEanbleFreshData;
@@ -470,7 +470,7 @@ namespace Core.Mes.Client.Plan
             // blDraw keeps a second DrawForm call from starting while one is still running, for
             // example the refresh thread and a paint event at the same time.
             if (blDraw) return;
-            bool flag = false;
+            bool bFrontReleased = false;
             if (_imgeDrawFrt != null)
             {
                 _imgeDrawFrt.Dispose();
@@ -489,9 +489,9 @@ namespace Core.Mes.Client.Plan
                 {
                     _imgeDrawFrt.Dispose();
                     _imgeDrawFrt = null;
-                    // flag is set only when the clone failed after a front image existed; the
+                    // bFrontReleased is set only when the clone failed after a front image existed; the
                     // finally block then skips disposing it a second time.
-                    flag = true;
+                    bFrontReleased = true;
                 }
                 Trace.WriteLine(ex.Message);
             }
@@ -543,7 +543,7 @@ namespace Core.Mes.Client.Plan
                 blDraw = false;
                 // After the new background is drawn and shown, the front copy is released and set
                 // to null, so the next Paint goes back to RePaintForm.
-                if (!flag)
+                if (!bFrontReleased)
                 {
                     try
                     {
@@ -560,14 +560,14 @@ namespace Core.Mes.Client.Plan
                 }
             }
         }
-        private void DrawImgOnForm(Image i)
+        private void DrawImgOnForm(Image img)
         {
             try
             {
                 // The image is drawn straight onto a Graphics created for the form, outside a
                 // Paint event; RePaintForm brings every draw onto the window's thread first.
                 Graphics g = CreateGraphics();
-                g.DrawImage(i, base.ClientRectangle);
+                g.DrawImage(img, base.ClientRectangle);
                 g.Dispose();
             }
             catch (Exception ex)
@@ -643,10 +643,10 @@ namespace Core.Mes.Client.Plan
 
             // hScrollBar1 is read here even when the null check above skipped the clamp, so a null
             // scroll bar fails on this line rather than being ignored.
-            int i = hScrollBar1.Value;
+            int nPosition = hScrollBar1.Value;
             // Returning when the position is unchanged avoids a full redraw and a time-rule
             // notification on scroll events that do not move the bar.
-            if (nScrollBarPosition == i) return;
+            if (nScrollBarPosition == nPosition) return;
 
             nScrollBarPosition = hScrollBar1.Value;
             // Each scroll step moves the chart by ScaleBigUnit minutes from BeginTime; with
