@@ -116,13 +116,13 @@ namespace Core.Mes.Gantt.Common
 			return false;
 		}
 
-		public void DrawSingleSelectStovePlan(ref RectHeat RectAssigned, Graphics graph)
+		public void DrawSingleSelectStovePlan(ref RectHeat heatRect, Graphics graph)
 		{
 			Rectangle reAssigned = new System.Drawing.Rectangle();
-			reAssigned.X		= RectAssigned.X  ;
-			reAssigned.Y		= RectAssigned.Y ;
-			reAssigned.Width	= RectAssigned.Width;
-			reAssigned.Height	= RectAssigned.Height;
+			reAssigned.X		= heatRect.X  ;
+			reAssigned.Y		= heatRect.Y ;
+			reAssigned.Width	= heatRect.Width;
+			reAssigned.Height	= heatRect.Height;
 			Pen p				= new Pen(Color.Red, 2.0F);
 			graph.DrawRectangle(p, reAssigned);
 			p.Dispose();
@@ -142,7 +142,7 @@ namespace Core.Mes.Gantt.Common
 
 		public void DrawSelctStovePlan(Graphics graph)
 		{
-            RectHeat storeRect;
+            RectHeat stoveRect;
             if (m_SelectStoveList == null || m_SelectStoveList.Count == 0)
                 return;
 
@@ -152,10 +152,10 @@ namespace Core.Mes.Gantt.Common
 				string strHeatID = (string)m_SelectStoveList[i];
                 if (strHeatID != null)
                 {
-                    storeRect = GetStoveRectAssignedByheatID(strHeatID);
-                    if (storeRect != null)
+                    stoveRect = GetStoveRectAssignedByheatID(strHeatID);
+                    if (stoveRect != null)
                     {
-                        DrawSingleSelectStovePlan(ref storeRect, graph);
+                        DrawSingleSelectStovePlan(ref stoveRect, graph);
                     }
                 }
 			}
@@ -170,10 +170,10 @@ namespace Core.Mes.Gantt.Common
 			int nCount = m_SelectMakingBillList.Count;
 			for (int i=0; i<nCount; i++)
 			{
-				string strHeatID = (string)m_SelectMakingBillList[i];
-                if (strHeatID != null)
+				string strMakeBillID = (string)m_SelectMakingBillList[i];
+                if (strMakeBillID != null)
                 {
-                    billRect = GetMakeBillRectByMakingBillID(strHeatID);
+                    billRect = GetMakeBillRectByMakingBillID(strMakeBillID);
                     if (billRect != null)
                         DrawSingleSelectMakingBill(ref billRect, graph);
                 }
@@ -196,13 +196,13 @@ namespace Core.Mes.Gantt.Common
 
 		public RectHeat GetStoveRectAssignedByheatID(string strHeatID)
 		{
-			RectHeat storeRect;
+			RectHeat stoveRect;
 			foreach (EquipmentLine device in _arrDevice)
 			{
-				storeRect = new RectHeat();
-				if ( device.GetStoveRectAssignedByHeatID(strHeatID,ref storeRect))
+				stoveRect = new RectHeat();
+				if ( device.GetStoveRectAssignedByHeatID(strHeatID,ref stoveRect))
 				{
-					return storeRect;
+					return stoveRect;
 				}
 			}
 			return null;
@@ -212,22 +212,22 @@ namespace Core.Mes.Gantt.Common
 		{
 			try
 			{
-				DateTime dtTmp = CurrentTime;
+				DateTime dtOldCurrent = CurrentTime;
 				CurrentTime		= dtCurent;
 				BeginTime		= dtBegin;
 				EndTime			= dtEnd;
 				Refreshed		= true;
-				TimeSpan tsTmp;
-				int		nTmp;
+				TimeSpan tsShift;
+				int		nOffsetX;
 
 				foreach (EquipmentLine device in _arrDevice)
 				{
 					// The shift is measured from the old current time. With ScaleLength 2 and the
 					// axis moved 30 minutes later, every bar moves by +60 pixels. The offset is
 					// passed as-is, so OffsetXPos decides the direction.
-					tsTmp = CurrentTime - dtTmp;
-					nTmp = ToInt32(tsTmp.TotalMinutes * ScaleLength);
-					device.OffsetXPos(nTmp);
+					tsShift = CurrentTime - dtOldCurrent;
+					nOffsetX = ToInt32(tsShift.TotalMinutes * ScaleLength);
+					device.OffsetXPos(nOffsetX);
 				}
 			}
 			catch (Exception) {}
@@ -267,8 +267,8 @@ namespace Core.Mes.Gantt.Common
 			// with ScaleLength 2 maps to 3 minutes. Points left of the origin give a negative
 			// offset, which is rounded toward zero.
 			int nPointOffsetX = pt.X - RectDraw.X;
-			int nPointOffset = nPointOffsetX/ScaleLength;
-			return CurrentTime + new TimeSpan(0, 0, nPointOffset, 0, 0);
+			int nOffsetMinutes = nPointOffsetX/ScaleLength;
+			return CurrentTime + new TimeSpan(0, 0, nOffsetMinutes, 0, 0);
 		}
 
 		public void DeviceClearTask()
@@ -305,29 +305,29 @@ namespace Core.Mes.Gantt.Common
 		public void TimeConvertToPos(ref RectHeat task)
 		{
 			TimeSpan ts = task.EndTime - task.BeginTime;
-			int		nTmp1 = ToInt32(ts.TotalMinutes*ScaleLength);
+			int		nWidth = ToInt32(ts.TotalMinutes*ScaleLength);
 			ts		  = task.BeginTime - CurrentTime; 
 			task.X	  = RectDraw.X + ToInt32(ts.TotalMinutes*ScaleLength);
-			task.Width = nTmp1;
+			task.Width = nWidth;
 		}
 
 
 		public void TimeConvertToPos(ref RectAssigned plan)
 		{
 			TimeSpan ts		= plan.EndTime - plan.BeginTime;
-			int		nTmp1	= ToInt32(ts.TotalMinutes*ScaleLength);
+			int		nWidth	= ToInt32(ts.TotalMinutes*ScaleLength);
 			ts				= plan.BeginTime - CurrentTime; 
 			plan.X			= RectDraw.X + ToInt32(ts.TotalMinutes*ScaleLength);
-			plan.Width		= nTmp1;
+			plan.Width		= nWidth;
 		}
 
 		public void TimeConvertToPos(ref RectEqtHalt plan)
 		{
 			TimeSpan ts		= plan.EndTime - plan.BeginTime;
-			int		nTmp1	= ToInt32(ts.TotalMinutes*ScaleLength);
+			int		nWidth	= ToInt32(ts.TotalMinutes*ScaleLength);
 			ts				= plan.BeginTime - CurrentTime; 
 			plan.X			= RectDraw.X + ToInt32(ts.TotalMinutes*ScaleLength);
-			plan.Width		= nTmp1;
+			plan.Width		= nWidth;
 		}
 
 		public EquipmentLine CreateNewDevice(int nBKSwitch, int nEqtKind, StatusCollection pictureCollec)
@@ -374,15 +374,15 @@ namespace Core.Mes.Gantt.Common
 		{
 			// The code must be at least 6 characters long, or Substring throws. The first five
 			// characters name the equipment and everything after the sixth is the part suffix.
-			string strTmp1 = strDeviceCode.Substring(0, 5);
-			string strTmp2 = strDeviceCode.Substring(6, strDeviceCode.Length-6);
+			string strEquipCode = strDeviceCode.Substring(0, 5);
+			string strPart = strDeviceCode.Substring(6, strDeviceCode.Length-6);
 
-			if (strTmp2 != "DEVICE" 
-				&&	strTmp2 != "FRONT" 
-				&&  strTmp2 != "BACK") 
+			if (strPart != "DEVICE" 
+				&&	strPart != "FRONT" 
+				&&  strPart != "BACK") 
 				return "";
 
-			switch(strTmp1)
+			switch(strEquipCode)
 			{
 				case "HMP01":
 					return "1#脱硫";
@@ -428,7 +428,7 @@ namespace Core.Mes.Gantt.Common
 			// Each row of UiType 7 gets 20 extra pixels, so that total is taken out of the shared
 			// height before the rest is split evenly.
 			int nRadix = 0;			// 设备堆叠计数器，用于放大设备所占的高度，确保堆叠设备能够显示。
-			int nTmp = 0;			// Item基本高度
+			int nRowHeight = 0;			// Item基本高度
 			foreach (EquipmentLine device in _arrDevice)
 			{
 				if (device.UiType == 7) nRadix++;
@@ -438,19 +438,19 @@ namespace Core.Mes.Gantt.Common
 			int nCount = _arrDevice.Count;//设备区域中的设备个数
 
 			if (nCount > 0)
-				nTmp = (RectDraw.Height-occtimepart)/(nCount);
+				nRowHeight = (RectDraw.Height-occtimepart)/(nCount);
 
-			int nTmpY = RectDraw.Y;
+			int nRowY = RectDraw.Y;
 			for (int i=0; i<nCount; i++)
 			{
-				int nHeight = nTmp;
+				int nHeight = nRowHeight;
 			if(((EquipmentLine)(_arrDevice[i])).UiType==7)
 			{nHeight=nHeight+20;}
-				((EquipmentLine)(_arrDevice[i])).RectDraw = new Rectangle(RectDraw.X, nTmpY, RectDraw.Width, nHeight);
+				((EquipmentLine)(_arrDevice[i])).RectDraw = new Rectangle(RectDraw.X, nRowY, RectDraw.Width, nHeight);
 				((EquipmentLine)(_arrDevice[i])).ReCalculate();
 				// The next row starts below this one's actual height, so a type 7 row pushes every
 				// later row down by 20.
-				nTmpY +=((EquipmentLine)(_arrDevice[i])).RectDraw.Height;
+				nRowY +=((EquipmentLine)(_arrDevice[i])).RectDraw.Height;
 			}
 		}
 
@@ -549,22 +549,22 @@ namespace Core.Mes.Gantt.Common
 
 		public SQLNode DeleteTaskPath(string strTaskID)
 		{
-			string strTmpSQL;
-			bool bRet = false;
+			string strSQL;
+			bool bRemoved = false;
 			foreach (EquipmentLine device in _arrDevice)
 			{
 				if (device.DeleteTaskPath(strTaskID))
-					bRet = true;
+					bRemoved = true;
 			}
 
-			if (bRet)
+			if (bRemoved)
 			{
-				strTmpSQL = "Delete from PNM_JOBEXECUTION where MAKINGBILL = '" ;
+				strSQL = "Delete from PNM_JOBEXECUTION where MAKINGBILL = '" ;
 				// Single quotes are doubled so the ID stays inside the SQL string literal. The
 				// statement is only built when at least one row actually removed the path.
-				strTmpSQL += (strTaskID == null ? null : strTaskID.Replace("'", "''"));
-				strTmpSQL += "'";
-				SQLNode sqlNode = new SQLNode("DETAILPLAN", "DELETE", strTmpSQL);
+				strSQL += (strTaskID == null ? null : strTaskID.Replace("'", "''"));
+				strSQL += "'";
+				SQLNode sqlNode = new SQLNode("DETAILPLAN", "DELETE", strSQL);
 				return sqlNode;
 			}
 			else
@@ -648,11 +648,11 @@ namespace Core.Mes.Gantt.Common
 		}
 		public int FindRect(Point pt, ref RectSelected rectFind)
 		{
-			Rectangle rect1;
+			Rectangle rect;
 			foreach (EquipmentLine device in _arrDevice)
 			{
-				rect1 = new Rectangle(device.RectDraw.X, device.RectDraw.Y, device.RectDraw.Width, device.RectDraw.Height);
-				if (rect1.Contains(pt))
+				rect = new Rectangle(device.RectDraw.X, device.RectDraw.Y, device.RectDraw.Width, device.RectDraw.Height);
+				if (rect.Contains(pt))
 				{
 					return  device.FindRect(pt, ref rectFind);
 				}
@@ -731,11 +731,11 @@ namespace Core.Mes.Gantt.Common
 
         private string GetActiveTaskID(int xPos, int yPos)
 		{
-			Rectangle rect1;
+			Rectangle rect;
 			foreach (EquipmentLine device in _arrDevice)
 			{
-				rect1 = new Rectangle(device.RectDraw.X, device.RectDraw.Y, device.RectDraw.Width, device.RectDraw.Height);
-				if (PtInRect(xPos, yPos,rect1))
+				rect = new Rectangle(device.RectDraw.X, device.RectDraw.Y, device.RectDraw.Width, device.RectDraw.Height);
+				if (PtInRect(xPos, yPos,rect))
 				{
 					return device.GetActiveTaskID(xPos, yPos);
 				}
@@ -745,12 +745,12 @@ namespace Core.Mes.Gantt.Common
 
 		public void DoubleClick(int xPos, int yPos)
 		{
-			Rectangle rect1;
+			Rectangle rect;
 			
 			foreach (EquipmentLine device in _arrDevice)
 			{
-				rect1 = new Rectangle(device.RectDraw.X, device.RectDraw.Y, device.RectDraw.Width, device.RectDraw.Height);
-				if (PtInRect(xPos, yPos, rect1))
+				rect = new Rectangle(device.RectDraw.X, device.RectDraw.Y, device.RectDraw.Width, device.RectDraw.Height);
+				if (PtInRect(xPos, yPos, rect))
 				{
 					device.DoubleClick(xPos, yPos);
 					Locked = true;
@@ -834,10 +834,10 @@ namespace Core.Mes.Gantt.Common
 				timSpan				= DateTime.Now - pBeginTime;
 				// The elapsed minutes are rounded before scaling, so the line moves in
 				// whole-minute steps of ScaleLength pixels.
-				int		nMinuteOff	= RectDraw.X + ToInt32(timSpan.TotalMinutes) * ScaleLength;
+				int		nXPos	= RectDraw.X + ToInt32(timSpan.TotalMinutes) * ScaleLength;
 
 				Pen		ppen	= new Pen(Color.Red, 2.0F);
-				graph.DrawLine(ppen, nMinuteOff, RectDraw.Y, nMinuteOff, RectDraw.Bottom);
+				graph.DrawLine(ppen, nXPos, RectDraw.Y, nXPos, RectDraw.Bottom);
 				ppen.Dispose();
 			}
 			
