@@ -67,15 +67,15 @@ namespace Core.Mes.Gantt.Common
         }
 		public System.DateTime getTaskEndTime()
 		{
-			System.DateTime optDt=new DateTime(2000,1,1,0,0,0);
+			System.DateTime dtLatestEnd=new DateTime(2000,1,1,0,0,0);
 			foreach(DictionaryEntry de in _ArrTask)
 			{
-				if(((RectHeat)de.Value).EndTime>optDt)
+				if(((RectHeat)de.Value).EndTime>dtLatestEnd)
 				{
-					optDt=((RectHeat)de.Value).EndTime;
+					dtLatestEnd=((RectHeat)de.Value).EndTime;
 				}
 			}
-			return optDt;
+			return dtLatestEnd;
 		}
 		public RectAssigned CreateNewPlan(string strID,string strPlanID)
 		{
@@ -93,8 +93,7 @@ namespace Core.Mes.Gantt.Common
 		}
 		public  RectHeat CreateNewTask(string strID,string strTaskID,string strPlanID)
 		{
-			RectHeat task = new RectHeat(strID,strTaskID,strPlanID);             
-			return task;
+			return new RectHeat(strID,strTaskID,strPlanID);
 		}
         #endregion
         #region operators
@@ -277,13 +276,13 @@ namespace Core.Mes.Gantt.Common
 		}
 		public void UpdateRectHeat(ref ArrayList arrMutiSel,int nOffsetX)
 		{
-			string s;
-			foreach(object obj in arrMutiSel)
+			string strID;
+			foreach(object entry in arrMutiSel)
 			{
-				s = obj as string;
-				if(_ArrTask.Contains(s))
+				strID = entry as string;
+				if(_ArrTask.Contains(strID))
 				{
-					_ArrTask[s].ClonePosition(nOffsetX);
+					_ArrTask[strID].ClonePosition(nOffsetX);
 				}
 			}
 		}
@@ -321,13 +320,13 @@ namespace Core.Mes.Gantt.Common
 		{
             if (_ArrPlan == null || _ArrPlan.Count==0)
                 return;
-			string s;
-			foreach(object obj in arrMutiSel)
+			string strID;
+			foreach(object entry in arrMutiSel)
 			{
-				s = obj as string;
-				if(_ArrPlan.Contains(s))
+				strID = entry as string;
+				if(_ArrPlan.Contains(strID))
 				{
-					_ArrPlan[s].ClonePosition(nOffsetX);
+					_ArrPlan[strID].ClonePosition(nOffsetX);
 				}
 			}
 		}
@@ -361,8 +360,8 @@ namespace Core.Mes.Gantt.Common
 					YC  = (2*((RectHeat)de.Value).Y + ((RectHeat)de.Value).Height)/2;
 					YS  = ((RectHeat)de.Value).Y;
 					YExt= ((RectHeat)de.Value).Y + ((RectHeat)de.Value).Height;
-					RouteNode task = new RouteNode(new Point(XS,YC),new Point(XE,YC),new Point(XS,YS),new Point(XS,YExt),true);
-					storeList.Add(task);
+					RouteNode node = new RouteNode(new Point(XS,YC),new Point(XE,YC),new Point(XS,YS),new Point(XS,YExt),true);
+					storeList.Add(node);
 				}
 			}
 		}
@@ -623,16 +622,16 @@ namespace Core.Mes.Gantt.Common
 		{
 			try
 			{
-				string sts = _EqtState._eqtsts[pos]._stsDesc;
+				string strStatus = _EqtState._eqtsts[pos]._stsDesc;
 				// For LFS, RHS or VDS devices, an IDLE state at position 0 or 2 is shown with the
 				// LADLELEFT picture instead.
 				if(	(deviceCode.Substring(0,3)=="LFS" || deviceCode.Substring(0,3)=="RHS" || deviceCode.Substring(0,3)=="VDS") && 
                     (pos==0 || pos==2) &&
-					sts=="IDLE")
+					strStatus=="IDLE")
 				{
-					sts = "LADLELEFT";
+					strStatus = "LADLELEFT";
 				}
-				PictureItem   item = _EqtState.StatusPicture[sts];
+				PictureItem   item = _EqtState.StatusPicture[strStatus];
 				if(item!=null)
 				{
                     // The image path is relative to the working directory. If the file is missing,
@@ -668,10 +667,10 @@ namespace Core.Mes.Gantt.Common
         #region
 		public void FillBKColor(Graphics graph)
 		{
-			SolidBrush pen = new SolidBrush(this.BckgndColor);
+			SolidBrush brush = new SolidBrush(this.BckgndColor);
 			_EqtState.FillBKColor(graph);
-			graph.FillRectangle(pen,this.RectDraw.X,this.RectDraw.Y,this.RectDraw.Width,this.RectDraw.Height);
-			pen.Dispose();
+			graph.FillRectangle(brush,this.RectDraw.X,this.RectDraw.Y,this.RectDraw.Width,this.RectDraw.Height);
+			brush.Dispose();
 		}
         #endregion
         #region
@@ -715,8 +714,8 @@ namespace Core.Mes.Gantt.Common
 			// Drawing is clipped 1 pixel inside the left and right edges so that bars cannot paint
 			// over the row borders. The clip is reset and the region disposed at the end.
 			Rectangle rect = new Rectangle(this.RectDraw.X+1,this.RectDraw.Y,this.RectDraw.Width-2,this.RectDraw.Height);
-			Region regi = new Region(rect);
-			graph.SetClip(regi,CombineMode.Intersect);
+			Region region = new Region(rect);
+			graph.SetClip(region,CombineMode.Intersect);
 			if(_ArrFix!=null)
 			{
 				RectEqtHalt item;
@@ -774,7 +773,7 @@ namespace Core.Mes.Gantt.Common
 				}
 			}
 			graph.ResetClip();
-			regi.Dispose();
+			region.Dispose();
 		}
 		#endregion
 		#region
@@ -1078,13 +1077,12 @@ namespace Core.Mes.Gantt.Common
 		/// </summary>
 		private string GetHeatProcessID(string strID,string strAnswer)
 		{
-			string strRet = strAnswer;
-			string[] vSeqNo = strRet.Split(new char[]{','});
-			int nMntID  = Convert.ToInt32(vSeqNo[0]);
+			string[] vFields = strAnswer.Split(new char[]{','});
+			int nMntID  = Convert.ToInt32(vFields[0]);
  
 			
-			int nSeqNo  = Convert.ToInt32(vSeqNo[1]);
-			int nDate   = Convert.ToInt32(vSeqNo[2]);
+			int nSeqNo  = Convert.ToInt32(vFields[1]);
+			int nDate   = Convert.ToInt32(vFields[2]);
 			string strHeatProcessID;
 			strHeatProcessID = strID.Substring(strID.Length-2,2);
 			string strTemp           = (++nSeqNo).ToString();
@@ -1142,7 +1140,7 @@ namespace Core.Mes.Gantt.Common
 					// length is preserved, so EndTime becomes now plus the old duration. The
 					// planned start in the SQL is the original time, and TIMEDELAYED is the number
 					// of minutes from that time until now.
-					DateTime bTime = ((RectHeat)de.Value).BeginTime;
+					DateTime dtPlanBegin = ((RectHeat)de.Value).BeginTime;
 					TimeSpan ts                       = ((RectHeat)de.Value).EndTime - ((RectHeat)de.Value).BeginTime;
 					int nMin                     = Convert.ToInt32(ts.TotalMinutes);
 					((RectHeat)de.Value).BeginTime = DateTime.Now;
@@ -1156,7 +1154,7 @@ namespace Core.Mes.Gantt.Common
 					sSql                        +=(((RectHeat)de.Value).m_strTaskID ?? "").Replace("'","''");
 					sSql                        +="'";
 					sSql                        +=",to_date('";
-					sSql                        +=bTime.ToString("yyyy-MM-dd HH:mm:ss");
+					sSql                        +=dtPlanBegin.ToString("yyyy-MM-dd HH:mm:ss");
 					sSql                        +="','yyyy-mm-dd hh24:mi:ss'),";
 					sSql                        +=nMin.ToString();
 					sSql                        +=",to_date('";
@@ -1164,7 +1162,7 @@ namespace Core.Mes.Gantt.Common
 					sSql                        +="','yyyy-mm-dd hh24:mi:ss'),";
 					sSql                        +=nMin.ToString();
 					sSql                        +=",";
-					ts = DateTime.Now - bTime;
+					ts = DateTime.Now - dtPlanBegin;
 					nMin = Convert.ToInt32(ts.TotalMinutes);
 					sSql                        +=nMin.ToString();
 					sSql                        +=",'03') ";
