@@ -363,10 +363,10 @@ namespace Core.Mes.Gantt.Common
 			backGroundBRASH.Dispose();
 
 			//top Splitter
-			Rectangle splitterBRASH=new Rectangle(0,RectDraw.Y,RectDraw.Right,2);
-			SolidBrush motherBRASH=new SolidBrush(Color.Gray);
-			graph.FillRectangle(motherBRASH,splitterBRASH);
-			motherBRASH.Dispose();
+			Rectangle splitterRect=new Rectangle(0,RectDraw.Y,RectDraw.Right,2);
+			SolidBrush splitterBrush=new SolidBrush(Color.Gray);
+			graph.FillRectangle(splitterBrush,splitterRect);
+			splitterBrush.Dispose();
 
 			//buttom lines
 			Pen btmLinePen=new Pen(BottomLineColor,2F);
@@ -422,7 +422,7 @@ namespace Core.Mes.Gantt.Common
 			else 
 				iShowVal = 1;
 
-			TimeSpan dt=new TimeSpan(0,0,ScaleBigUnit*ScaleUnit,0,0);
+			TimeSpan tsBigStep=new TimeSpan(0,0,ScaleBigUnit*ScaleUnit,0,0);
 			// One tick is drawn every ScaleLength pixels. After each big tick, ScaleBigUnit-1
 			// small ticks follow and the label time moves forward by ScaleBigUnit*ScaleUnit
 			// minutes.
@@ -448,7 +448,7 @@ namespace Core.Mes.Gantt.Common
 					//大刻度行割出大刻度小格数
 					nNoOfSmallScale=ScaleBigUnit-1;
 					//时间显示自动断调整到前５个单位时间前的时间
-					dtBig+=dt;
+					dtBig+=tsBigStep;
 				}
 				else
 				{
@@ -457,9 +457,9 @@ namespace Core.Mes.Gantt.Common
 				}
 			}
 
-			Rectangle f=RectDraw;
-			f.X-=1;
-			f.Width+=2;
+			Rectangle rectFrame=RectDraw;
+			rectFrame.X-=1;
+			rectFrame.Width+=2;
 		}
 
 		#region 委托
