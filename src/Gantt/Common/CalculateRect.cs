@@ -173,9 +173,7 @@ namespace Core.Mes.Gantt.Common
             {
                 // Fills the corner to the left of the horizontal scroll bar, under the device
                 // column.
-                Rectangle rect = new Rectangle(0, this.m_rectMain.Y + this.m_rectMain.Height, this.m_rectMain.X, this.m_rectHScrollBar.Height);
-
-                return rect;
+                return new Rectangle(0, this.m_rectMain.Y + this.m_rectMain.Height, this.m_rectMain.X, this.m_rectHScrollBar.Height);
             }
         }
 
