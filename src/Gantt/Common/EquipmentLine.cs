@@ -303,9 +303,9 @@ namespace Core.Mes.Gantt.Common
 			{
 				if(_ArrPlan.Contains(SelectedNode.strID))
 				{
-					RectAssigned rect = _ArrPlan[SelectedNode.strID];
+					RectAssigned plan = _ArrPlan[SelectedNode.strID];
 					nOffsetX = SelectedNode.rc.X - _ArrPlan[SelectedNode.strID].X;
-					rect.ClonePosition(ref SelectedNode);
+					plan.ClonePosition(ref SelectedNode);
 					return true;
 				}
 			}
@@ -337,8 +337,8 @@ namespace Core.Mes.Gantt.Common
 			{
 				if(_ArrPlan.Contains(SelectedNode.strID))
 				{
-					RectAssigned rect = _ArrPlan[SelectedNode.strID];
-					rect.ClonePosition(ref SelectedNode);
+					RectAssigned plan = _ArrPlan[SelectedNode.strID];
+					plan.ClonePosition(ref SelectedNode);
 					return true;
 				}
 			}
@@ -1340,14 +1340,14 @@ namespace Core.Mes.Gantt.Common
 		#endregion
 		#region 获取Rect信息，用于左右移动
 
-		public  bool GetStoveRectAssignedByHeatID(string strHeatID,ref RectHeat CopyPlan)
+		public  bool GetStoveRectAssignedByHeatID(string strHeatID,ref RectHeat CopyHeat)
 		{
 			if(_ArrTask.Contains(strHeatID))
 			{
-				RectHeat item = _ArrTask[strHeatID];
+				RectHeat heat = _ArrTask[strHeatID];
 				// The stored heat is copied into the caller's object, which therefore must not be
 				// null. The stored heat itself is not changed.
-				CopyPlan.Clone(ref item);
+				CopyHeat.Clone(ref heat);
 				return true;
 			}
 			return false;
