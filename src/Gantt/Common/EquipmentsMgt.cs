@@ -118,13 +118,13 @@ namespace Core.Mes.Gantt.Common
 
 		public void DrawSingleSelectStovePlan(ref RectHeat heatRect, Graphics graph)
 		{
-			Rectangle reAssigned = new System.Drawing.Rectangle();
-			reAssigned.X		= heatRect.X  ;
-			reAssigned.Y		= heatRect.Y ;
-			reAssigned.Width	= heatRect.Width;
-			reAssigned.Height	= heatRect.Height;
+			Rectangle rect = new System.Drawing.Rectangle();
+			rect.X		= heatRect.X  ;
+			rect.Y		= heatRect.Y ;
+			rect.Width	= heatRect.Width;
+			rect.Height	= heatRect.Height;
 			Pen p				= new Pen(Color.Red, 2.0F);
-			graph.DrawRectangle(p, reAssigned);
+			graph.DrawRectangle(p, rect);
 			p.Dispose();
 		}
 
@@ -434,11 +434,11 @@ namespace Core.Mes.Gantt.Common
 				if (device.UiType == 7) nRadix++;
 			}
 
-			int occtimepart=nRadix*20;
+			int nExtraHeight=nRadix*20;
 			int nCount = _arrDevice.Count;//设备区域中的设备个数
 
 			if (nCount > 0)
-				nRowHeight = (RectDraw.Height-occtimepart)/(nCount);
+				nRowHeight = (RectDraw.Height-nExtraHeight)/(nCount);
 
 			int nRowY = RectDraw.Y;
 			for (int i=0; i<nCount; i++)
