@@ -292,11 +292,11 @@ namespace Core.Mes.Client.Plan {
         /// </summary>
         private void GetUserColor() {
             string strErr = "";
-            object obj = FuncPack.GetUserColor(GlobalResource.ServerName, GlobalResource.ServerClass, "GetUserColor", new object[] { FuncPack.strUserID }, out strErr);
+            object userColors = FuncPack.GetUserColor(GlobalResource.ServerName, GlobalResource.ServerClass, "GetUserColor", new object[] { FuncPack.strUserID }, out strErr);
             if (!strErr.Equals("")) {
                 return;
             }
-            DataSet ds = obj as DataSet;
+            DataSet ds = userColors as DataSet;
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
                 foreach (DataRow dr in ds.Tables[0].Rows) {
                     try {
@@ -329,7 +329,7 @@ namespace Core.Mes.Client.Plan {
             string strErr = "";
             // Server errors are ignored. The new colour still applies for this session even if it
             // was not saved.
-            object obj = FuncPack.SetUserColor(GlobalResource.ServerName, GlobalResource.ServerClass, "SetUserColor", new object[] { FuncPack.strUserID, strType, color.R.ToString(), color.G.ToString(), color.B.ToString() }, out strErr);
+            FuncPack.SetUserColor(GlobalResource.ServerName, GlobalResource.ServerClass, "SetUserColor", new object[] { FuncPack.strUserID, strType, color.R.ToString(), color.G.ToString(), color.B.ToString() }, out strErr);
             if (!strErr.Equals("")) {
                 return;
             }
@@ -434,21 +434,21 @@ namespace Core.Mes.Client.Plan {
             string strErr = "";
             // A null result counts as "no data". The heat plan is refreshed only when the cast
             // plan query succeeds. A failed heat query keeps the previous dsHeatPlan.
-            object obj = FuncPack.GetCastPlan(serverName, serverClass, "GetCastPlan", new object[] { strBegin, strEnd }, out strErr);
-            if (obj != null)   {
+            object queryResult = FuncPack.GetCastPlan(serverName, serverClass, "GetCastPlan", new object[] { strBegin, strEnd }, out strErr);
+            if (queryResult != null)   {
                 if (dsCastPlan != null) {
                     dsCastPlan.Dispose();
                     dsCastPlan = null;
                 }
-                dsCastPlan = obj as DataSet;
+                dsCastPlan = queryResult as DataSet;
 
-                obj = FuncPack.GetSteelHeatInfo(serverName, serverClass, "GetSteelHeatInfo", new object[] { strBegin, strEnd }, out strErr);
-                if (obj != null) {
+                queryResult = FuncPack.GetSteelHeatInfo(serverName, serverClass, "GetSteelHeatInfo", new object[] { strBegin, strEnd }, out strErr);
+                if (queryResult != null) {
                     if (dsHeatPlan != null) {
                         dsHeatPlan.Dispose();
                         dsHeatPlan = null;
                     }
-                    dsHeatPlan = obj as DataSet;
+                    dsHeatPlan = queryResult as DataSet;
                 }
                 this.LoadGridData(nccm, ref dsCastPlan);
             }
@@ -756,12 +756,12 @@ namespace Core.Mes.Client.Plan {
         /// </summary>
         private Object GetVstove(string strVHeatID) {
             string strErr="";
-            object obj = FuncPack.GetVHeatInfo(serverName, serverClass, "GetVHeatInfo", new object[] { strVHeatID }, out strErr);
-            if (obj == null || strErr!="") {
+            object vHeatInfo = FuncPack.GetVHeatInfo(serverName, serverClass, "GetVHeatInfo", new object[] { strVHeatID }, out strErr);
+            if (vHeatInfo == null || strErr!="") {
                 return null;
             }
             //数据结果转换
-            DataSet ds = (DataSet)obj;
+            DataSet ds = (DataSet)vHeatInfo;
             PropertyInfo[] props = null;
             PLAN_STEEL_FURNACE ps = null;
             foreach (DataRow row in ds.Tables[0].Rows) {
@@ -771,7 +771,7 @@ namespace Core.Mes.Client.Plan {
                 }
                 foreach (PropertyInfo prop in props) {
                     try {
-                        if (row[prop.Name] != (object)DBNull.Value) {
+                        if (row[prop.Name] != DBNull.Value) {
                             prop.SetValue(ps, row[prop.Name], null);
                         }
                     }
@@ -792,13 +792,13 @@ namespace Core.Mes.Client.Plan {
             }
             this.Cursor = Cursors.WaitCursor;
             string strNewVheat = row.Cells["v_heat_id"].Value.ToString();
-            object obj = GetVstove(strNewVheat);
-            if (obj == null) {
+            object vStoveRecord = GetVstove(strNewVheat);
+            if (vStoveRecord == null) {
                 this.Cursor = Cursors.Default;
                 MessageBox.Show("变更计划出错！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            PLAN_STEEL_FURNACE ps = obj as PLAN_STEEL_FURNACE;
+            PLAN_STEEL_FURNACE ps = vStoveRecord as PLAN_STEEL_FURNACE;
             // The original virtual heat is removed from the plan list before the rebuilt record
             // for the new one is added.
             planManage.StoveVList.Remove(txtVstove.Text);
@@ -883,11 +883,11 @@ namespace Core.Mes.Client.Plan {
             // For example, a start at 10:00 with 40 minutes used gives 10:41. The value is
             // advanced past an existing argon or refining record that stays checked, and past a
             // new refining stage's 30 minutes, so a later stage starts after refining.
-            DateTime dtTime = planHeatDetailC.heatRecord.FACTSTARTTIME +new TimeSpan(0,0,(Convert.ToInt32(planHeatDetailC.heatRecord.FACTTIMEUSED)+1),0,0);
+            DateTime dtNextStart = planHeatDetailC.heatRecord.FACTSTARTTIME +new TimeSpan(0,0,(Convert.ToInt32(planHeatDetailC.heatRecord.FACTTIMEUSED)+1),0,0);
             if (planHeatDetailD != null) {
                 if (chkCAS.Checked) {
                     planHeatDetailD.heatRecord.V_HEAT_ID = strNewVheat;
-                    dtTime = planHeatDetailD.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (Convert.ToInt32(planHeatDetailD.heatRecord.FACTTIMEUSED) + 1), 0, 0); 
+                    dtNextStart = planHeatDetailD.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (Convert.ToInt32(planHeatDetailD.heatRecord.FACTTIMEUSED) + 1), 0, 0); 
                 }
                 else {
                     planManage.StoveDetailList.Remove(planHeatDetailD.heatRecord.DETAILPLANROWID);
@@ -900,11 +900,11 @@ namespace Core.Mes.Client.Plan {
                     // the heat number. This matches the station digit read by
                     // GetStoveNumberFromHeatID.
                     pl.DETAILPLANROWID = "D0" + (CBOCAS.SelectedIndex + 1).ToString() + "01"+planHeatDetailC.heatRecord.HEATNO;
-                    pl.FACTSTARTTIME = dtTime;
+                    pl.FACTSTARTTIME = dtNextStart;
                     pl.FACTTIMEUSED = 15;
                     pl.HEAT_SEQ = planHeatDetailC.heatRecord.HEAT_SEQ;
                     pl.HEATNO = planHeatDetailC.heatRecord.HEATNO;
-                    pl.PLANSTARTTIME = dtTime;
+                    pl.PLANSTARTTIME = dtNextStart;
                     pl.PLANTIMEUSED = 15;
                     pl.STATUS = "03";
                     pl.TIMEDELAYED = 0;
@@ -913,14 +913,14 @@ namespace Core.Mes.Client.Plan {
                     planManage.Add(ref pl);
                     // After a new argon stage, the next stage starts 8 minutes later. It does not
                     // wait for the 15-minute duration.
-                    dtTime += new TimeSpan(0, 0, 8, 0, 0);
+                    dtNextStart += new TimeSpan(0, 0, 8, 0, 0);
                 }
             }
 
             if (planHeatDetailE != null) {
                 if (chkLFS.Checked) {
                     planHeatDetailE.heatRecord.V_HEAT_ID = strNewVheat;
-                    dtTime = planHeatDetailE.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (Convert.ToInt32(planHeatDetailE.heatRecord.FACTTIMEUSED) + 1), 0, 0);
+                    dtNextStart = planHeatDetailE.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (Convert.ToInt32(planHeatDetailE.heatRecord.FACTTIMEUSED) + 1), 0, 0);
                 }
                 else {
                     planManage.StoveDetailList.Remove(planHeatDetailE.heatRecord.DETAILPLANROWID);
@@ -930,18 +930,18 @@ namespace Core.Mes.Client.Plan {
                 if (chkLFS.Checked) {
                     PLAN_FORHEAT_DETAIL pl = new PLAN_FORHEAT_DETAIL();
                     pl.DETAILPLANROWID = "E0" + (CBOLFS.SelectedIndex + 1).ToString() + "01" + planHeatDetailC.heatRecord.HEATNO;
-                    pl.FACTSTARTTIME = dtTime;
+                    pl.FACTSTARTTIME = dtNextStart;
                     pl.FACTTIMEUSED = 30;
                     pl.HEAT_SEQ = planHeatDetailC.heatRecord.HEAT_SEQ;
                     pl.HEATNO = planHeatDetailC.heatRecord.HEATNO;
-                    pl.PLANSTARTTIME = dtTime;
+                    pl.PLANSTARTTIME = dtNextStart;
                     pl.PLANTIMEUSED = 30;
                     pl.STATUS = "03";
                     pl.TIMEDELAYED = 0;
                     pl.TREAT_NO = 0;
                     pl.V_HEAT_ID = strNewVheat;
                     planManage.Add(ref pl);
-                    dtTime += new TimeSpan(0, 0, 31, 0, 0);
+                    dtNextStart += new TimeSpan(0, 0, 31, 0, 0);
                 }
             }
 
@@ -957,11 +957,11 @@ namespace Core.Mes.Client.Plan {
                 if (chkRHS.Checked) {
                     PLAN_FORHEAT_DETAIL pl = new PLAN_FORHEAT_DETAIL();
                     pl.DETAILPLANROWID = "F0101" + planHeatDetailC.heatRecord.HEATNO;
-                    pl.FACTSTARTTIME = dtTime;
+                    pl.FACTSTARTTIME = dtNextStart;
                     pl.FACTTIMEUSED = 30;
                     pl.HEAT_SEQ = planHeatDetailC.heatRecord.HEAT_SEQ;
                     pl.HEATNO = planHeatDetailC.heatRecord.HEATNO;
-                    pl.PLANSTARTTIME = dtTime;
+                    pl.PLANSTARTTIME = dtNextStart;
                     pl.PLANTIMEUSED = 30;
                     pl.STATUS = "03";
                     pl.TIMEDELAYED = 0;
@@ -970,20 +970,20 @@ namespace Core.Mes.Client.Plan {
                     planManage.Add(ref pl);
                 }
             }
-            PLAN_FORHEAT_DETAIL plast = new PLAN_FORHEAT_DETAIL();
+            PLAN_FORHEAT_DETAIL ccmDetail = new PLAN_FORHEAT_DETAIL();
             // The caster id keeps its first two characters, swaps the third for the chosen caster
             // number, and keeps the rest.
-            plast.DETAILPLANROWID = planHeatDetailG.heatRecord.DETAILPLANROWID.Substring(0, 2) + nccm.ToString() + planHeatDetailG.heatRecord.DETAILPLANROWID.Substring(3);
-            plast.FACTSTARTTIME = planHeatDetailG.heatRecord.FACTSTARTTIME;
-            plast.FACTTIMEUSED = planHeatDetailG.heatRecord.FACTTIMEUSED;
-            plast.HEAT_SEQ = planHeatDetailG.heatRecord.HEAT_SEQ;
-            plast.HEATNO = planHeatDetailG.heatRecord.HEATNO;
-            plast.PLANSTARTTIME = planHeatDetailG.heatRecord.PLANSTARTTIME;
-            plast.PLANTIMEUSED = planHeatDetailG.heatRecord.PLANTIMEUSED;
-            plast.STATUS = planHeatDetailG.heatRecord.STATUS;
-            plast.TIMEDELAYED = planHeatDetailG.heatRecord.TIMEDELAYED;
-            plast.TREAT_NO = planHeatDetailG.heatRecord.TREAT_NO;
-            plast.V_HEAT_ID = strNewVheat;
+            ccmDetail.DETAILPLANROWID = planHeatDetailG.heatRecord.DETAILPLANROWID.Substring(0, 2) + nccm.ToString() + planHeatDetailG.heatRecord.DETAILPLANROWID.Substring(3);
+            ccmDetail.FACTSTARTTIME = planHeatDetailG.heatRecord.FACTSTARTTIME;
+            ccmDetail.FACTTIMEUSED = planHeatDetailG.heatRecord.FACTTIMEUSED;
+            ccmDetail.HEAT_SEQ = planHeatDetailG.heatRecord.HEAT_SEQ;
+            ccmDetail.HEATNO = planHeatDetailG.heatRecord.HEATNO;
+            ccmDetail.PLANSTARTTIME = planHeatDetailG.heatRecord.PLANSTARTTIME;
+            ccmDetail.PLANTIMEUSED = planHeatDetailG.heatRecord.PLANTIMEUSED;
+            ccmDetail.STATUS = planHeatDetailG.heatRecord.STATUS;
+            ccmDetail.TIMEDELAYED = planHeatDetailG.heatRecord.TIMEDELAYED;
+            ccmDetail.TREAT_NO = planHeatDetailG.heatRecord.TREAT_NO;
+            ccmDetail.V_HEAT_ID = strNewVheat;
             // A heat in status "08" moving to a different caster is reported to the caller as a
             // ladle transfer between casters, with the target position named after the new caster.
             if (planHeatDetailG.heatRecord.STATUS == "08" && txtCastID.Text.Trim() != strCast) {
@@ -999,7 +999,7 @@ namespace Core.Mes.Client.Plan {
             // The old caster record must be removed before the new one is added, because the two
             // ids can be equal when the caster is unchanged.
             planManage.StoveDetailList.Remove(planHeatDetailG.heatRecord.DETAILPLANROWID);
-            planManage.Add(ref plast);
+            planManage.Add(ref ccmDetail);
             this.Cursor = Cursors.Default;
             this.Close();
         }
