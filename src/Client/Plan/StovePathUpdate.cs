@@ -390,7 +390,7 @@ namespace Core.Mes.Client.Plan
 			this.chkRH.Size = new System.Drawing.Size(103, 24);
 			this.chkRH.TabIndex = 23;
 			this.chkRH.Text = "要求经过RH炉";
-			this.chkRH.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.chkRH.CheckedChanged += new System.EventHandler(this.chkRH_CheckedChanged);
 			// 
 			// groupBox1
 			// 
@@ -517,8 +517,8 @@ namespace Core.Mes.Client.Plan
 			int nNo = 1;
 			// The unit number is the single character at index 2. A shorter string, or one with a
 			// non-digit there, throws.
-			string s = strHeatID.Substring(2 ,1);
-			nNo = System.Convert.ToInt32(s);
+			string strNo = strHeatID.Substring(2 ,1);
+			nNo = System.Convert.ToInt32(strNo);
 			return nNo;
 		}
 		/// <summary>
@@ -526,22 +526,22 @@ namespace Core.Mes.Client.Plan
 		/// </summary>
 		private void FillPath()
 		{
-			PlanOfStoveFactDetail gt;
-			PlanOfVStove ov;
+			PlanOfStoveFactDetail detail;
+			PlanOfVStove vStove;
 			int count = ShowDataSource.StoveDetailList.Count;
 			for(int i = 0 ; i< count; i ++)
 			{
-				gt = ShowDataSource.StoveDetailList[i];
+				detail = ShowDataSource.StoveDetailList[i];
 				// A heat can have two detail rows with the same heat number. Each row sets the
 				// controls for its own step.
-				if(gt.heatRecord.HEATNO == OrignStoveID)
+				if(detail.heatRecord.HEATNO == OrignStoveID)
 				{
 					//铸二个铸锭，出现两条炉次号相同而合同号不同的数据
 					//现在不允许变更合同号，因此寻找这两条中的任何一条，以确定总炉号和状态
 					//原设备路线: A0B0C3D0E3F0G6C4D4
 
-					string strType = gt.heatRecord.DETAILPLANROWID.Substring(0,1);
-					int nNo = this.GetStoveNumberFromHeatID(gt.heatRecord.DETAILPLANROWID);
+					string strType = detail.heatRecord.DETAILPLANROWID.Substring(0,1);
+					int nNo = this.GetStoveNumberFromHeatID(detail.heatRecord.DETAILPLANROWID);
 					switch(strType)
 					{
 						case "C":
@@ -564,7 +564,7 @@ namespace Core.Mes.Client.Plan
 							lblCAS.Text = nNo.ToString() + "#吹氩";
 							CBOCAS.SelectedIndex = nNo - 1;
 							// Once the status is past "03", the step can no longer be removed.
-							if(gt.heatRecord.STATUS.CompareTo("03") > 0)
+							if(detail.heatRecord.STATUS.CompareTo("03") > 0)
 							{
 								chkCAS.Enabled = false;
 							}
@@ -578,7 +578,7 @@ namespace Core.Mes.Client.Plan
 							chkLFS.Checked=true;
 							lblLFS.Text = nNo.ToString() + "#精炼炉";
 							CBOLFS.SelectedIndex = nNo - 1;
-							if(gt.heatRecord.STATUS.CompareTo("03") > 0)
+							if(detail.heatRecord.STATUS.CompareTo("03") > 0)
 							{
 								chkLFS.Enabled = false;
 								CBOLFS.Enabled = false;
@@ -594,17 +594,17 @@ namespace Core.Mes.Client.Plan
 
 							for(int j = 0; j < ShowDataSource.StoveVList.Count; j++)
 							{
-								ov = ShowDataSource.StoveVList[j];
-								if(ov.planSteelFurnace.HEATNO == gt.heatRecord.HEATNO)
+								vStove = ShowDataSource.StoveVList[j];
+								if(vStove.planSteelFurnace.HEATNO == detail.heatRecord.HEATNO)
 								{
-									strRoute = ov.planSteelFurnace.FACT_ROUTE;
-									int E,F;
-									E=strRoute.IndexOf("E");
-									F=strRoute.IndexOf("F");
+									strRoute = vStove.planSteelFurnace.FACT_ROUTE;
+									int nPosE,nPosF;
+									nPosE=strRoute.IndexOf("E");
+									nPosF=strRoute.IndexOf("F");
 									// If E comes after F in the actual route, LF follows RH. If
 									// either letter is missing, IndexOf gives -1, which affects
 									// this comparison.
-									if(E>F)
+									if(nPosE>nPosF)
 									{
 										rdLFAfterRH.Checked=true;
 									}
@@ -623,7 +623,7 @@ namespace Core.Mes.Client.Plan
 							if ( nNo > this.CBORH.Items.Count )
 								nNo = this.CBORH.Items.Count;
 							CBORH.SelectedIndex = nNo - 1;
-							if(gt.heatRecord.STATUS.CompareTo("03") > 0)
+							if(detail.heatRecord.STATUS.CompareTo("03") > 0)
 							{
 								chkRH.Enabled = false;
 								CBORH.Enabled = false;
@@ -636,7 +636,7 @@ namespace Core.Mes.Client.Plan
 							nCCMStove = nNo;
 							lblCCM.Enabled = true;
 							CBOCCM.Enabled = false;
-							strCCMHeatID = gt.heatRecord.DETAILPLANROWID;
+							strCCMHeatID = detail.heatRecord.DETAILPLANROWID;
 							break;
 			
 					}
@@ -652,15 +652,15 @@ namespace Core.Mes.Client.Plan
 		private bool CanChangeCCM( string strHeatID )
 		{
 			bool bRet = false;
-			PlanOfVStove ov;
+			PlanOfVStove vStove;
 			int count = this.ShowDataSource.StoveVList.Count;
 			for(int j = 0; j < count; j++)
 			{
-				ov = ShowDataSource.StoveVList[j];
-				if( ov.planSteelFurnace.HEATNO == strHeatID )
+				vStove = ShowDataSource.StoveVList[j];
+				if( vStove.planSteelFurnace.HEATNO == strHeatID )
 				{
-					this.CurStatus = ov.planSteelFurnace.HEAT_STATE;
-					this.strRoute = ov.planSteelFurnace.PLAN_ROUTE;
+					this.CurStatus = vStove.planSteelFurnace.HEAT_STATE;
+					this.strRoute = vStove.planSteelFurnace.PLAN_ROUTE;
 					// Only states strictly between "04" and "10" allow a caster change. Anything
 					// else returns false.
 					if ( this.CurStatus.CompareTo("04") > 0
@@ -900,7 +900,7 @@ namespace Core.Mes.Client.Plan
 
 		}
 
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		private void chkRH_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(!bInit) return;
 			// This toggles on bPassRH, which FillPath sets to match chkRH.Checked.
