@@ -129,7 +129,7 @@ namespace Core.Mes.Client.Plan
 
                 string heatState = stoveNode.heatRecord.STATUS;
                 decimal workedtime = 0;
-                DateTime tempdt;
+                DateTime dtEnd;
                 if (heatState == "10")
                 {
                     workedtime = stoveNode.heatRecord.FACTTIMEUSED;
@@ -139,14 +139,14 @@ namespace Core.Mes.Client.Plan
                     {
                         stoveNode.heatRecord.FACTSTARTTIME = DateTime.Now + new TimeSpan(0, 0, (int)(0-workedtime), 0, 0);
                     }
-                    tempdt = stoveNode.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (int)workedtime, 0, 0);
+                    dtEnd = stoveNode.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (int)workedtime, 0, 0);
                     // An end time later than now gives a negative ts, so the recorded duration is
                     // trimmed down to end now. For example, 40 minutes worked with the end 10
                     // minutes ahead becomes 30.
-                    if (tempdt > DateTime.Now)
+                    if (dtEnd > DateTime.Now)
                     {
-                        ts = DateTime.Now - tempdt;
-                        stoveNode.heatRecord.FACTTIMEUSED = workedtime + (decimal)(int)ts.TotalMinutes;
+                        ts = DateTime.Now - dtEnd;
+                        stoveNode.heatRecord.FACTTIMEUSED = workedtime + (int)ts.TotalMinutes;
                     }
                     // Durations are kept at 1 minute or more so that later minute arithmetic
                     // always moves time forward.
@@ -159,20 +159,20 @@ namespace Core.Mes.Client.Plan
                     {
                         stoveNode.heatRecord.FACTSTARTTIME = DateTime.Now;
                     }
-                    tempdt = stoveNode.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (int)workedtime, 0, 0);
+                    dtEnd = stoveNode.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, (int)workedtime, 0, 0);
 
                     // An overrunning running operation is stretched to end now. For example, a
                     // 30-minute job started 45 minutes ago becomes 45 minutes.
-                    if (tempdt < DateTime.Now)
+                    if (dtEnd < DateTime.Now)
                     {
-                        ts = DateTime.Now - tempdt;
-                        stoveNode.heatRecord.FACTTIMEUSED = workedtime + (decimal)(int)ts.TotalMinutes;
-                        tempdt = DateTime.Now;
+                        ts = DateTime.Now - dtEnd;
+                        stoveNode.heatRecord.FACTTIMEUSED = workedtime + (int)ts.TotalMinutes;
+                        dtEnd = DateTime.Now;
                     }
                     if (stoveNode.heatRecord.FACTTIMEUSED < 1) stoveNode.heatRecord.FACTTIMEUSED = 1;
                     // The device of a running operation stays busy until its end. The device
                     // letter comes from row id character 0 and the unit number from character 2.
-                    SetDointTime(stoveNode.heatRecord.DETAILPLANROWID.Substring(2, 1), stoveNode.heatRecord.DETAILPLANROWID.Substring(0, 1), ref deviceBegin, tempdt);
+                    SetDointTime(stoveNode.heatRecord.DETAILPLANROWID.Substring(2, 1), stoveNode.heatRecord.DETAILPLANROWID.Substring(0, 1), ref deviceBegin, dtEnd);
                 }
                 else
                 {
@@ -347,7 +347,6 @@ namespace Core.Mes.Client.Plan
         /// <param name="castList"></param>
         public void Hamonize(ref PlanOfCastList castList)
         {
-            DateTime dt=DateTime.MinValue;
             for (int i = 0; i < castList.Count; i++)
             {
                
@@ -402,7 +401,7 @@ namespace Core.Mes.Client.Plan
         /// </summary>
         public void Hamonize()
         {
-            DateTime dt = DateTime.MinValue;
+            DateTime dtNextStart = DateTime.MinValue;
             // The value seeds the last-row tracker, so the first non-converter device always
             // triggers a cursor reset.
             string strlastRow="C03";
@@ -423,34 +422,34 @@ namespace Core.Mes.Client.Plan
                 {
                     strlastRow = strRow;
                     
-                    dt = GetDeviceBeginTime(strRow);
-                    dt += new TimeSpan(0, 0, 1, 0, 0);
+                    dtNextStart = GetDeviceBeginTime(strRow);
+                    dtNextStart += new TimeSpan(0, 0, 1, 0, 0);
                 }
                 DateTime dtOrigin = detail.heatRecord.FACTSTARTTIME;
                 // An operation waits for the heat's previous operation to finish plus the crane
                 // transfer time.
-                DateTime dtTemp = GetPreProcEndTime(detail.heatRecord.HEATNO, strRow.Substring(0, 1));
-                if (dt < dtTemp) dt = dtTemp;
+                DateTime dtPreProcEnd = GetPreProcEndTime(detail.heatRecord.HEATNO, strRow.Substring(0, 1));
+                if (dtNextStart < dtPreProcEnd) dtNextStart = dtPreProcEnd;
 
                 // A caster cannot start before its own free time, checked again after the
                 // previous-step wait.
                 if (strRow.Substring(0,1) == "G")
                 {
                     DateTime dtDev = GetDeviceBeginTime(strRow);
-                    if (dt < dtDev)
+                    if (dtNextStart < dtDev)
                     {
-                        dt = dtDev + new TimeSpan(0, 0, 1, 0, 0);
+                        dtNextStart = dtDev + new TimeSpan(0, 0, 1, 0, 0);
                     }
                 }
 
-                // This may push dt past a maintenance window on the device for the given duration.
-                chkDeviceFixTime.CheckFixTime(detail.heatRecord.DETAILPLANROWID.Substring(0, 3), ref dt, (int)detail.heatRecord.FACTTIMEUSED);
+                // This may push dtNextStart past a maintenance window on the device for the given duration.
+                chkDeviceFixTime.CheckFixTime(detail.heatRecord.DETAILPLANROWID.Substring(0, 3), ref dtNextStart, (int)detail.heatRecord.FACTTIMEUSED);
 
 
 
-                detail.heatRecord.PLANSTARTTIME = dt;
-                detail.heatRecord.FACTSTARTTIME = dt;
-                dt += new TimeSpan(0, 0, (int)detail.heatRecord.FACTTIMEUSED, 0, 0);
+                detail.heatRecord.PLANSTARTTIME = dtNextStart;
+                detail.heatRecord.FACTSTARTTIME = dtNextStart;
+                dtNextStart += new TimeSpan(0, 0, (int)detail.heatRecord.FACTTIMEUSED, 0, 0);
 
             }
         }
@@ -459,7 +458,7 @@ namespace Core.Mes.Client.Plan
         /// <summary>
         /// Returns when the operation before the first strCode operation of the heat ends,
         /// including the crane time. It returns MinValue when the heat is unknown or the operation
-        /// is its first one, so the caller's max leaves dt unchanged.
+        /// is its first one, so the caller's max leaves dtNextStart unchanged.
         /// </summary>
         private DateTime GetPreProcEndTime(string heatNo, string strCode)
         {
@@ -479,8 +478,8 @@ namespace Core.Mes.Client.Plan
                             taskPre = task;
                             continue;
                         }
-                        int Time_usedCrane = GetCraneTime(taskPre.heatRecord.DETAILPLANROWID.Substring(0, 3) + "_" + task.heatRecord.DETAILPLANROWID.Substring(0, 3));
-                        return taskPre.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,(int)(taskPre.heatRecord.FACTTIMEUSED + Time_usedCrane),0,0);
+                        int craneMinutes = GetCraneTime(taskPre.heatRecord.DETAILPLANROWID.Substring(0, 3) + "_" + task.heatRecord.DETAILPLANROWID.Substring(0, 3));
+                        return taskPre.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,(int)(taskPre.heatRecord.FACTTIMEUSED + craneMinutes),0,0);
 
                     }
                     return DateTime.MinValue;
@@ -565,10 +564,10 @@ namespace Core.Mes.Client.Plan
         {
             PlanOfStoveFactDetail bof = GetBofFromNode(ref node);
             if (bof == null) return;
-            DateTime tempTime=DateTime.MinValue;
+            DateTime dtNextStart=DateTime.MinValue;
             if (bof.heatRecord.STATUS == "03")
             {
-                // StoveNum selects the converter. Any other value leaves tempTime at MinValue,
+                // StoveNum selects the converter. Any other value leaves dtNextStart at MinValue,
                 // which is replaced by now below.
                 if (node.StoveNum == 1)
                 {
@@ -580,7 +579,7 @@ namespace Core.Mes.Client.Plan
 
                     // The converter's cursor advances by the heat's duration.
                     dtBof01 += new TimeSpan(0, 0, (int)bof.heatRecord.PLANTIMEUSED, 0, 0);
-                    tempTime = dtBof01;
+                    dtNextStart = dtBof01;
                 }
                 else if (node.StoveNum == 2)
                 {
@@ -588,7 +587,7 @@ namespace Core.Mes.Client.Plan
                     bof.heatRecord.PLANSTARTTIME = dtBof02;
                     bof.heatRecord.FACTSTARTTIME = dtBof02;
                     dtBof02 += new TimeSpan(0, 0, (int)bof.heatRecord.PLANTIMEUSED, 0, 0);
-                    tempTime = dtBof02;
+                    dtNextStart = dtBof02;
                 }
                 else if (node.StoveNum == 3)
                 {
@@ -596,7 +595,7 @@ namespace Core.Mes.Client.Plan
                     bof.heatRecord.PLANSTARTTIME = dtBof03;
                     bof.heatRecord.FACTSTARTTIME = dtBof03;
                     dtBof03 += new TimeSpan(0, 0, (int)bof.heatRecord.PLANTIMEUSED, 0, 0);
-                    tempTime = dtBof03;
+                    dtNextStart = dtBof03;
                 }
             }
             else
@@ -605,69 +604,69 @@ namespace Core.Mes.Client.Plan
                 // converter's current cursor.
                 if (node.StoveNum == 1)
                 {
-                    tempTime = dtBof01;
+                    dtNextStart = dtBof01;
                 }
                 else if (node.StoveNum == 2)
                 {
-                    tempTime = dtBof02;
+                    dtNextStart = dtBof02;
                 }
                 else
                 {
-                    tempTime = dtBof03;
+                    dtNextStart = dtBof03;
                 }
             }
-            if (tempTime == DateTime.MinValue) tempTime = DateTime.Now;
+            if (dtNextStart == DateTime.MinValue) dtNextStart = DateTime.Now;
 
-            string heatStatus = "";
+            string prevStatus = "";
             string bofBefore = bof.heatRecord.DETAILPLANROWID.Substring(0, 3);
             int craneFlag = 1;
-            // The loop walks the heat's operations in route order and carries tempTime forward as
+            // The loop walks the heat's operations in route order and carries dtNextStart forward as
             // the earliest start of the next operation.
             for (int i = 0; i < node.SubNodeList.Count; i++)
             {
                 PlanOfStoveFactDetail task = node.SubNodeList[i] as PlanOfStoveFactDetail;
                 string strDeviceCode = task.heatRecord.DETAILPLANROWID.Substring(0, 3);
                 string strCode = strDeviceCode.Substring(0, 1);
-                string tempStatus = task.heatRecord.STATUS;
+                string taskStatus = task.heatRecord.STATUS;
 
                 if (strCode == "C")
                 {
-                    if (tempStatus != "10")
+                    if (taskStatus != "10")
                     {
-                        tempTime = tempTime + new TimeSpan(0, 0, 1, 0, 0);
+                        dtNextStart = dtNextStart + new TimeSpan(0, 0, 1, 0, 0);
                     }
-                    heatStatus = tempStatus;
+                    prevStatus = taskStatus;
                     bofBefore = strDeviceCode;
                     continue;
                 }
 
-                // Finished operations are skipped without moving tempTime.
-                if (tempStatus == "10")
+                // Finished operations are skipped without moving dtNextStart.
+                if (taskStatus == "10")
                 {
-                    heatStatus = tempStatus;
+                    prevStatus = taskStatus;
                     continue;
                 }
 
-                if (tempStatus == "03")
+                if (taskStatus == "03")
                 {
-                    tempTime = tempTime + new TimeSpan(0, 0, 1, 0, 0);
+                    dtNextStart = dtNextStart + new TimeSpan(0, 0, 1, 0, 0);
 
                     // One more minute of gap is added when the operation before this one is
                     // running, meaning its status lies strictly between "03" and "10".
-                    if (heatStatus.CompareTo("03") > 0 && heatStatus.CompareTo("10")<0) 
+                    if (prevStatus.CompareTo("03") > 0 && prevStatus.CompareTo("10")<0) 
                     {
-                        tempTime = tempTime + new TimeSpan(0, 0, 1, 0, 0);
+                        dtNextStart = dtNextStart + new TimeSpan(0, 0, 1, 0, 0);
                     }
-                    task.heatRecord.PLANSTARTTIME = tempTime;
-                    task.heatRecord.FACTSTARTTIME = tempTime;
-                    tempTime = tempTime+new TimeSpan(0,0,(int)task.heatRecord.PLANTIMEUSED,0,0);
-                    heatStatus = tempStatus;
+                    task.heatRecord.PLANSTARTTIME = dtNextStart;
+                    task.heatRecord.FACTSTARTTIME = dtNextStart;
+                    dtNextStart = dtNextStart+new TimeSpan(0,0,(int)task.heatRecord.PLANTIMEUSED,0,0);
+                    prevStatus = taskStatus;
                     continue;
                 }
-                // A running operation pushes tempTime to its expected end if that is later.
-                DateTime dtCompute = task.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,(int)task.heatRecord.FACTTIMEUSED,0,0);
-                if (dtCompute > tempTime) tempTime = dtCompute;
-                heatStatus = tempStatus;
+                // A running operation pushes dtNextStart to its expected end if that is later.
+                DateTime dtTaskEnd = task.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,(int)task.heatRecord.FACTTIMEUSED,0,0);
+                if (dtTaskEnd > dtNextStart) dtNextStart = dtTaskEnd;
+                prevStatus = taskStatus;
                 bofBefore = strDeviceCode;
             }
         }
