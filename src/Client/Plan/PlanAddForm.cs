@@ -177,11 +177,11 @@ namespace Core.Mes.Client.Plan
 			string strFirstCastNo = "";
 			string strErrMsg ="";
 			
-			string strClass    = serverName;
-			string strName     = serverClass;
+			string strServerName = serverName;
+			string strServerClass = serverClass;
 			string strFunc     = "GetCastPlan";
 			
-			object objCastPlan = FuncPack.GetCastPlan(strClass,strName,strFunc,new object[]{strBegin,strEnd},out strErrMsg);
+			object objCastPlan = FuncPack.GetCastPlan(strServerName,strServerClass,strFunc,new object[]{strBegin,strEnd},out strErrMsg);
 			if(objCastPlan != null)
 			{
 				if(dsCastPlan != null)
@@ -282,11 +282,11 @@ namespace Core.Mes.Client.Plan
 		private void LoadDataForSubGrid(string strBegin ,string strEnd, string strCastNo)
 		{	
 			string strErrMsg="";
-			string strClass = serverName;
-			string strName = serverClass;
+			string strServerName = serverName;
+			string strServerClass = serverClass;
 			string strFunc = "GetSteelHeatInfo";
 			
-			object objHeatPlan = FuncPack.GetSteelHeatInfo(strClass,strName,strFunc,new object[]{strBegin,strEnd},out strErrMsg);
+			object objHeatPlan = FuncPack.GetSteelHeatInfo(strServerName,strServerClass,strFunc,new object[]{strBegin,strEnd},out strErrMsg);
 			if(objHeatPlan != null && dsCastPlan != null)
 			{
 				if(dsHeatPlan != null)
@@ -1024,11 +1024,11 @@ namespace Core.Mes.Client.Plan
 			string strErrMsg="";
 			outmsg = "";
 		
-			string strClass    = serverName;
-			string strName     = serverClass;
+			string strServerName = serverName;
+			string strServerClass = serverClass;
 			string strFunc     = "ChkExistsSmelt";
 		
-			object objRet = ( object ) FuncPack.ChkExistsSmelt(strClass,strName,strFunc,new object[] { sMeltBeginID,sMeltEndID }, out strErrMsg );
+			object objRet = FuncPack.ChkExistsSmelt(strServerName,strServerClass,strFunc,new object[] { sMeltBeginID,sMeltEndID }, out strErrMsg );
 			if ( ! strErrMsg.Equals("") )
 			{
 				bRet = true;
@@ -1317,11 +1317,11 @@ namespace Core.Mes.Client.Plan
 				sqlCall.Add(strTemp);
 			}
 
-			string strClass    = serverName;
-			string strName     = serverClass;
+			string strServerName = serverName;
+			string strServerClass = serverClass;
 			string strFuncName = "ExecuteSqlCollection";
 			
-			FuncPack.ExecuteSqlCollection(strClass,strName,strFuncName,new object[]{sqlCall}, out strErr );
+			FuncPack.ExecuteSqlCollection(strServerName,strServerClass,strFuncName,new object[]{sqlCall}, out strErr );
 			sqlCall.Clear();
 			if(!strErr.Equals(""))
 			{
