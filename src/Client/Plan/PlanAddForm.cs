@@ -1519,10 +1519,10 @@ namespace Core.Mes.Client.Plan
 			// heat's converter start is the sum of the first two converter times plus 2 minutes.
 			int seqBofOffset =0;
 			
-			string dt=strCurID.Substring(0,4);
+			string strHeatIDPrefix=strCurID.Substring(0,4);
 			string bid = "01";
 			string ccid = "01"; 
-			string details ="";
+			string strCraneKey ="";
 			string strCurtHeatID="";
 			string strVirtualHeatID ="";
 			string strStart = "";
@@ -1535,19 +1535,19 @@ namespace Core.Mes.Client.Plan
 			bool isRh = strRoute.Contains("F");
             bool isVd = strRoute.Contains("I");
 			bool bfistLF = chkFrontLF.Checked;
-			string VStove = "";
+			string strRouteCode = "";
             // Builds the route code stored on the virtual heat. Each stage is a letter followed by
             // a unit number, with 0 meaning the stage is skipped. For example, converter 1 with
             // argon, refining furnace 1, no RH or VD, and caster 2 gives "A0B0C1D1E1F0I0G2".
-            VStove = "A0B0C"+ BofID;
+            strRouteCode = "A0B0C"+ BofID;
 
 			if(isAR)
 			{
-				VStove+="D" + BofID;
+				strRouteCode+="D" + BofID;
 			}
 			else
 			{
-				VStove +="D0";
+				strRouteCode +="D0";
 			}
 			// The stage code above needs the bare number, so the zero-padded form is applied only
 			// after it is used. The same order holds for LfID and ccmID below.
@@ -1558,24 +1558,24 @@ namespace Core.Mes.Client.Plan
 			{
 				if(bfistLF)
 				{
-					VStove+="F1";
+					strRouteCode+="F1";
 				}
 			}
             if (isVd)
             {
                 if (bfistLF)
                 {
-                    VStove += "I1";
+                    strRouteCode += "I1";
                 }
 
             }
 			if(isLF)
 			{
-				VStove+="E"+LfID;
+				strRouteCode+="E"+LfID;
 			}
 			else
 			{
-				VStove +="E0";
+				strRouteCode +="E0";
 			}
 			LfID= "0" + LfID;
 
@@ -1583,25 +1583,25 @@ namespace Core.Mes.Client.Plan
 			{
 				if(!bfistLF)
 				{
-					 VStove+="F1";
+					 strRouteCode+="F1";
 				}
 			}
-			if (!VStove.Contains("F"))
+			if (!strRouteCode.Contains("F"))
 			{
-				VStove += "F0";
+				strRouteCode += "F0";
 			}
             if (isVd)
             {
                 if (!bfistLF)
                 {
-                    VStove += "I1";
+                    strRouteCode += "I1";
                 }
             }
-            if (!VStove.Contains("I"))
+            if (!strRouteCode.Contains("I"))
             {
-                VStove += "I0";
+                strRouteCode += "I0";
             }
-			VStove+="G"+ccmID;
+			strRouteCode+="G"+ccmID;
 			ccmID="0"+ccmID;
 
 			//各工序的计划开始时间
@@ -1619,30 +1619,30 @@ namespace Core.Mes.Client.Plan
                     schVStove = o as SchVStove;
 
                     VworkTime vworkTime = GetWorkTime(schVStove.CraftCode, schVStove.CastSeq);
-                    TimeSpan tmp = new TimeSpan(0, 0, seqBofOffset, 0);
+                    TimeSpan duration = new TimeSpan(0, 0, seqBofOffset, 0);
                     
                     #region 添加计划信息：虚拟炉次、真实炉次、转炉、吹氩、精炼、RH、连铸计划信息
-                    strVirtualHeatID = dt + seqID.ToString("00000") + "A";
+                    strVirtualHeatID = strHeatIDPrefix + seqID.ToString("00000") + "A";
 					strCurtHeatID = "C" + BofID + "01" + strVirtualHeatID;
 					// Records this heat's converter start before the group time is advanced below.
 					dtStartBof = dtBeginCCMGroup;
                     // Converter start equals the group start plus the per-heat minute offset.
-                    dtBeginBof = dtBeginCCMGroup + tmp;
+                    dtBeginBof = dtBeginCCMGroup + duration;
                     AddSelectetData( strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID ,schVStove.CastSeq, dtBeginBof, vworkTime.bof, ref planManage);
 					
-					tmp = new TimeSpan(0,0,vworkTime.bof,0);
+					duration = new TimeSpan(0,0,vworkTime.bof,0);
 					// The next heat's converter start is pushed back by this heat's converter
 					// time. Heats therefore follow one another on the same converter.
-					dtBeginCCMGroup += tmp;
-					dtBeginBof += tmp;
+					dtBeginCCMGroup += duration;
+					dtBeginBof += duration;
 					strStart="BOF" + BofID;	
 							
 					if(isAR)
 					{
 						strCurtHeatID = "D" + BofID + "01" + strVirtualHeatID;
-						details = strStart + "_CAS" + BofID;
-						nCraneTime = GetCraneTime(details);
-						tmp = new TimeSpan(0,0,nCraneTime,0);
+						strCraneKey = strStart + "_CAS" + BofID;
+						nCraneTime = GetCraneTime(strCraneKey);
+						duration = new TimeSpan(0,0,nCraneTime,0);
 						// If the argon station is still busy with the previous heat, this heat
 						// waits for it. The crane transfer time is then added, then the argon
 						// time. For example, converter 08:00–08:38 with a 2-minute crane and 20
@@ -1651,11 +1651,11 @@ namespace Core.Mes.Client.Plan
 						{
 							dtBeginBof = dtBeginAr ;
 						}
-						dtBeginBof += tmp;
+						dtBeginBof += duration;
 						dtStartAr = dtBeginBof;
 						AddSelectetData( strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID ,schVStove.CastSeq, dtBeginBof, vworkTime.ar, ref planManage);
-						tmp = new TimeSpan(0,0,vworkTime.ar,0);
-						dtBeginBof += tmp;
+						duration = new TimeSpan(0,0,vworkTime.ar,0);
+						dtBeginBof += duration;
 						dtBeginAr = dtBeginBof;
 						strStart="CAS" + BofID;	
 					}
@@ -1667,18 +1667,18 @@ namespace Core.Mes.Client.Plan
 						if(bfistLF)
 						{
 							strCurtHeatID = "F" + bid + "01" + strVirtualHeatID;
-							details = strStart + "_RHS" + bid;
-							nCraneTime = GetCraneTime(details);
-							tmp = new TimeSpan(0,0,nCraneTime,0);
+							strCraneKey = strStart + "_RHS" + bid;
+							nCraneTime = GetCraneTime(strCraneKey);
+							duration = new TimeSpan(0,0,nCraneTime,0);
 							if(dtBeginBof < dtBeginRh)
 							{
 								dtBeginBof = dtBeginRh ;
 							}
-							dtBeginBof += tmp;
+							dtBeginBof += duration;
 							dtStartRh = dtBeginBof;
 							AddSelectetData( strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID, schVStove.CastSeq ,dtBeginBof, vworkTime.rh, ref planManage);
-							tmp = new TimeSpan(0,0,vworkTime.rh,0);
-							dtBeginBof += tmp;
+							duration = new TimeSpan(0,0,vworkTime.rh,0);
+							dtBeginBof += duration;
 							dtBeginRh = dtBeginBof;
 							strStart="RHS" + bid;	
 						}
@@ -1689,20 +1689,20 @@ namespace Core.Mes.Client.Plan
 						if (bfistLF)
 						{
 							strCurtHeatID = "I" + ccid + "01" + strVirtualHeatID;
-							details = strStart + "_VDS" + ccid;
-							nCraneTime = GetCraneTime(details);
-							tmp = new TimeSpan(0,0,nCraneTime,0);
+							strCraneKey = strStart + "_VDS" + ccid;
+							nCraneTime = GetCraneTime(strCraneKey);
+							duration = new TimeSpan(0,0,nCraneTime,0);
 							if(dtBeginBof < dtBeginVd)
 							{
 								dtBeginBof = dtBeginVd ;
 							}
-							dtBeginBof += tmp;
+							dtBeginBof += duration;
 							// The VD start is stored in dtStartRh here. dtStartVd is set only in
 							// the VD-after branch.
 							dtStartRh = dtBeginBof;
 							AddSelectetData( strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID, schVStove.CastSeq ,dtBeginBof, vworkTime.vdm, ref planManage);
-							tmp = new TimeSpan(0,0,vworkTime.vdm,0);
-							dtBeginBof += tmp;
+							duration = new TimeSpan(0,0,vworkTime.vdm,0);
+							dtBeginBof += duration;
 							dtBeginVd = dtBeginBof;
 							strStart="VDS"+bid;	
 						}
@@ -1714,18 +1714,18 @@ namespace Core.Mes.Client.Plan
 					if(chkLf.Checked)
 					{
                         strCurtHeatID = "E" + LfID + "01" + strVirtualHeatID;
-                        details = strStart + "_LFS" + LfID;
-                        nCraneTime = GetCraneTime(details);
-                        tmp = new TimeSpan(0, 0, nCraneTime, 0);
+                        strCraneKey = strStart + "_LFS" + LfID;
+                        nCraneTime = GetCraneTime(strCraneKey);
+                        duration = new TimeSpan(0, 0, nCraneTime, 0);
                         if (dtBeginBof < dtBeginLF)
                         {
                             dtBeginBof = dtBeginLF;
                         }
-                        dtBeginBof += tmp;
+                        dtBeginBof += duration;
                         dtStartLF = dtBeginBof;
                         AddSelectetData(strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID, schVStove.CastSeq, dtBeginBof, vworkTime.lf, ref planManage);
-                        tmp = new TimeSpan(0, 0, vworkTime.lf, 0);
-                        dtBeginBof += tmp;
+                        duration = new TimeSpan(0, 0, vworkTime.lf, 0);
+                        dtBeginBof += duration;
                         dtBeginLF = dtBeginBof;
                         strStart = "LFS" + LfID;
 					}
@@ -1734,18 +1734,18 @@ namespace Core.Mes.Client.Plan
 						if(isRh && !bfistLF)
 						{
 							strCurtHeatID = "F" + bid + "01" + strVirtualHeatID;
-							details = strStart + "_RHS" + bid;
-							nCraneTime = GetCraneTime(details);
-							tmp = new TimeSpan(0,0,nCraneTime,0);
+							strCraneKey = strStart + "_RHS" + bid;
+							nCraneTime = GetCraneTime(strCraneKey);
+							duration = new TimeSpan(0,0,nCraneTime,0);
 							if(dtBeginBof < dtBeginRh)
 							{
 								dtBeginBof = dtBeginRh ;
 							}
-							dtBeginBof += tmp;
+							dtBeginBof += duration;
 							dtStartRh = dtBeginBof;
 							AddSelectetData( strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID, schVStove.CastSeq ,dtBeginBof, vworkTime.rh, ref planManage);
-							tmp = new TimeSpan(0,0,vworkTime.rh,0);
-							dtBeginBof += tmp;
+							duration = new TimeSpan(0,0,vworkTime.rh,0);
+							dtBeginBof += duration;
 							dtBeginRh = dtBeginBof;
 							strStart="RHS" + bid;	
 						}
@@ -1755,38 +1755,38 @@ namespace Core.Mes.Client.Plan
                         if (isVd && !bfistLF)
                         {
                             strCurtHeatID = "I" + ccid + "01" + strVirtualHeatID;
-                            details = strStart + "_VDS" + ccid;
-                            nCraneTime = GetCraneTime(details);
-                            tmp = new TimeSpan(0, 0, nCraneTime, 0);
+                            strCraneKey = strStart + "_VDS" + ccid;
+                            nCraneTime = GetCraneTime(strCraneKey);
+                            duration = new TimeSpan(0, 0, nCraneTime, 0);
                             if (dtBeginBof < dtBeginVd)
                             {
                                 dtBeginBof = dtBeginVd;
                             }
-                            dtBeginBof += tmp;
+                            dtBeginBof += duration;
                             dtStartVd = dtBeginBof;
                             AddSelectetData(strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID, schVStove.CastSeq, dtBeginBof, vworkTime.vdm, ref planManage);
-                            tmp = new TimeSpan(0, 0, vworkTime.vdm, 0);
-                            dtBeginBof += tmp;
+                            duration = new TimeSpan(0, 0, vworkTime.vdm, 0);
+                            dtBeginBof += duration;
                             dtBeginVd = dtBeginBof;
                             strStart = "VDS" + ccid;
                         }
 					}
 
                     strCurtHeatID = "G" + ccmID + "01" + strVirtualHeatID;
-					details = strStart + "_CCM" + ccmID;
-					nCraneTime = GetCraneTime(details);
-					tmp = new TimeSpan(0,0,nCraneTime,0);
+					strCraneKey = strStart + "_CCM" + ccmID;
+					nCraneTime = GetCraneTime(strCraneKey);
+					duration = new TimeSpan(0,0,nCraneTime,0);
 					// The caster is also treated as a unit. A heat cannot start casting before the
 					// previous heat's casting ends, which keeps a sequence back to back.
 					if(dtBeginBof < dtBeginCCM)
 					{
 						dtBeginBof = dtBeginCCM ;
 					}
-					dtBeginBof += tmp;
+					dtBeginBof += duration;
 					dtStartCCM = dtBeginBof;
                     AddSelectetData( strCurtHeatID, schVStove.v_Heat_ID, strVirtualHeatID, schVStove.CastSeq ,dtBeginBof, vworkTime.ccm, ref planManage);
-					tmp = new TimeSpan(0,0,vworkTime.ccm,0);
-					dtBeginBof += tmp;
+					duration = new TimeSpan(0,0,vworkTime.ccm,0);
+					dtBeginBof += duration;
                     dtBeginCCM = dtBeginBof;
 
 					seqBofOffset++;
@@ -1796,7 +1796,7 @@ namespace Core.Mes.Client.Plan
 
 					// The virtual heat row is written once per heat after all its stage details.
 					// It carries the route code and the start of each stage.
-					AddVSelectetData( VStove, schVStove.v_Heat_ID, strVirtualHeatID,
+					AddVSelectetData( strRouteCode, schVStove.v_Heat_ID, strVirtualHeatID,
                                         dtStartBof, dtStartAr, dtStartLF, dtStartRh, dtStartCCM, ref vworkTime, ref planManage);
 
 					// The next heat in the selection gets the next running number.
@@ -1805,7 +1805,7 @@ namespace Core.Mes.Client.Plan
 				}
 				// After the loop, seqID is one past the last number used. This becomes the
 				// converter's next free heat ID, stored only if it sorts after the stored value.
-				strVirtualHeatID = dt + seqID.ToString("00000") + "A";
+				strVirtualHeatID = strHeatIDPrefix + seqID.ToString("00000") + "A";
 				if(BofID == "01")
 				{
 					if(lgUseKeyManager.BofID01.CompareTo(strVirtualHeatID) < 0)
