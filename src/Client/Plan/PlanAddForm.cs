@@ -336,41 +336,41 @@ namespace Core.Mes.Client.Plan
 		{
 			string strErrMsg = "";
 			System.Reflection.PropertyInfo[] allPropertys = null;
-			PLAN_STEEL_FURNACE itemT = null;
+			PLAN_STEEL_FURNACE steelFurnace = null;
 			
 			// Returns the first matching row mapped onto PLAN_STEEL_FURNACE by property name. Null
 			// values and failed conversions leave the property at its default.
 			if(strVHeatID == string.Empty){return null;}
-			object objSS = FuncPack.GetVHeatInfo(serverName,serverClass, "GetVHeatInfo", new object[]{strVHeatID}, out strErrMsg);
-			if(objSS == null||strErrMsg != ""){return null;};
+			object objHeatInfo = FuncPack.GetVHeatInfo(serverName,serverClass, "GetVHeatInfo", new object[]{strVHeatID}, out strErrMsg);
+			if(objHeatInfo == null||strErrMsg != ""){return null;};
 			
 			allPropertys = null;
-			itemT = null;
-			DataSet ds = (DataSet)objSS;
+			steelFurnace = null;
+			DataSet ds = (DataSet)objHeatInfo;
 			if(!(ds.Tables.Count > 0)  )return null;
 			if(!(ds.Tables[0].Rows.Count > 0)  )return null;
 			foreach (DataRow dr in ds.Tables[0].Rows)
 			{
-				itemT = new PLAN_STEEL_FURNACE();
+				steelFurnace = new PLAN_STEEL_FURNACE();
 				if (allPropertys == null)
 				{
-					allPropertys= itemT.GetType().GetProperties();
+					allPropertys= steelFurnace.GetType().GetProperties();
 				}
 				foreach (System.Reflection.PropertyInfo pi in allPropertys)
 				{
 					try
 					{
 						if (dr[pi.Name] != System.DBNull.Value)
-							pi.SetValue(itemT,dr[pi.Name.ToString()],null);
+							pi.SetValue(steelFurnace,dr[pi.Name],null);
 					}
 					catch(Exception err)
 					{
 						String strErr = err.Message;
 					}
 				}
-				return itemT;
+				return steelFurnace;
 			}
-			return itemT;
+			return steelFurnace;
 		}
 
 		private void SetSubGridCaption()
@@ -813,21 +813,21 @@ namespace Core.Mes.Client.Plan
 		/// </summary>
 		private void numSelect_ValueChanged(object sender, System.EventArgs e)
 		{
-			DataGridViewRow drs = null;
+			DataGridViewRow dr = null;
 			int count = gridSub.Rows.Count;
 			
             int nSelect = int.Parse(numSelect.Value.ToString());
-			int nIndex = 0;
+			int nEligible = 0;
 			
 			
 			for(int i = 0; i < count; i++)
 			{
-				drs = gridSub.Rows[i];
-				if(drs.Cells["heat_state"].Value.ToString().CompareTo("03") < 0)
+				dr = gridSub.Rows[i];
+				if(dr.Cells["heat_state"].Value.ToString().CompareTo("03") < 0)
 				{
-					drs.Cells["select"].Value = true;
-					string strLine = drs.Cells["PLAN_LINES"].Value.ToString();
-					nIndex ++;
+					dr.Cells["select"].Value = true;
+					string strLine = dr.Cells["PLAN_LINES"].Value.ToString();
+					nEligible ++;
 
 					// The refining, RH and order checkboxes are set from the planned lines of each
 					// eligible row in turn, so the last eligible row in the grid decides them.
@@ -844,9 +844,9 @@ namespace Core.Mes.Client.Plan
 					{
 						chkFrontLF.Checked = false;
 					}
-					if(nIndex > nSelect )
+					if(nEligible > nSelect )
 					{
-						drs.Cells["select"].Value = false;
+						dr.Cells["select"].Value = false;
 					}
 				}
 			}
@@ -1076,7 +1076,7 @@ namespace Core.Mes.Client.Plan
 					// Appends a fallback row keyed "000" at the end of the work-time table.
 					// GetWorkTime uses the last row when a craft code is not found, so this row
 					// must stay last.
-					object obj = drc.Add(new object[]{"000","000","000"
+					drc.Add(new object[]{"000","000","000"
 														 ,38,48,41,38,48,41,38,48,41,15,25,20
 														 ,38,48,41,38,48,41,38,48,41});
 				}
@@ -1148,12 +1148,12 @@ namespace Core.Mes.Client.Plan
 				index = dsWorkTime.Tables[0].Rows.IndexOf(dr);
 			}
 			
-			int seqc = int.Parse(seq);
+			int nSeq = int.Parse(seq);
 			
 			// Sequence 1 uses the first-heat times, sequences 2 and 3 use the second-heat times,
 			// and anything above 3 uses the average times. seq must parse as an integer, or an
 			// exception is thrown.
-			if(seqc > 3 )
+			if(nSeq > 3 )
 			{
 				vw.hmp= (int)GetTimeByRange(dsWorkTime.Tables[0].Rows[index]["hmpavgtime"].ToString(),"hmp");
 				vw.vdm= (int)GetTimeByRange(dsWorkTime.Tables[0].Rows[index]["vdmavgtime"].ToString(),"vdm");
@@ -1163,7 +1163,7 @@ namespace Core.Mes.Client.Plan
 				vw.rh= (int)GetTimeByRange(dsWorkTime.Tables[0].Rows[index]["rhavgtime"].ToString(),"RHS");
 				vw.ccm = (int)GetTimeByRange(dsWorkTime.Tables[0].Rows[index]["ccmavgtime"].ToString(),"CCM");
 			}
-			else if(seqc == 1)
+			else if(nSeq == 1)
 			{
 				vw.hmp= (int)GetTimeByRange(dsWorkTime.Tables[0].Rows[index]["hmpfsttime"].ToString(),"hmp");
 				vw.vdm= (int)GetTimeByRange(dsWorkTime.Tables[0].Rows[index]["vdmfsttime"].ToString(),"vdm");
@@ -1200,7 +1200,7 @@ namespace Core.Mes.Client.Plan
 
 		private int GetTimeByRange(string range,string strType)
 		{
-			int tmp ;
+			int nMinutes ;
 			// An empty range falls back to a fixed default for each stage type. Unknown types get
 			// 20.
 			if(range == "")
@@ -1221,26 +1221,26 @@ namespace Core.Mes.Client.Plan
 						return 20 ;
 				}
 			}
-			tmp = 20;
+			nMinutes = 20;
 			// A range "a-b" gives its integer midpoint, and a single number is used as it is. For
 			// example, "30-40" gives 35, "45" gives 45, and an unparsable value leaves 20.
-			string[]temp = range.Split(new string[]{"-"},StringSplitOptions.RemoveEmptyEntries);
+			string[]strParts = range.Split(new string[]{"-"},StringSplitOptions.RemoveEmptyEntries);
 			try
 			{
-				if(temp.Length == 2)
+				if(strParts.Length == 2)
 				{
-					tmp = (int.Parse(temp[0]) + int.Parse(temp[1])) / 2 ;
+					nMinutes = (int.Parse(strParts[0]) + int.Parse(strParts[1])) / 2 ;
 				}
 				else
 				{
-					tmp = int.Parse(temp[0]);
+					nMinutes = int.Parse(strParts[0]);
 				}
 			}
 			catch(Exception err)
 			{
 				string strErrr= err.Message;
 			}
-			return tmp;
+			return nMinutes;
 			
 		}
 
@@ -1310,11 +1310,11 @@ namespace Core.Mes.Client.Plan
 			if(coll.Count == 0)return true;
 			StringCollection sqlCall = new StringCollection();
 			int count = coll.Count;
-			string  strTemp;
+			string  strSql;
 			foreach(object o in coll)
 			{
-				strTemp = (string)o;
-				sqlCall.Add(strTemp);
+				strSql = (string)o;
+				sqlCall.Add(strSql);
 			}
 
 			string strServerName = serverName;
@@ -1431,8 +1431,8 @@ namespace Core.Mes.Client.Plan
 				// Characters 4 to 8 hold the running number. For example, a start number 00120
 				// with 3 selected heats gives an end number of 00122, with the same four-character
 				// prefix and a trailing "A".
-				int nTemp                      = int.Parse(strMeltBeginID.Substring(strMeltBeginID.Length-6,5));
-				string strMeltEndID   = strMeltBeginID.Substring(0,4) + (nTemp + arr.Count - 1).ToString("00000") + "A";
+				int nBeginNo                   = int.Parse(strMeltBeginID.Substring(strMeltBeginID.Length-6,5));
+				string strMeltEndID   = strMeltBeginID.Substring(0,4) + (nBeginNo + arr.Count - 1).ToString("00000") + "A";
 				string strErrMsg = "";
 				
 				if( ChkExistsSmelt(strMeltBeginID,strMeltEndID,out strErrMsg) )
@@ -2070,15 +2070,15 @@ namespace Core.Mes.Client.Plan
 		private bool chkSelectVStove(ref System.Collections.ArrayList arr)
 		{
 			DataGridViewRow dr = null;
-			bool oldFlag = true  ;
-			bool retFlag = true;
+			bool bBeforeGap = true  ;
+			bool bContiguous = true;
 			arr.Clear();
 			SchVStove schVStove = null;
 			
             for (int i = 0; i <gridSub.Rows.Count; i++)
             {
                 dr = gridSub.Rows[i];
-                if (oldFlag)
+                if (bBeforeGap)
                 {
                     // Selected rows not in state "02" are unchecked and left out of scheduling.
                     if ((bool)dr.Cells[0].Value)
@@ -2098,7 +2098,7 @@ namespace Core.Mes.Client.Plan
                         // The first unselected, unscheduled row ends the contiguous run.
                         if (dr.Cells["heat_state"].Value.ToString().CompareTo("02") == 0)
                         {
-                            oldFlag = false;
+                            bBeforeGap = false;
                         }
                     }
                 }
@@ -2117,11 +2117,11 @@ namespace Core.Mes.Client.Plan
                         }
                         // Any selection after the gap marks the result as non-contiguous, but the
                         // row is still collected if it is in state "02".
-                        retFlag = false;
+                        bContiguous = false;
                     }
                 }
             }
-			return retFlag;
+			return bContiguous;
 		}
 
 
@@ -2717,7 +2717,7 @@ namespace Core.Mes.Client.Plan
 
         private void btnGoDown_Click(object sender, EventArgs e)
         {
-            int intTemp = 0;
+            int intTargetIndex = 0;
             string strHeatIDDes = "";
             string strHeatIDSrc = "";
             string strVHeatIDDes = "";
@@ -2748,7 +2748,7 @@ namespace Core.Mes.Client.Plan
                     // empty target IDs.
                     if (gridSub.SelectedRows[0].Index + 1 < gridSub.Rows.Count)
                     {
-                        intTemp = gridSub.SelectedRows[0].Index + 1;
+                        intTargetIndex = gridSub.SelectedRows[0].Index + 1;
                         DataGridViewRow drw = gridSub.Rows[gridSub.SelectedRows[0].Index + 1];
                         strHeatIDDes = drw.Cells["HeatNo"].Value.ToString();
                         strVHeatIDDes = drw.Cells["v_heat_id"].Value.ToString();
@@ -2763,17 +2763,17 @@ namespace Core.Mes.Client.Plan
             SaveDataForHeatSeq(strVHeatIDDes, strHeatIDDes,strHeatIDSrc,strVHeatIDSrc);
             QueryDataForSubGrid();
 
-            // Reselects the row at the swapped position after reloading. intTemp stays 0 when
+            // Reselects the row at the swapped position after reloading. intTargetIndex stays 0 when
             // there was no neighbour.
             if (gridSub.Rows.Count > 0)
             {
-                gridSub.Rows[intTemp].Selected = true;
-                gridSub.Rows[intTemp].Cells["select"].Value = true;
+                gridSub.Rows[intTargetIndex].Selected = true;
+                gridSub.Rows[intTargetIndex].Cells["select"].Value = true;
             }
         }
         private void btnGoUp_Click(object sender, EventArgs e)
         {
-            int intTemp = 0;
+            int intTargetIndex = 0;
             string strHeatIDDes = "";
             string strHeatIDSrc = "";
             string strVHeatIDDes = "";
@@ -2803,7 +2803,7 @@ namespace Core.Mes.Client.Plan
                     // Moving up swaps with the previous row. The first row gets empty target IDs.
                     if (gridSub.SelectedRows[0].Index - 1 >= 0)
                     {
-                        intTemp = gridSub.SelectedRows[0].Index - 1;
+                        intTargetIndex = gridSub.SelectedRows[0].Index - 1;
                         DataGridViewRow drw = gridSub.Rows[gridSub.SelectedRows[0].Index - 1];
                         strHeatIDDes = drw.Cells["HeatNo"].Value.ToString();
                         strVHeatIDDes = drw.Cells["v_heat_id"].Value.ToString();
@@ -2819,8 +2819,8 @@ namespace Core.Mes.Client.Plan
             QueryDataForSubGrid();
             if (gridSub.Rows.Count > 0)
             {
-                gridSub.Rows[intTemp].Selected = true;
-                gridSub.Rows[intTemp].Cells["select"].Value = true;
+                gridSub.Rows[intTargetIndex].Selected = true;
+                gridSub.Rows[intTargetIndex].Cells["select"].Value = true;
             }
         }
 
