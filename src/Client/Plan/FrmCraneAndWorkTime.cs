@@ -208,15 +208,15 @@ namespace Core.Mes.Client.Plan
                     FontDialog fd = new FontDialog();
                     DataGridView dgv = sender as DataGridView;
                     fd.Font = dgv.Font;
-                    float ff1 = fd.Font.Size;
+                    float fOldSize = fd.Font.Size;
                     if (DialogResult.OK == fd.ShowDialog())
                     {
                         dgv.Font = fd.Font;
-                        float ff2 = fd.Font.Size;
-                        float f = ff2 / ff1;
+                        float fNewSize = fd.Font.Size;
+                        float fRate = fNewSize / fOldSize;
                         foreach (DataGridViewColumn col in dgv.Columns)
                         {
-                            col.Width = (int)(col.Width * f);
+                            col.Width = (int)(col.Width * fRate);
                         }
                     }
                     fd.Dispose();
