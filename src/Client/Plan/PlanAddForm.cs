@@ -2831,8 +2831,8 @@ namespace Core.Mes.Client.Plan
         /// </summary>
         private void SaveDataForHeatSeq(string strVHeatIDDes,string strFHeatIDDes,string strFHeatIDSrc,string strVHeatIDSrc)
         {
-            PLAN_STEEL_FURNACE itemT = null;
-            PLAN_STEEL_FURNACE itemS = null;
+            PLAN_STEEL_FURNACE itemDes = null;
+            PLAN_STEEL_FURNACE itemSrc = null;
 
             this.Cursor = Cursors.WaitCursor;
             object objDes = GetVstove(strVHeatIDDes);
@@ -2846,43 +2846,43 @@ namespace Core.Mes.Client.Plan
             object objSrc = GetVstove(strVHeatIDSrc);
             if (objSrc != null)
             {
-                itemT = objDes as PLAN_STEEL_FURNACE;
+                itemDes = objDes as PLAN_STEEL_FURNACE;
                 DataWriteServer dataWriteServer = new DataWriteServer();
                 string strcommand = "";
                 bool execute = false;
-                itemS = objSrc as PLAN_STEEL_FURNACE;
-                // itemTs is a second copy of the target, read before itemT receives the source's values.
-                PLAN_STEEL_FURNACE itemTs = GetVstove(strVHeatIDDes) as PLAN_STEEL_FURNACE;
-                itemT.HEATNO = strFHeatIDSrc;
-                itemT.FACT_ROUTE = itemS.FACT_ROUTE;
-                itemT.PLAN_ROUTE = itemS.PLAN_ROUTE;
-                itemT.PLAN_LINES = itemS.PLAN_LINES;
-                itemT.PLAN_BOF_STR_TIME = itemS.PLAN_BOF_STR_TIME;
-                itemT.PLAN_BOF_END_TIME = itemS.PLAN_BOF_END_TIME;
-                itemT.PLAN_AR_END_TIME = itemS.PLAN_AR_END_TIME;
-                itemT.PLAN_AR_STR_TIME = itemS.PLAN_AR_STR_TIME;
-                itemT.PLAN_CCM_END_TIME = itemS.PLAN_CCM_END_TIME;
-                itemT.PLAN_CCM_STR_TIME = itemS.PLAN_CCM_STR_TIME;
-                itemT.PLAN_LF_END_TIME = itemS.PLAN_LF_END_TIME;
-                itemT.PLAN_LF_STR_TIME = itemS.PLAN_LF_STR_TIME;
-                itemT.PLAN_RH_ENT_TIME = itemS.PLAN_RH_ENT_TIME;
-                itemT.PLAN_RH_STR_TIME = itemS.PLAN_RH_STR_TIME;
-                itemT.VANHEATNO = itemS.VANHEATNO;
-                itemT.VanFlag = itemS.VanFlag;
-                itemT.FOREIGN_TRADE = itemS.FOREIGN_TRADE ;
+                itemSrc = objSrc as PLAN_STEEL_FURNACE;
+                // itemDesOld is a second copy of the target, read before itemDes receives the source's values.
+                PLAN_STEEL_FURNACE itemDesOld = GetVstove(strVHeatIDDes) as PLAN_STEEL_FURNACE;
+                itemDes.HEATNO = strFHeatIDSrc;
+                itemDes.FACT_ROUTE = itemSrc.FACT_ROUTE;
+                itemDes.PLAN_ROUTE = itemSrc.PLAN_ROUTE;
+                itemDes.PLAN_LINES = itemSrc.PLAN_LINES;
+                itemDes.PLAN_BOF_STR_TIME = itemSrc.PLAN_BOF_STR_TIME;
+                itemDes.PLAN_BOF_END_TIME = itemSrc.PLAN_BOF_END_TIME;
+                itemDes.PLAN_AR_END_TIME = itemSrc.PLAN_AR_END_TIME;
+                itemDes.PLAN_AR_STR_TIME = itemSrc.PLAN_AR_STR_TIME;
+                itemDes.PLAN_CCM_END_TIME = itemSrc.PLAN_CCM_END_TIME;
+                itemDes.PLAN_CCM_STR_TIME = itemSrc.PLAN_CCM_STR_TIME;
+                itemDes.PLAN_LF_END_TIME = itemSrc.PLAN_LF_END_TIME;
+                itemDes.PLAN_LF_STR_TIME = itemSrc.PLAN_LF_STR_TIME;
+                itemDes.PLAN_RH_ENT_TIME = itemSrc.PLAN_RH_ENT_TIME;
+                itemDes.PLAN_RH_STR_TIME = itemSrc.PLAN_RH_STR_TIME;
+                itemDes.VANHEATNO = itemSrc.VANHEATNO;
+                itemDes.VanFlag = itemSrc.VanFlag;
+                itemDes.FOREIGN_TRADE = itemSrc.FOREIGN_TRADE ;
                 
                 if (strFHeatIDSrc == string.Empty)
                 {
-                    itemT.CHANGEFLAG = "00";
-                    itemT.HEAT_STATE = "02";
+                    itemDes.CHANGEFLAG = "00";
+                    itemDes.HEAT_STATE = "02";
                 }
                 else
                 {
-                    itemT.CHANGEFLAG = itemS.CHANGEFLAG;
-                    itemT.HEAT_STATE = itemS.HEAT_STATE;
+                    itemDes.CHANGEFLAG = itemSrc.CHANGEFLAG;
+                    itemDes.HEAT_STATE = itemSrc.HEAT_STATE;
                 }
 
-                planOfVStove.Copy(ref itemT);
+                planOfVStove.Copy(ref itemDes);
 
 
                 // Each update is committed on its own, so the four statements are not atomic as a
@@ -2893,36 +2893,36 @@ namespace Core.Mes.Client.Plan
                 strcommand = "BEGIN Update PPC_steel_program set v_heat_id='" + strVHeatIDDes.Replace("'", "''") + "'where heatno='" + strFHeatIDSrc.Replace("'", "''") + "'; COMMIT; END; ";
                 execute = execute && dataWriteServer.ExecuteSql(strcommand);
 
-                if (itemS != null)
+                if (itemSrc != null)
                 {
-                    itemS.HEATNO = strFHeatIDDes;
-                    itemS.FACT_ROUTE = itemTs.FACT_ROUTE;
-                    itemS.PLAN_ROUTE = itemTs.PLAN_ROUTE;
-                    itemS.PLAN_LINES = itemTs.PLAN_LINES;
-                    itemS.PLAN_BOF_STR_TIME = itemTs.PLAN_BOF_STR_TIME;
-                    itemS.PLAN_BOF_END_TIME = itemTs.PLAN_BOF_END_TIME;
-                    itemS.PLAN_AR_END_TIME = itemTs.PLAN_AR_END_TIME;
-                    itemS.PLAN_AR_STR_TIME = itemTs.PLAN_AR_STR_TIME;
-                    itemS.PLAN_CCM_END_TIME = itemTs.PLAN_CCM_END_TIME;
-                    itemS.PLAN_CCM_STR_TIME = itemTs.PLAN_CCM_STR_TIME;
-                    itemS.PLAN_LF_END_TIME = itemTs.PLAN_LF_END_TIME;
-                    itemS.PLAN_LF_STR_TIME = itemTs.PLAN_LF_STR_TIME;
-                    itemS.PLAN_RH_ENT_TIME = itemTs.PLAN_RH_ENT_TIME;
-                    itemS.PLAN_RH_STR_TIME = itemTs.PLAN_RH_STR_TIME;
-                    itemS.VANHEATNO = itemTs.VANHEATNO;
-                    itemS.VanFlag = itemTs.VanFlag;
-                    itemS.FOREIGN_TRADE = itemTs.FOREIGN_TRADE ;
+                    itemSrc.HEATNO = strFHeatIDDes;
+                    itemSrc.FACT_ROUTE = itemDesOld.FACT_ROUTE;
+                    itemSrc.PLAN_ROUTE = itemDesOld.PLAN_ROUTE;
+                    itemSrc.PLAN_LINES = itemDesOld.PLAN_LINES;
+                    itemSrc.PLAN_BOF_STR_TIME = itemDesOld.PLAN_BOF_STR_TIME;
+                    itemSrc.PLAN_BOF_END_TIME = itemDesOld.PLAN_BOF_END_TIME;
+                    itemSrc.PLAN_AR_END_TIME = itemDesOld.PLAN_AR_END_TIME;
+                    itemSrc.PLAN_AR_STR_TIME = itemDesOld.PLAN_AR_STR_TIME;
+                    itemSrc.PLAN_CCM_END_TIME = itemDesOld.PLAN_CCM_END_TIME;
+                    itemSrc.PLAN_CCM_STR_TIME = itemDesOld.PLAN_CCM_STR_TIME;
+                    itemSrc.PLAN_LF_END_TIME = itemDesOld.PLAN_LF_END_TIME;
+                    itemSrc.PLAN_LF_STR_TIME = itemDesOld.PLAN_LF_STR_TIME;
+                    itemSrc.PLAN_RH_ENT_TIME = itemDesOld.PLAN_RH_ENT_TIME;
+                    itemSrc.PLAN_RH_STR_TIME = itemDesOld.PLAN_RH_STR_TIME;
+                    itemSrc.VANHEATNO = itemDesOld.VANHEATNO;
+                    itemSrc.VanFlag = itemDesOld.VanFlag;
+                    itemSrc.FOREIGN_TRADE = itemDesOld.FOREIGN_TRADE ;
                     if (strFHeatIDDes == string.Empty)
                     {
-                        itemS.CHANGEFLAG = "00";
-                        itemS.HEAT_STATE = "02";
+                        itemSrc.CHANGEFLAG = "00";
+                        itemSrc.HEAT_STATE = "02";
                     }
                     else
                     {
-                        itemS.CHANGEFLAG = itemTs.CHANGEFLAG;
-                        itemS.HEAT_STATE = itemTs.HEAT_STATE;
+                        itemSrc.CHANGEFLAG = itemDesOld.CHANGEFLAG;
+                        itemSrc.HEAT_STATE = itemDesOld.HEAT_STATE;
                     }
-                    planOfVStove.Copy(ref itemS);
+                    planOfVStove.Copy(ref itemSrc);
                     strcommand = "BEGIN " + planOfVStove.GetUpdateSQL() + ";  COMMIT; END;";
                     execute = execute && dataWriteServer.ExecuteSql(strcommand);
                     strcommand = "BEGIN Update PPC_steel_program set v_heat_id='" + strVHeatIDSrc.Replace("'", "''") + "'where heatno='" + strFHeatIDDes.Replace("'", "''") + "';  COMMIT; END;";
