@@ -116,16 +116,16 @@ namespace Core.Mes.Gantt.DataProcess
         public void ReadCastInfo(ref Core.Mes.Client.Plan.PlanOfManage StoreManage)
         {
             string szError = "";
-            object el = FuncPack.GetCastPlanInfo(strServerName, strClassName, "GetCastPlanInfo", null, out szError);
+            object reply = FuncPack.GetCastPlanInfo(strServerName, strClassName, "GetCastPlanInfo", null, out szError);
             // A string result means the server returned an error text instead of data. Either that
             // or a non-empty szError skips the cache update, so the old cast data stays shown.
-            if ((el is string || szError != ""))
+            if ((reply is string || szError != ""))
             {
-                Trace.WriteLine(el + szError);
+                Trace.WriteLine(reply + szError);
             }
             else
             {
-                DataSet ds = el as DataSet;
+                DataSet ds = reply as DataSet;
                 // An empty DataSet also leaves the cache untouched. A DataSet whose table has zero
                 // rows still clears the cast cache.
                 if (ds != null && ds.Tables.Count > 0) CastPlanInfoHasRead(ref ds, ref StoreManage);
@@ -138,16 +138,16 @@ namespace Core.Mes.Gantt.DataProcess
         public void ReadExePlan(ref Core.Mes.Client.Plan.PlanOfManage StoreManage)
         {
             string szError = "";
-            object el = FuncPack.GetDetailPlanInfo(strServerName, strClassName, "GetDetailPlanInfo", null, out szError);
-            if ((el is string || szError != ""))
+            object reply = FuncPack.GetDetailPlanInfo(strServerName, strClassName, "GetDetailPlanInfo", null, out szError);
+            if ((reply is string || szError != ""))
             {
-                Trace.WriteLine(el + szError);
+                Trace.WriteLine(reply + szError);
             }
             else
             {
                 // This is a hard cast, unlike the "as" above: any non-DataSet, non-string result
                 // throws InvalidCastException out of this method.
-                DataSet ds = (DataSet)el;
+                DataSet ds = (DataSet)reply;
                 if (ds != null && ds.Tables.Count > 0) PlanInfoHasRead(ref ds, ref StoreManage);
             }
         }
@@ -158,14 +158,14 @@ namespace Core.Mes.Gantt.DataProcess
         public void ReadStovePlan(ref Core.Mes.Client.Plan.PlanOfManage StoreManage)
         {
             string szError = "";
-            object el = FuncPack.GetHeatProcessInfo(strServerName, strClassName, "GetHeatProcessInfo", null, out szError);
-            if ((el is string || szError != ""))
+            object reply = FuncPack.GetHeatProcessInfo(strServerName, strClassName, "GetHeatProcessInfo", null, out szError);
+            if ((reply is string || szError != ""))
             {
-                Trace.WriteLine(el + szError);
+                Trace.WriteLine(reply + szError);
             }
             else
             {
-                DataSet ds = (DataSet)el;
+                DataSet ds = (DataSet)reply;
                 if (ds != null && ds.Tables.Count > 0) heatInfoHasRead(ref ds, ref StoreManage);
             }
         }
@@ -176,14 +176,14 @@ namespace Core.Mes.Gantt.DataProcess
         public void ReadFixPlan(ref Core.Mes.Client.Plan.PlanOfManage StoreManage)
         {
             string szError = "";
-            object el = FuncPack.GetFixPlanInfo(strServerName, strClassName, "GetFixPlanInfo", null, out szError);
-            if ((el is string || szError != ""))
+            object reply = FuncPack.GetFixPlanInfo(strServerName, strClassName, "GetFixPlanInfo", null, out szError);
+            if ((reply is string || szError != ""))
             {
-                Trace.WriteLine(el + szError);
+                Trace.WriteLine(reply + szError);
             }
             else
             {
-                DataSet ds = (DataSet)el;
+                DataSet ds = (DataSet)reply;
                 if (ds != null && ds.Tables.Count > 0) FixPlanInfoRead(ref ds, ref StoreManage);
             }
         }
@@ -308,14 +308,14 @@ namespace Core.Mes.Gantt.DataProcess
         public bool GetCastInfo(string strCastNO)
         {
             String szError = "";
-            object el = FuncPack.GetCastInfo(DataReadServer.strServerName,
+            object reply = FuncPack.GetCastInfo(DataReadServer.strServerName,
                 DataReadServer.strClassName,
                 "GetCastInfo", new object[] { strCastNO }, out szError);
             // Only szError is checked. A string or null result with an empty szError throws on the
             // bool cast.
             if (szError == "")
             {
-                return (bool)el;
+                return (bool)reply;
             }
             return false;
         }
@@ -326,12 +326,12 @@ namespace Core.Mes.Gantt.DataProcess
         public bool GetCastFinishInfo(string strCastNO)
         {
             String szError = "";
-            object el = FuncPack.GetCastFinishInfo(DataReadServer.strServerName,
+            object reply = FuncPack.GetCastFinishInfo(DataReadServer.strServerName,
                 DataReadServer.strClassName,
                 "GetCastFinishInfo", new object[] { strCastNO }, out szError);
             if (szError == "")
             {
-                return (bool)el;
+                return (bool)reply;
             }
             return false;
         }
@@ -579,14 +579,14 @@ namespace Core.Mes.Gantt.DataProcess
         public String GetSteelName(String steelCode)
         {
             String szError = "";
-            object el = FuncPack.GetSteelNameByCode(DataReadServer.strServerName,
+            object reply = FuncPack.GetSteelNameByCode(DataReadServer.strServerName,
                 DataReadServer.strClassName,
                 "GetSteelNameByCode", new object[] { steelCode }, out szError);
             if (szError == "")
             {
-                if (el != null)
+                if (reply != null)
                 {
-                    return el.ToString();
+                    return reply.ToString();
                 }
                 else
                 {
@@ -809,13 +809,13 @@ namespace Core.Mes.Gantt.DataProcess
         public System.DateTime GetServerTime()
         {
             string szError = "";
-            object o = FuncPack.GetServerTime(strServerName, strClassName,
+            object serverTime = FuncPack.GetServerTime(strServerName, strClassName,
                 "GetServerTime", null, out szError);
             // A failed call throws, so the clock thread skips this pass instead of taking
             // DateTime.MinValue as the server time.
-            if (szError != "" || o == null)
+            if (szError != "" || serverTime == null)
                 throw new Exception("读取服务器时间失败：" + szError);
-            return Convert.ToDateTime(o);
+            return Convert.ToDateTime(serverTime);
         }
 
         /// <summary>

@@ -28,20 +28,19 @@ namespace Core.Mes.Gantt.DataProcess
             // An empty batch returns at once, so no server call is made for it.
             if (coll.Count == 0) 
                 return;
-            StringCollection col = new StringCollection();
-            int iCount = coll.Count;
+            StringCollection sqlTexts = new StringCollection();
 
-            foreach (SQLNode temNode in coll)
+            foreach (SQLNode node in coll)
             {
                 
                 // Only the SQL text of each node goes to the server, in collection order.
-                col.Add(temNode.SQL);
+                sqlTexts.Add(node.SQL);
             }
 
             //执行sql语句
             FuncPack.ExecuteSqlCollection(strServerName, strClassName,
-                "ExecuteSqlCollection", new object[] { col }, out strErr);
-            col.Clear();
+                "ExecuteSqlCollection", new object[] { sqlTexts }, out strErr);
+            sqlTexts.Clear();
         }
 
         /// <summary>
@@ -53,27 +52,26 @@ namespace Core.Mes.Gantt.DataProcess
             outErr = "";
             if (coll.Count == 0) 
                 return;
-            StringCollection col = new StringCollection();
-            int iCount = coll.Count;
+            StringCollection sqlTexts = new StringCollection();
 
             foreach (SQLNode node in coll)
-                col.Add(node.SQL);
+                sqlTexts.Add(node.SQL);
 
             //执行sql语句
             FuncPack.ExecuteSqlCollection(strServerName, strClassName,
-                "ExecuteSqlCollection", new object[] { col }, out strErr);
+                "ExecuteSqlCollection", new object[] { sqlTexts }, out strErr);
             // Empty when the server reported no error.
             outErr = strErr;
-            col.Clear();
+            sqlTexts.Clear();
         }
 
         public bool ExecuteSqlCollection(System.Collections.Specialized.StringCollection col)
         {
             string strErr = "";
             //执行sql语句
-            bool bresult = (bool)FuncPack.ExecuteSqlCollection(strServerName, strClassName,
+            bool bRolledBack = (bool)FuncPack.ExecuteSqlCollection(strServerName, strClassName,
                 "ExecuteSqlCollection", new object[] { col }, out strErr);
-            return !bresult;
+            return !bRolledBack;
         }
 
         ///

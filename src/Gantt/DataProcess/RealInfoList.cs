@@ -24,8 +24,7 @@ namespace Core.Mes.Gantt.DataProcess
 		
 		public DeviceRealInfo this[ int Index ]  {
 			get{
-				object o = base[Index];
-				return (DeviceRealInfo)o;
+				return (DeviceRealInfo)base[Index];
 			}
 		}
 		#endregion
