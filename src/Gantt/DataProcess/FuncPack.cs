@@ -235,9 +235,9 @@ namespace Core.Mes.Gantt.DataProcess
             {
                 if(ds.Tables.Count>0 &&ds.Tables[0].Rows.Count>0)
                 {
-                    foreach (System.Data.DataRow d in ds.Tables[0].Rows)
+                    foreach (System.Data.DataRow row in ds.Tables[0].Rows)
                     {
-                        if (d[0].ToString().CompareTo("03") > 0 & d[0].ToString().CompareTo("10") < 0)
+                        if (row[0].ToString().CompareTo("03") > 0 & row[0].ToString().CompareTo("10") < 0)
                         {
                             return false;
                         }
@@ -256,9 +256,9 @@ namespace Core.Mes.Gantt.DataProcess
             {
                 if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
-                    foreach (System.Data.DataRow d in ds.Tables[0].Rows)
+                    foreach (System.Data.DataRow row in ds.Tables[0].Rows)
                     {
-                        if (d[0].ToString().CompareTo("02") > 0 & d[0].ToString().CompareTo("10") < 0)
+                        if (row[0].ToString().CompareTo("02") > 0 & row[0].ToString().CompareTo("10") < 0)
                         {
                             return false;
                         }
@@ -313,9 +313,9 @@ namespace Core.Mes.Gantt.DataProcess
 
         public static object GetSmeltSetInfoNew(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string years = System.DateTime.Now.Year.ToString("0000").Substring(3, 1);
-            string Sql = "select  FUNCTIONID,LASTUSEDID from tpm_lgusekey where substr(functionid,1,3) in ('BOF','CCM') AND substr(LASTUSEDID,2,1)='" + years + "'";
-            Sql += " UNION select  FUNCTIONID,LASTUSEDID from tpm_lgusekey where substr(functionid,7,3) ='FIX' AND substr(LASTUSEDID,2,1)='" + years + "'";
+            string yearDigit = System.DateTime.Now.Year.ToString("0000").Substring(3, 1);
+            string Sql = "select  FUNCTIONID,LASTUSEDID from tpm_lgusekey where substr(functionid,1,3) in ('BOF','CCM') AND substr(LASTUSEDID,2,1)='" + yearDigit + "'";
+            Sql += " UNION select  FUNCTIONID,LASTUSEDID from tpm_lgusekey where substr(functionid,7,3) ='FIX' AND substr(LASTUSEDID,2,1)='" + yearDigit + "'";
 
             DataSet ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", Sql, out err);
             if (err != "")
@@ -327,10 +327,10 @@ namespace Core.Mes.Gantt.DataProcess
 
         public static object GetProgramerPower(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string userID = args[0] as string;
-            string operatePower = args[1] as string;
+            string clientIP = args[0] as string;
+            string userID = args[1] as string;
             bool resault = false;
-            string Sql = "select F_IFCanProgram('" + QuoteSql(userID) + "','" + QuoteSql(operatePower) + "')  from dual ";
+            string Sql = "select F_IFCanProgram('" + QuoteSql(clientIP) + "','" + QuoteSql(userID) + "')  from dual ";
             DataSet ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", Sql, out err);
             if (err == "")
             {
@@ -383,11 +383,11 @@ namespace Core.Mes.Gantt.DataProcess
         public static object ExecuteRecoverBofStateProc(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
             string heatNo = args[0] as string;
-            string castNo = args[1] as string;
+            string objectPos = args[1] as string;
             ArrayList par = new ArrayList();
             par.Add(heatNo);
-            par.Add(castNo);
-            ArrayList p = HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.RecoverBofTaskToPlan", par, out err);
+            par.Add(objectPos);
+            HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.RecoverBofTaskToPlan", par, out err);
             if (err!="")
             {
                 return false;
@@ -402,7 +402,7 @@ namespace Core.Mes.Gantt.DataProcess
         {
             err = "";
             ArrayList par = new ArrayList();
-             ArrayList p = HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.updatestateforallschedule", par, out err);
+             HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.updatestateforallschedule", par, out err);
              if (err!="")
             {
                 return false; 
@@ -413,14 +413,14 @@ namespace Core.Mes.Gantt.DataProcess
         public static object ExecuteSqlCollection(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
             err = "";
-            System.Collections.Specialized.StringCollection sc = args[0] as System.Collections.Specialized.StringCollection;
+            System.Collections.Specialized.StringCollection sqlTexts = args[0] as System.Collections.Specialized.StringCollection;
             bool isRoollBack = false;
-            object aa;
-            foreach (string c in sc)
+            object affectedRows;
+            foreach (string sql in sqlTexts)
             {
                 try
                 {
-                    aa = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", c, out err);
+                    affectedRows = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", sql, out err);
                     // The first failing statement stops the batch and its error text is kept.
                     if (err != "")
                     {
@@ -455,19 +455,16 @@ namespace Core.Mes.Gantt.DataProcess
         {
             RealDataCommand cmd = args[0] as RealDataCommand;
             cmd.COMMMANDID = GetNewCommandID();
-            string str;
-            int i;
+            string sql;
+            int affectedRows;
 
-            str = @"insert into TPM_COMMAND (COMMMANDID, COMMANDTYPE, OBJECTPOS, OBJECTTYPE, OBJECTID, OBJECTNAME, VALUETYPE, OBJECTLINKTABLE, OBJECTLINKKEY1, OBJECTLINKKEY2, STR_VALUE, DTT_VALUE, BOL_VALUE, FLT_VALUE, OBJECTIP, SENDTYPE) values ('" + QuoteSql(cmd.COMMMANDID) + "', '" + QuoteSql(cmd.COMMANDTYPE) + "', '" + QuoteSql(cmd.OBJECTPOS) + "', '" + QuoteSql(cmd.OBJECTTYPE) + "', '" + QuoteSql(cmd.OBJECTID) + "', '" + QuoteSql(cmd.OBJECTNAME) + "', '" + QuoteSql(cmd.VALUETYPE) + "', '" + QuoteSql(cmd.OBJECTLINKTABLE) + "', '" + QuoteSql(cmd.OBJECTLINKKEY1) + "', '" + QuoteSql(cmd.OBJECTLINKKEY2) + "', '" + QuoteSql(cmd.STR_VALUE) + "', to_date('" + cmd.DTT_VALUE.ToString() + "','yyyy-MM-dd HH24:Mi:ss'), '" + QuoteSql(cmd.BOL_VALUE) + "', " + cmd.FLT_VALUE + ", '" + QuoteSql(cmd.OBJECTIP) + "', '" + QuoteSql(cmd.SENDTYPE) + "')";
-            i = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", str, out err);
-            return i;
+            sql = @"insert into TPM_COMMAND (COMMMANDID, COMMANDTYPE, OBJECTPOS, OBJECTTYPE, OBJECTID, OBJECTNAME, VALUETYPE, OBJECTLINKTABLE, OBJECTLINKKEY1, OBJECTLINKKEY2, STR_VALUE, DTT_VALUE, BOL_VALUE, FLT_VALUE, OBJECTIP, SENDTYPE) values ('" + QuoteSql(cmd.COMMMANDID) + "', '" + QuoteSql(cmd.COMMANDTYPE) + "', '" + QuoteSql(cmd.OBJECTPOS) + "', '" + QuoteSql(cmd.OBJECTTYPE) + "', '" + QuoteSql(cmd.OBJECTID) + "', '" + QuoteSql(cmd.OBJECTNAME) + "', '" + QuoteSql(cmd.VALUETYPE) + "', '" + QuoteSql(cmd.OBJECTLINKTABLE) + "', '" + QuoteSql(cmd.OBJECTLINKKEY1) + "', '" + QuoteSql(cmd.OBJECTLINKKEY2) + "', '" + QuoteSql(cmd.STR_VALUE) + "', to_date('" + cmd.DTT_VALUE.ToString() + "','yyyy-MM-dd HH24:Mi:ss'), '" + QuoteSql(cmd.BOL_VALUE) + "', " + cmd.FLT_VALUE + ", '" + QuoteSql(cmd.OBJECTIP) + "', '" + QuoteSql(cmd.SENDTYPE) + "')";
+            affectedRows = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", sql, out err);
+            return affectedRows;
         }
         public static string GetNewCommandID()
         {
-            System.DateTime dt = System.DateTime.Now;
-            string strID = "";
-            strID = System.Guid.NewGuid().ToString();
-            return strID;
+            return System.Guid.NewGuid().ToString();
         }
         #endregion
 
@@ -475,8 +472,8 @@ namespace Core.Mes.Gantt.DataProcess
         #region 运行计划信息展示
         public static object GetUserColor(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string UserName = args[0] as string;
-            string Sql = "select COLORCODE,R,G,B from PPC_STEEL_COLOR WHERE substr(COLORCODE,4)='" + QuoteSql(UserName.Trim()) + "'";
+            string userID = args[0] as string;
+            string Sql = "select COLORCODE,R,G,B from PPC_STEEL_COLOR WHERE substr(COLORCODE,4)='" + QuoteSql(userID.Trim()) + "'";
             DataSet ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", Sql, out err);
             if (err=="" )
             {
@@ -486,31 +483,31 @@ namespace Core.Mes.Gantt.DataProcess
         }
         public static object SetUserColor(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string UserName = args[0] as string;
-            string UserId = args[1] as string;
+            string userID = args[0] as string;
+            string colorType = args[1] as string;
             string r = QuoteSql(args[2] as string);
             string g = QuoteSql(args[3] as string);
             string b = QuoteSql(args[4] as string);
-            string strid = QuoteSql(UserId.Substring(0,2)+"_"+ UserName.Trim());
-            string Sql = "declare n integer :=0; begin select count(1) into n from PPC_STEEL_COLOR where COLORCODE='" + strid + "'; if (n=0) then insert into PPC_STEEL_COLOR (COLORCODE,r,g,b) values('" + strid + "','" + r + "','" + g + "','" + b + "'); else update PPC_STEEL_COLOR set r ='"+r+"',g ='"+g+"',b ='"+b+"' where COLORCODE ='" + strid + "';end if ;end;";
-            int be = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", Sql, out err);
+            string colorCode = QuoteSql(colorType.Substring(0,2)+"_"+ userID.Trim());
+            string Sql = "declare n integer :=0; begin select count(1) into n from PPC_STEEL_COLOR where COLORCODE='" + colorCode + "'; if (n=0) then insert into PPC_STEEL_COLOR (COLORCODE,r,g,b) values('" + colorCode + "','" + r + "','" + g + "','" + b + "'); else update PPC_STEEL_COLOR set r ='"+r+"',g ='"+g+"',b ='"+b+"' where COLORCODE ='" + colorCode + "';end if ;end;";
+            int affectedRows = HS_ExecuteNoQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeNonQueryNonParm", Sql, out err);
             if (err=="")
             {
-                return be;
+                return affectedRows;
             }
             return -1;
         }
         public static object GetCastPlan(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string sd = args[0] as string;
-            string ed=args[1] as string;
+            string beginTime = args[0] as string;
+            string endTime=args[1] as string;
             System.Text.StringBuilder Sql = new StringBuilder();
 
             Sql.Append("select cast_no as 浇次号, cast_id as 铸机号, heat_num as 炉数, weight as 重量, to_char(str_time,'yyyy-mm-dd hh24:mi') as 开始时间, to_char(end_time,'yyyy-mm-dd hh24:mi') as 结束时间,  case status when '02' then '计划' WHEN '03' THEN '排产' when '04' then '生产' WHEN '09' THEN '完成' WHEN '10' THEN '取消' end as 状态,makeman as 制定人, maketime as 制定时间 from PPC_steel_cast where str_time <= to_date('");
-            Sql.Append(QuoteSql(ed));
+            Sql.Append(QuoteSql(endTime));
             Sql.Append("','yyyy-mm-dd hh24:mi:ss') ");
             Sql.Append(" AND str_time >= to_date('");
-            Sql.Append(QuoteSql(sd));
+            Sql.Append(QuoteSql(beginTime));
             Sql.Append("','yyyy-mm-dd hh24:mi:ss') order by cast_no desc ");
             string sqlStr = Sql.ToString();
             DataSet ds = new DataSet();
@@ -526,9 +523,9 @@ namespace Core.Mes.Gantt.DataProcess
         }
         public static object GetSteelHeatInfo(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string sd = args[0] as string;
-            string ed = args[1] as string;
-            string strSql = "select b.V_HEAT_ID, b.CAST_SEQ, b.HEAT_NUM, b.PLAN_LINES, b.PLAN_IRON_QTY, b.AIM_STEEL_QTY, b.AIM_GRADE_CODE, b.PLAN_HMP_STR_TIME, b.PLAN_HMP_END_TIME, b.PLAN_VDM_STR_TIME, b.PLAN_AR_STR_TIME, b.PLAN_VDM_END_TIME, b.PLAN_AR_END_TIME, b.PLAN_LF_STR_TIME, b.PLAN_LF_END_TIME, b.PLAN_RH_STR_TIME, b.PLAN_RH_ENT_TIME, b.BILLETQTY, b.STD_CODE, b.HOT_ROLL_FLAG, b.CAST_ID, b.PLAN_MAKING_TIME, b.PLAN_MAKER, b.SURPLUS_FLAG, b.HEATNO, b.PLAN_ROUTE, b.FACT_ROUTE, b.CAST_NO, b.PLAN_BOF_STR_TIME, b.PLAN_BOF_END_TIME, b.PLAN_CCM_STR_TIME, b.PLAN_CCM_END_TIME, b.ORD_GON_ID, b.LEN, b.WIDTH, b.THICK, b.HEAT_STATE, b.STD_NAME,'0' as Visible,changeflag,c.steel,b.vanflag,b.vanheatno,foreign_trade  from PPC_STEEL_HEAT b inner join  PPC_steel_cast a ON a.cast_no=b.cast_no  LEFT OUTER JOIN scm_steel c ON b.AIM_GRADE_CODE=c.steelcode  WHERE a.str_time <= to_date('" + QuoteSql(ed) + "','yyyy-mm-dd hh24:mi:ss')  AND a.str_time >= to_date('" + QuoteSql(sd) + "','yyyy-mm-dd hh24:mi:ss')  order by a.cast_no desc,to_number(b.cast_seq) asc ";
+            string beginTime = args[0] as string;
+            string endTime = args[1] as string;
+            string strSql = "select b.V_HEAT_ID, b.CAST_SEQ, b.HEAT_NUM, b.PLAN_LINES, b.PLAN_IRON_QTY, b.AIM_STEEL_QTY, b.AIM_GRADE_CODE, b.PLAN_HMP_STR_TIME, b.PLAN_HMP_END_TIME, b.PLAN_VDM_STR_TIME, b.PLAN_AR_STR_TIME, b.PLAN_VDM_END_TIME, b.PLAN_AR_END_TIME, b.PLAN_LF_STR_TIME, b.PLAN_LF_END_TIME, b.PLAN_RH_STR_TIME, b.PLAN_RH_ENT_TIME, b.BILLETQTY, b.STD_CODE, b.HOT_ROLL_FLAG, b.CAST_ID, b.PLAN_MAKING_TIME, b.PLAN_MAKER, b.SURPLUS_FLAG, b.HEATNO, b.PLAN_ROUTE, b.FACT_ROUTE, b.CAST_NO, b.PLAN_BOF_STR_TIME, b.PLAN_BOF_END_TIME, b.PLAN_CCM_STR_TIME, b.PLAN_CCM_END_TIME, b.ORD_GON_ID, b.LEN, b.WIDTH, b.THICK, b.HEAT_STATE, b.STD_NAME,'0' as Visible,changeflag,c.steel,b.vanflag,b.vanheatno,foreign_trade  from PPC_STEEL_HEAT b inner join  PPC_steel_cast a ON a.cast_no=b.cast_no  LEFT OUTER JOIN scm_steel c ON b.AIM_GRADE_CODE=c.steelcode  WHERE a.str_time <= to_date('" + QuoteSql(endTime) + "','yyyy-mm-dd hh24:mi:ss')  AND a.str_time >= to_date('" + QuoteSql(beginTime) + "','yyyy-mm-dd hh24:mi:ss')  order by a.cast_no desc,to_number(b.cast_seq) asc ";
             DataSet ds = new DataSet();
 
             ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", strSql, out err);
@@ -546,9 +543,9 @@ namespace Core.Mes.Gantt.DataProcess
         /// </summary>
         public static object GetVHeatInfo(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string sd = args[0] as string;
+            string vHeatID = args[0] as string;
             
-            string strSql = "select V_HEAT_ID, CAST_SEQ, HEAT_NUM, PLAN_LINES, PLAN_IRON_QTY, AIM_STEEL_QTY, AIM_GRADE_CODE, PLAN_HMP_STR_TIME, PLAN_HMP_END_TIME, PLAN_VDM_STR_TIME, PLAN_AR_STR_TIME, PLAN_VDM_END_TIME, PLAN_AR_END_TIME, PLAN_LF_STR_TIME, PLAN_LF_END_TIME, PLAN_RH_STR_TIME, PLAN_RH_ENT_TIME, BILLETQTY, STD_CODE, HOT_ROLL_FLAG, CAST_ID, PLAN_MAKING_TIME, PLAN_MAKER, SURPLUS_FLAG, HEATNO, PLAN_ROUTE, FACT_ROUTE, CAST_NO, PLAN_BOF_STR_TIME, PLAN_BOF_END_TIME, PLAN_CCM_STR_TIME, PLAN_CCM_END_TIME, ORD_GON_ID, LEN, WIDTH, THICK, HEAT_STATE, STD_NAME,'0' as Visible,changeflag ,vanflag,vanheatno,foreign_trade from PPC_STEEL_HEAT  WHERE V_HEAT_ID ='" + QuoteSql(sd) + "'";
+            string strSql = "select V_HEAT_ID, CAST_SEQ, HEAT_NUM, PLAN_LINES, PLAN_IRON_QTY, AIM_STEEL_QTY, AIM_GRADE_CODE, PLAN_HMP_STR_TIME, PLAN_HMP_END_TIME, PLAN_VDM_STR_TIME, PLAN_AR_STR_TIME, PLAN_VDM_END_TIME, PLAN_AR_END_TIME, PLAN_LF_STR_TIME, PLAN_LF_END_TIME, PLAN_RH_STR_TIME, PLAN_RH_ENT_TIME, BILLETQTY, STD_CODE, HOT_ROLL_FLAG, CAST_ID, PLAN_MAKING_TIME, PLAN_MAKER, SURPLUS_FLAG, HEATNO, PLAN_ROUTE, FACT_ROUTE, CAST_NO, PLAN_BOF_STR_TIME, PLAN_BOF_END_TIME, PLAN_CCM_STR_TIME, PLAN_CCM_END_TIME, ORD_GON_ID, LEN, WIDTH, THICK, HEAT_STATE, STD_NAME,'0' as Visible,changeflag ,vanflag,vanheatno,foreign_trade from PPC_STEEL_HEAT  WHERE V_HEAT_ID ='" + QuoteSql(vHeatID) + "'";
             DataSet ds=null;
             ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", strSql, out err);
             return ds;
@@ -559,7 +556,7 @@ namespace Core.Mes.Gantt.DataProcess
         public static object ExecuteHeatAddProc(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
             string state = args[0] as string;
-            string heat = args[1] as string;
+            string castNo = args[1] as string;
             int index = System.Convert.ToInt32(args[2]);
             if (state == "ADD")
             {
@@ -571,9 +568,9 @@ namespace Core.Mes.Gantt.DataProcess
             }
             ArrayList par = new ArrayList();
             par.Add(state);
-            par.Add(heat);
+            par.Add(castNo);
             par.Add(index);
-            ArrayList p = HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.HeatAddOrDel", par, out err);
+            HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.HeatAddOrDel", par, out err);
             if (err!="")
             {
                 return false;
@@ -586,9 +583,9 @@ namespace Core.Mes.Gantt.DataProcess
         {
             string castNo = args[0] as string;
             string seq = args[1] as string;
-            bool isstate = System.Convert.ToBoolean(args[2]);
+            bool bState = System.Convert.ToBoolean(args[2]);
             string isState = "";
-            if (isstate )
+            if (bState )
             {
                 isState = "1";
             }
@@ -600,7 +597,7 @@ namespace Core.Mes.Gantt.DataProcess
             par.Add(castNo);
             par.Add(seq);
             par.Add(isState);
-            ArrayList p = HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.HeatIDDel", par, out err);
+            HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.HeatIDDel", par, out err);
             if (err!="")
             {
                 return false;
@@ -614,10 +611,10 @@ namespace Core.Mes.Gantt.DataProcess
         /// </summary>
         public static object ChkExistsSmelt(string ServerName, string ClassName, string MethodName, object[] args, out string err)
         {
-            string BeginCastNo = args[0] as string;
-            string endCastNo = args[1] as string;
+            string beginHeatNo = args[0] as string;
+            string endHeatNo = args[1] as string;
             bool resault = false;
-            string Sql = "select  count(1) from ppc_steel_heat where heatno>='"+QuoteSql(BeginCastNo)+"' and heatno<='"+QuoteSql(endCastNo)+"'";
+            string Sql = "select  count(1) from ppc_steel_heat where heatno>='"+QuoteSql(beginHeatNo)+"' and heatno<='"+QuoteSql(endHeatNo)+"'";
             DataSet ds = HS_ExecuteQuery("Core.Mes.Server.PlanGantt.HS_ServerCommon", "executeQuery", Sql, out err);
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {
@@ -662,7 +659,7 @@ namespace Core.Mes.Gantt.DataProcess
             string CastNo = args[0] as string;
             ArrayList par = new ArrayList();
             par.Add(CastNo);
-            ArrayList p = HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.castfinishdel", par, out err);
+            HS_ExecuteOraMethod("Core.Mes.Server.PlanGantt.HS_ServerCommon", "execProcWithNoCollParam", "mes_lg_cmdchg.castfinishdel", par, out err);
             if (err!="")
             {
                 return false;
