@@ -130,8 +130,7 @@ namespace Core.Mes.Gantt.Common
 		{
 			get
 			{
-				object o = base[Index];
-				return (RectAssigned)o;
+				return (RectAssigned)base[Index];
 			}
 		}
 	}

@@ -93,8 +93,7 @@ namespace Core.Mes.Gantt.Common
         {
             get
             {
-                object o = base[Index];
-                return (RectEqtHalt)o;
+                return (RectEqtHalt)base[Index];
             }
         }
 	}

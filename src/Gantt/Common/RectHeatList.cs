@@ -31,9 +31,7 @@ namespace Core.Mes.Gantt.Common
             get
             {
                 // The index is positional, and it shifts when an entry is removed.
-                object obj = base[Index];
-
-                return (RectHeat)obj;
+                return (RectHeat)base[Index];
             }
         }
 

@@ -146,19 +146,19 @@ namespace Core.Mes.Gantt.Common
             int n = ArrayGraphPath.Count;
             for (int i = 0; i < n; i++)
             {
-                graph.DrawPath(drawPen, ((PathMananageUPDown)ArrayGraphPath[i]).p);
-                ((PathMananageUPDown)ArrayGraphPath[i]).p.StartFigure();
+                graph.DrawPath(drawPen, ((PathMananageUPDown)ArrayGraphPath[i]).path);
+                ((PathMananageUPDown)ArrayGraphPath[i]).path.StartFigure();
 
                 // The arrow is drawn at PathPoints[2], which the code takes as the end of the
                 // vertical segment. Up paths get an arrow pointing up and down paths one pointing
                 // down.
                 if (((PathMananageUPDown)ArrayGraphPath[i]).up)
                 {
-                    DrawArrowShapeUp(ref graph, ((PathMananageUPDown)ArrayGraphPath[i]).p.PathPoints[2]);
+                    DrawArrowShapeUp(ref graph, ((PathMananageUPDown)ArrayGraphPath[i]).path.PathPoints[2]);
                 }
                 else
                 {
-                    DrawArrowShape(ref graph, ((PathMananageUPDown)ArrayGraphPath[i]).p.PathPoints[2]);
+                    DrawArrowShape(ref graph, ((PathMananageUPDown)ArrayGraphPath[i]).path.PathPoints[2]);
                 }                
             }
 
@@ -222,7 +222,7 @@ namespace Core.Mes.Gantt.Common
         {
             // The path list is rebuilt from scratch on every call, so Draw recomputes it each
             // time; the paths of the previous call are released first.
-            foreach (PathMananageUPDown old in ArrayGraphPath) old.p.Dispose();
+            foreach (PathMananageUPDown old in ArrayGraphPath) old.path.Dispose();
             ArrayGraphPath.Clear();
             if (_ArrayPlanPath.Count <= 1)return;
 
@@ -234,29 +234,28 @@ namespace Core.Mes.Gantt.Common
             {
                 GraphicsPath path = new GraphicsPath();
        
-                Point pt = ((RouteNode)_ArrayPlanPath[i]).PTail;
-                Point ptS = ((RouteNode)_ArrayPlanPath[i]).PS;
+                Point ptEnd = ((RouteNode)_ArrayPlanPath[i]).PTail;
 
-                PathMananageUPDown path1 = new PathMananageUPDown();
-                path1.p = path;
+                PathMananageUPDown entry = new PathMananageUPDown();
+                entry.path = path;
 
                 // Screen Y grows downward, so a larger previous Y means the path rises, and its
                 // end switches to PTailDown. For example, lastpoint (10,80), PTail (50,30) and
                 // PTailDown (50,40) give lines (10,80)-(50,80)-(50,40).
-                if (lastpoint.Y > pt.Y)
+                if (lastpoint.Y > ptEnd.Y)
                 {
-                    path1.up = true;
-                    pt = ((RouteNode)_ArrayPlanPath[i]).PTailDown;
+                    entry.up = true;
+                    ptEnd = ((RouteNode)_ArrayPlanPath[i]).PTailDown;
 
                 }
 
                 // The corner shares the end's X and the start's Y, so every path is one horizontal
                 // line then one vertical line.
-                Point pt1 = new Point(pt.X, lastpoint.Y);
-                path.AddLine(lastpoint, pt1);
-                path.AddLine(pt1, pt);
+                Point corner = new Point(ptEnd.X, lastpoint.Y);
+                path.AddLine(lastpoint, corner);
+                path.AddLine(corner, ptEnd);
 
-                ArrayGraphPath.Add(path1);
+                ArrayGraphPath.Add(entry);
                 if (!bLastActive )
                     bLastActive =  ((RouteNode)_ArrayPlanPath[i]).m_bActive;
 
@@ -296,9 +295,9 @@ namespace Core.Mes.Gantt.Common
 
             public int Compare(Object x, Object y)
             {
-                RouteNode regA = (RouteNode)x;
-                RouteNode regB = (RouteNode)y;
-                return (regA.PS.X.CompareTo(regB.PS.X));
+                RouteNode nodeA = (RouteNode)x;
+                RouteNode nodeB = (RouteNode)y;
+                return (nodeA.PS.X.CompareTo(nodeB.PS.X));
             }
 
             #endregion
@@ -334,7 +333,7 @@ namespace Core.Mes.Gantt.Common
         {
             // The node list is emptied and the drawn paths are released.
             _ArrayPlanPath.Clear();
-            foreach (PathMananageUPDown old in ArrayGraphPath) old.p.Dispose();
+            foreach (PathMananageUPDown old in ArrayGraphPath) old.path.Dispose();
             ArrayGraphPath.Clear();
         }
 
@@ -344,9 +343,9 @@ namespace Core.Mes.Gantt.Common
         private sealed class PathMananageUPDown
         {
             /// <summary>
-            /// p is the path to stroke and up selects the arrow direction, as set by Convert.
+            /// path is the one to stroke and up selects the arrow direction, as set by Convert.
             /// </summary>
-            public GraphicsPath p = null;
+            public GraphicsPath path = null;
             public bool up = false;
             public bool middle = false;
         }
