@@ -90,8 +90,8 @@ namespace Core.Mes.Gantt.Common
             // at 0.
             if (itemName.Length > 0)
             {
-                int win = 0;
-                int hing = 0;
+                int boxWidth = 0;
+                int boxHeight = 0;
                 topRecGraph = g;
                 // itemW holds one width per column, first counted in characters and later turned
                 // into pixels.
@@ -165,9 +165,9 @@ namespace Core.Mes.Gantt.Common
                     // The text width in characters is the larger of the column sum and that cell
                     // length.
                     if (tolRow < maxRow)
-                        win = maxRow;
+                        boxWidth = maxRow;
                     else
-                        win = tolRow;
+                        boxWidth = tolRow;
                     #endregion
                 }
                 else
@@ -190,48 +190,48 @@ namespace Core.Mes.Gantt.Common
                     #endregion
 
                     #region calculate  width
-                    for (int inum = 0; inum < itemW.Length; inum++)
-                        win = win + itemW[inum];
+                    for (int column = 0; column < itemW.Length; column++)
+                        boxWidth = boxWidth + itemW[column];
 
                     #endregion
                 }
                 // Character counts become pixels at 15 per character plus 5, for example 10
                 // characters give 155 pixels.
-                for (int pp = 0; pp < itemW.Length; pp++)
+                for (int column = 0; column < itemW.Length; column++)
                 {
-                    itemW[pp] = itemW[pp] * 15 + 5;
+                    itemW[column] = itemW[column] * 15 + 5;
                 }
 
-                hing = itemName.GetLength(0);
+                boxHeight = itemName.GetLength(0);
                 // The total width uses the same 15 pixels per character plus a 5 pixel gap per
                 // column, for example 30 characters over 3 columns give 465.
-                win = win * 15 + itemName.GetLength(1) * 5;            //ITEM间隙5
-                wintopWidth = win;
+                boxWidth = boxWidth * 15 + itemName.GetLength(1) * 5;            //ITEM间隙5
+                wintopWidth = boxWidth;
                 // Each row takes 20 pixels plus a 4 pixel gap between rows, so 3 rows give 68
                 // pixels.
-                hing = hing * 20 + (itemName.GetLength(0) - 1) * 4; //字体20,项间隙4
+                boxHeight = boxHeight * 20 + (itemName.GetLength(0) - 1) * 4; //字体20,项间隙4
                 
                 // The box is stretched to the table width when the table is wider, but wintopWidth
                 // keeps the text-based width.
-                if (nTableWidth > win)
+                if (nTableWidth > boxWidth)
                 {
-                    win = nTableWidth;
+                    boxWidth = nTableWidth;
                 }
 
-                topRecGraph.FillRectangle(topBrush, x, y, win, hing);
-                topRecGraph.DrawRectangle(topPen, x, y, win, hing);//边框
+                topRecGraph.FillRectangle(topBrush, x, y, boxWidth, boxHeight);
+                topRecGraph.DrawRectangle(topPen, x, y, boxWidth, boxHeight);//边框
                 this.drawContent(topRecGraph, x + 4, y + 5, itemName, itemValue, itemW);
 
                 //额外添加的多画线的头部
-                int nRectX = x + win;
+                int nRectX = x + boxWidth;
                 int nRectY = y;
                 // This becomes zero or negative when the box already reaches the right edge of
                 // rectClient.
-                int nRectWidth = rectClient.Width - x - win;
-                int nRectHeight = hing;
+                int nRectWidth = rectClient.Width - x - boxWidth;
+                int nRectHeight = boxHeight;
                 SolidBrush solidBrush = new SolidBrush(Color.FromArgb(58, 92, 131));
                 topRecGraph.FillRectangle(solidBrush, nRectX, nRectY, nRectWidth, nRectHeight);
-                topRecGraph.FillRectangle(solidBrush, x, y + hing, rectClient.Width - x, 8); //余出来8的间隙
+                topRecGraph.FillRectangle(solidBrush, x, y + boxHeight, rectClient.Width - x, 8); //余出来8的间隙
                 solidBrush.Dispose();
             }
             else
@@ -333,8 +333,8 @@ namespace Core.Mes.Gantt.Common
             for (int i = 0; i < titleArray.Length; i++)
             {
                 myGraphics.DrawLine(linPen, x, y, x, y + height);
-                Rectangle Rec = new Rectangle(x + 2, y + 2, titleArray[i].columnWidth, 30);
-                myGraphics.DrawString(titleArray[i].columnName, titleFont, titleBrush, Rec, titleFormat);
+                Rectangle rectTitle = new Rectangle(x + 2, y + 2, titleArray[i].columnWidth, 30);
+                myGraphics.DrawString(titleArray[i].columnName, titleFont, titleBrush, rectTitle, titleFormat);
                 x = x + titleArray[i].columnWidth;
             }
 
@@ -482,10 +482,10 @@ namespace Core.Mes.Gantt.Common
         {
             public string columnName;
             public int columnWidth;
-            public ColumnTitle(string cName, int w)
+            public ColumnTitle(string name, int width)
             {
-                this.columnName = cName;
-                this.columnWidth = w;
+                this.columnName = name;
+                this.columnWidth = width;
             }
         }
     }

@@ -558,50 +558,50 @@ namespace Core.Mes.Gantt.Common
             if (rectHeatNew.Width > 10)
             {
                 font = new System.Drawing.Font("宋体", 10, System.Drawing.FontStyle.Bold);
-                string strTemp = "";
+                string strLabel = "";
                 // Shows the task ID when it has one, otherwise the bar ID.
                 if (m_strTaskID == null || m_strTaskID == "")
                 {
-                    strTemp = m_strID;
+                    strLabel = m_strID;
                 }
                 else
                 {
-                    strTemp = m_strTaskID;
+                    strLabel = m_strTaskID;
                 }
 
                 System.Drawing.SizeF size;
-                size = graph.MeasureString(strTemp, font);
+                size = graph.MeasureString(strLabel, font);
                 float fActual = rectHeatNew.Width / size.Width;
                 // Text too wide keeps only its tail in proportion to the room. A ratio of 0.5 on
                 // 12 characters keeps the last 6.
                 if (fActual < 1 && fActual > 0)
                 {
-                    float fa = strTemp.Length * fActual;
-                    int ia = Convert.ToInt32(fa);
+                    float fKeepLength = strLabel.Length * fActual;
+                    int nKeepLength = Convert.ToInt32(fKeepLength);
                     // Convert.ToInt32 rounds, so this brings it down to the floor and the text
                     // never overflows.
-                    if (ia > fa) { ia--; }
-                    strTemp = strTemp.Substring(strTemp.Length - ia, ia);
+                    if (nKeepLength > fKeepLength) { nKeepLength--; }
+                    strLabel = strLabel.Substring(strLabel.Length - nKeepLength, nKeepLength);
                 }
                 else if (fActual < 0)
                 {
-                    strTemp = "";
+                    strLabel = "";
                 }
 
                 System.Drawing.StringFormat sf = new System.Drawing.StringFormat(StringFormatFlags.NoWrap
                     | StringFormatFlags.LineLimit | StringFormatFlags.NoClip);
                 sf.Alignment = System.Drawing.StringAlignment.Center;
-                System.Drawing.Rectangle rectf = new Rectangle();
-                rectf.Size = new Size(rectHeatNew.Width, (int)size.Height);
-                rectf.Location = new Point(rectHeatNew.Location.X,
+                System.Drawing.Rectangle rectText = new Rectangle();
+                rectText.Size = new Size(rectHeatNew.Width, (int)size.Height);
+                rectText.Location = new Point(rectHeatNew.Location.X,
                     rectHeatNew.Location.Y + (int)(rectHeatNew.Height - size.Height) / 2);
                 if (m_strTaskID == null || m_strTaskID == "")
                 {
-                    graph.DrawString(strTemp, font, brushHeat, rectf, sf);
+                    graph.DrawString(strLabel, font, brushHeat, rectText, sf);
                 }
                 else
                 {
-                    graph.DrawString(strTemp + "", font, brushHeat, rectf, sf);
+                    graph.DrawString(strLabel + "", font, brushHeat, rectText, sf);
 
                 }
 
@@ -612,21 +612,21 @@ namespace Core.Mes.Gantt.Common
                 ////画铸机号
                 font = new System.Drawing.Font("宋体", 8, System.Drawing.FontStyle.Bold);
                 // The cast number line uses the heat text height and is centred on the heat area.
-                rectf.Size = new Size(rectInfo.Width, (int)size.Height);
-                rectf.Location = new Point(rectInfo.Location.X,
+                rectText.Size = new Size(rectInfo.Width, (int)size.Height);
+                rectText.Location = new Point(rectInfo.Location.X,
                     rectHeatNew.Location.Y + (int)(rectHeatNew.Height - size.Height) / 2);
 
                 
-                graph.DrawString(_strCastingNo + "/" + _strCastID, font, brushHeat, rectf, sf);
+                graph.DrawString(_strCastingNo + "/" + _strCastID, font, brushHeat, rectText, sf);
                 font.Dispose();
             }
             ////=========================================
 
-            System.Drawing.Pen penTemp = new System.Drawing.Pen(System.Drawing.Color.DimGray, 1);
-            graph.DrawRectangle(penTemp, RectPlanNew);
-            graph.DrawRectangle(penTemp, rectInfo);
-            graph.DrawRectangle(penTemp, rectHeatNew);
-            penTemp.Dispose();
+            System.Drawing.Pen penBorder = new System.Drawing.Pen(System.Drawing.Color.DimGray, 1);
+            graph.DrawRectangle(penBorder, RectPlanNew);
+            graph.DrawRectangle(penBorder, rectInfo);
+            graph.DrawRectangle(penBorder, rectHeatNew);
+            penBorder.Dispose();
 
             // Base drawing runs last, so it draws on top of the fills and borders.
             BaseDraw(graph);
