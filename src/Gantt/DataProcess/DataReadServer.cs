@@ -204,12 +204,12 @@ namespace Core.Mes.Gantt.DataProcess
 
                 foreach (DataRow r in ds.Tables[0].Rows)
                 {
-                    PLAN_DEVICE_CHECK p = new PLAN_DEVICE_CHECK();
+                    PLAN_DEVICE_CHECK plan = new PLAN_DEVICE_CHECK();
                     if (aPropertyInfo == null)
                     {
                         // Properties are fetched once per table and reused for every row, because
                         // all rows map to the same type.
-                        aPropertyInfo = p.GetType().GetProperties();  // 去得属性信息
+                        aPropertyInfo = plan.GetType().GetProperties();  // 去得属性信息
                     }
                     foreach (PropertyInfo property in aPropertyInfo)
                     {
@@ -219,14 +219,14 @@ namespace Core.Mes.Gantt.DataProcess
                             // inside the per-property try, gets logged, and skips only that field,
                             // so the row is still added with defaults.
                             if (r[property.Name] != System.DBNull.Value)
-                                property.SetValue(p, r[property.Name.ToString()], null);
+                                property.SetValue(plan, r[property.Name.ToString()], null);
                         }
                         catch (Exception ex)
                         {
                             Trace.WriteLine(ex.Message);
                         }
                     }
-                    DataBuffer.Add(ref p);						// 保存这个记录到内存
+                    DataBuffer.Add(ref plan);						// 保存这个记录到内存
                 }
 
                 // The caller's manager is synced from DataBuffer only after the whole table is
@@ -263,24 +263,24 @@ namespace Core.Mes.Gantt.DataProcess
                 PropertyInfo[] aPropertyInfo = null;
                 foreach (DataRow r in ds.Tables[0].Rows)
                 {
-                    PLAN_STEEL_CAST p = new PLAN_STEEL_CAST();
+                    PLAN_STEEL_CAST plan = new PLAN_STEEL_CAST();
                     if (aPropertyInfo == null)
                     {
-                        aPropertyInfo = p.GetType().GetProperties();  // 去得属性信息
+                        aPropertyInfo = plan.GetType().GetProperties();  // 去得属性信息
                     }
                     foreach (PropertyInfo property in aPropertyInfo)
                     {
                         try
                         {
                             if (r[property.Name] != System.DBNull.Value)
-                                property.SetValue(p, r[property.Name.ToString()], null);
+                                property.SetValue(plan, r[property.Name.ToString()], null);
                         }
                         catch (Exception ex)
                         {
                             Trace.WriteLine(ex.Message);
                         }
                     }
-                    DataBuffer.Add(ref p);						// 保存这个记录到内存
+                    DataBuffer.Add(ref plan);						// 保存这个记录到内存
                 }
 
                 StoreManage.HarmonizeReadToSiteofPlanOfCast(ref DataBuffer);
@@ -349,10 +349,10 @@ namespace Core.Mes.Gantt.DataProcess
                 PropertyInfo[] aPropertyInfo = null;
                 foreach (DataRow r in ds.Tables[0].Rows)
                 {
-                    PLAN_STEEL_FURNACE p = new PLAN_STEEL_FURNACE();
+                    PLAN_STEEL_FURNACE plan = new PLAN_STEEL_FURNACE();
                     if (aPropertyInfo == null)
                     {
-                        aPropertyInfo = p.GetType().GetProperties();  // 去得属性信息
+                        aPropertyInfo = plan.GetType().GetProperties();  // 去得属性信息
                     }
                     foreach (PropertyInfo property in aPropertyInfo)
                     {
@@ -365,11 +365,11 @@ namespace Core.Mes.Gantt.DataProcess
                                 // default.
                                 if (property.PropertyType.FullName == "System.Decimal")
                                 {
-                                    property.SetValue(p, Convert.ToDecimal(r[property.Name.ToString()]), null);
+                                    property.SetValue(plan, Convert.ToDecimal(r[property.Name.ToString()]), null);
                                 }
                                 else
                                 {
-                                    property.SetValue(p, r[property.Name.ToString()], null);
+                                    property.SetValue(plan, r[property.Name.ToString()], null);
                                 }
                             }
 
@@ -379,7 +379,7 @@ namespace Core.Mes.Gantt.DataProcess
                             Trace.WriteLine(ex.Message);
                         }
                     }
-                    DataBuffer.Add(ref p);						// 保存这个记录到内存
+                    DataBuffer.Add(ref plan);						// 保存这个记录到内存
                 }
                 StoreManage.HarmonizeReadToSiteofPlanOfMakeBill(ref DataBuffer);
                 if (nFirstReadDB >= 0) nFirstReadDB++;
@@ -415,10 +415,10 @@ namespace Core.Mes.Gantt.DataProcess
                 PropertyInfo[] aPropertyInfo = null;
                 foreach (DataRow r in ds.Tables[0].Rows)
                 {
-                    PLAN_FORHEAT_DETAIL p = new PLAN_FORHEAT_DETAIL();
+                    PLAN_FORHEAT_DETAIL plan = new PLAN_FORHEAT_DETAIL();
                     if (aPropertyInfo == null)
                     {
-                        aPropertyInfo = p.GetType().GetProperties();  // 去得属性信息
+                        aPropertyInfo = plan.GetType().GetProperties();  // 去得属性信息
                     }
                     foreach (PropertyInfo property in aPropertyInfo)
                     {
@@ -430,11 +430,11 @@ namespace Core.Mes.Gantt.DataProcess
 
                                 if (property.PropertyType.FullName == "System.Decimal")
                                 {
-                                    property.SetValue(p, Convert.ToDecimal(r[property.Name.ToString()]), null);
+                                    property.SetValue(plan, Convert.ToDecimal(r[property.Name.ToString()]), null);
                                 }
                                 else
                                 {
-                                    property.SetValue(p, r[property.Name.ToString()], null);
+                                    property.SetValue(plan, r[property.Name.ToString()], null);
                                 }
                             }
                         }
@@ -443,7 +443,7 @@ namespace Core.Mes.Gantt.DataProcess
                             Trace.WriteLine(ex.Message);
                         }
                     }
-                    DataBuffer.Add(ref p);						// 保存这个记录到内存
+                    DataBuffer.Add(ref plan);						// 保存这个记录到内存
                 }
 
                 // The caller's manager gets the new heats before the repaint check, as for the
@@ -537,24 +537,24 @@ namespace Core.Mes.Gantt.DataProcess
 				PropertyInfo[] aPropertyInfo = null;
 				foreach (DataRow r in ds.Tables[0].Rows)
 				{
-					PLAN_FORHEAT_DETAIL p = new PLAN_FORHEAT_DETAIL();
+					PLAN_FORHEAT_DETAIL plan = new PLAN_FORHEAT_DETAIL();
 					if (aPropertyInfo == null)
 					{
-						aPropertyInfo = p.GetType().GetProperties();	// 去得属性信息
+						aPropertyInfo = plan.GetType().GetProperties();	// 去得属性信息
 					}
 					foreach (PropertyInfo property in aPropertyInfo)
 					{
 						try
 						{
 							if (r[property.Name] != System.DBNull.Value)
-								property.SetValue(p, r[property.Name.ToString()], null);
+								property.SetValue(plan, r[property.Name.ToString()], null);
 						}
 						catch (Exception ex)
 						{
 							Trace.WriteLine(ex.Message);
 						}
 					}
-					DataBuffer.Add(ref p);						// 保存这个记录到内存
+					DataBuffer.Add(ref plan);						// 保存这个记录到内存
 				}
 
 				StoreManage.HarmonizeReadToSiteofPlanOfStove(ref DataBuffer);
