@@ -163,7 +163,7 @@ namespace Core.Mes.Client.Plan
 			for (int i = 0; i < itemNum; i++)
 			{
 				string tmpString = (string)m_SelectMakingBillList[i];
-				if ((object)tmpString == null)
+				if (tmpString == null)
 				{
 					continue;
 				}
@@ -187,7 +187,7 @@ namespace Core.Mes.Client.Plan
 			for (int i = 0; i < itemNum; i++)
 			{
 				string tmpString = (string)m_SelectFixList[i];
-				if ((object)tmpString == null)
+				if (tmpString == null)
 				{
 					continue;
 				}
@@ -269,18 +269,18 @@ namespace Core.Mes.Client.Plan
 			if (rectMain.Contains(pt))
 			{
 				RectSelected rectSelected = new RectSelected(new Rectangle(0, 0, 0, 0));
-				int num;
+				int nHitType;
 				// objLock serialises this access to _EqtsMgt with the UpdateRect and detail calls
 				// on mouse-up.
 				lock (objLock)
 				{
-					num = _EqtsMgt.FindRect(pt, ref rectSelected);
+					nHitType = _EqtsMgt.FindRect(pt, ref rectSelected);
 				}
-				if (num == 1)
+				if (nHitType == 1)
 					m_rectType = RECTSEL_TYPE.PLAN;
-				else if (num == 2)
+				else if (nHitType == 2)
 					m_rectType = RECTSEL_TYPE.TASK;
-				else if (num == 3)
+				else if (nHitType == 3)
 					m_rectType = RECTSEL_TYPE.FIX;
 				else
 					m_rectType = RECTSEL_TYPE.NONE;
@@ -340,16 +340,16 @@ namespace Core.Mes.Client.Plan
 					rectTracker.DrawSelectionTrackers(SelectedNode.rc, (Bitmap)TrackerImage);
 					DrawImgOnForm(TrackerImage);
 					bShouldRePaint = false;
-					int num = 0;
+					int nType = 0;
 					// The numeric code here differs from the one returned by _EqtsMgt.FindRect:
 					// task is 1, plan is 2 and fix is 3. UpdateRect, SaveUIPictureChange and
 					// ShowDetailMessage all receive this mapping.
 					if (m_rectType == RECTSEL_TYPE.TASK)
-						num = 1;
+						nType = (int)RECTSEL_TYPE.TASK;
 					else if (m_rectType == RECTSEL_TYPE.PLAN)
-						num = 2;
+						nType = (int)RECTSEL_TYPE.PLAN;
 					else if (m_rectType == RECTSEL_TYPE.FIX)
-						num = 3;
+						nType = (int)RECTSEL_TYPE.FIX;
 					// In schedule mode the dragged bar is taken out of its multi-select list, so
 					// UpdateRect gets it only through SelectedNode. The time scale is recalculated
 					// whatever UpdateRect returns.
@@ -357,12 +357,12 @@ namespace Core.Mes.Client.Plan
 					{
 						lock (objLock)
 						{
-							if (num == 1)
+							if (nType == (int)RECTSEL_TYPE.TASK)
 							{
 								// Task bars use the stove list, and every other type uses the
 								// making-bill list.
 								this.ExcludeRect(SelectedNode.strID, ref m_SelectStoveList);
-								if (_EqtsMgt.UpdateRect(ref m_SelectStoveList, ref m_SelectIppList, ref m_SelectMakingBillList, bMutiMoveAllow, num, ref SelectedNode))
+								if (_EqtsMgt.UpdateRect(ref m_SelectStoveList, ref m_SelectIppList, ref m_SelectMakingBillList, bMutiMoveAllow, nType, ref SelectedNode))
 								{
 									_EqtsMgt.CalculateTimeScale();
 								}
@@ -374,7 +374,7 @@ namespace Core.Mes.Client.Plan
 							else
 							{
 								this.ExcludeRect(SelectedNode.strID, ref m_SelectMakingBillList);
-								if (_EqtsMgt.UpdateRect(ref m_SelectStoveList, ref m_SelectIppList, ref m_SelectMakingBillList, bMutiMoveAllow, num, ref SelectedNode))
+								if (_EqtsMgt.UpdateRect(ref m_SelectStoveList, ref m_SelectIppList, ref m_SelectMakingBillList, bMutiMoveAllow, nType, ref SelectedNode))
 								{
 									_EqtsMgt.CalculateTimeScale();
 								}
@@ -387,10 +387,10 @@ namespace Core.Mes.Client.Plan
 					}
 					else
 					{
-						int num2 = 0;
+						int nBeginPos = 0;
 						lock (objLock)
 						{
-							_EqtsMgt.GetSelectBarDetail(ref SelectedNode, ref num2);
+							_EqtsMgt.GetSelectBarDetail(ref SelectedNode, ref nBeginPos);
 						}
 					}
 					if (_LgRouteMgt != null && SelectedNode != null)
@@ -403,10 +403,10 @@ namespace Core.Mes.Client.Plan
 					{
 						if (bMutiMoveAllow)
 						{
-							PictureConvert.SaveUIPictureChange(ref PlanScheduleManager, num, ref _EqtsMgt, ref m_SelectStoveList,
+							PictureConvert.SaveUIPictureChange(ref PlanScheduleManager, nType, ref _EqtsMgt, ref m_SelectStoveList,
 								ref m_SelectMakingBillList);
 						}
-						PictureConvert.SaveUIPictureChange(ref PlanScheduleManager, num, ref _EqtsMgt, ref SelectedNode);
+						PictureConvert.SaveUIPictureChange(ref PlanScheduleManager, nType, ref _EqtsMgt, ref SelectedNode);
 					}
 					else if (m_bHarmonize)
 					{
