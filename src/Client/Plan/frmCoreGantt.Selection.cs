@@ -447,111 +447,110 @@ namespace Core.Mes.Client.Plan
 		/// </summary>
 		private string getPlanTime(ref PlanOfVStove vStove, string strCode)
 		{
-			string text = " 选中任务计划的时间-开始：";
-			int num = 0;
+			string planTimeText = " 选中任务计划的时间-开始：";
+			int durationMinutes = 0;
 			TimeSpan timeSpan;
-			string text2;
-			if ((text2 = strCode) != null)
+			if (strCode != null)
 			{
-				if (text2 == "C")
+				if (strCode == "C")
 				{
-					text += vStove.planSteelFurnace.PLAN_BOF_STR_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_BOF_STR_TIME.Minute.ToString("00");
-					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_BOF_END_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_BOF_END_TIME.Minute.ToString("00");
+					planTimeText += vStove.planSteelFurnace.PLAN_BOF_STR_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_BOF_STR_TIME.Minute.ToString("00");
+					planTimeText = planTimeText + " 结束：" + vStove.planSteelFurnace.PLAN_BOF_END_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_BOF_END_TIME.Minute.ToString("00");
 					timeSpan = vStove.planSteelFurnace.PLAN_BOF_END_TIME - vStove.planSteelFurnace.PLAN_BOF_STR_TIME;
 					// Duration is in whole minutes, rounded by Convert.ToInt32. For example, 08:00
 					// to 08:45:40 gives 46.
-					num = Convert.ToInt32(timeSpan.TotalMinutes);
-					text += " 时长：";
-					text += num.ToString();
+					durationMinutes = Convert.ToInt32(timeSpan.TotalMinutes);
+					planTimeText += " 时长：";
+					planTimeText += durationMinutes.ToString();
 				}
-				else if (text2 == "D")
+				else if (strCode == "D")
 				{
-					text += vStove.planSteelFurnace.PLAN_AR_STR_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_AR_STR_TIME.Minute.ToString("00");
-					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_AR_END_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_AR_END_TIME.Minute.ToString("00");
+					planTimeText += vStove.planSteelFurnace.PLAN_AR_STR_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_AR_STR_TIME.Minute.ToString("00");
+					planTimeText = planTimeText + " 结束：" + vStove.planSteelFurnace.PLAN_AR_END_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_AR_END_TIME.Minute.ToString("00");
 					timeSpan = vStove.planSteelFurnace.PLAN_AR_END_TIME - vStove.planSteelFurnace.PLAN_AR_STR_TIME;
-					num = Convert.ToInt32(timeSpan.TotalMinutes);
-					text += " 时长：";
-					text += num.ToString();
+					durationMinutes = Convert.ToInt32(timeSpan.TotalMinutes);
+					planTimeText += " 时长：";
+					planTimeText += durationMinutes.ToString();
 				}
-				else if (text2 == "E")
+				else if (strCode == "E")
 				{
-					text += vStove.planSteelFurnace.PLAN_LF_STR_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_LF_STR_TIME.Minute.ToString("00");
-					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_LF_END_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_LF_END_TIME.Minute.ToString("00");
+					planTimeText += vStove.planSteelFurnace.PLAN_LF_STR_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_LF_STR_TIME.Minute.ToString("00");
+					planTimeText = planTimeText + " 结束：" + vStove.planSteelFurnace.PLAN_LF_END_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_LF_END_TIME.Minute.ToString("00");
 					timeSpan = vStove.planSteelFurnace.PLAN_LF_END_TIME - vStove.planSteelFurnace.PLAN_LF_STR_TIME;
-					num = Convert.ToInt32(timeSpan.TotalMinutes);
-					text += " 时长：";
-					text += num.ToString();
+					durationMinutes = Convert.ToInt32(timeSpan.TotalMinutes);
+					planTimeText += " 时长：";
+					planTimeText += durationMinutes.ToString();
 				}
-				else if (text2 == "F")
+				else if (strCode == "F")
 				{
-					text += vStove.planSteelFurnace.PLAN_RH_STR_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_RH_STR_TIME.Minute.ToString("00");
-					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_RH_ENT_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_RH_ENT_TIME.Minute.ToString("00");
+					planTimeText += vStove.planSteelFurnace.PLAN_RH_STR_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_RH_STR_TIME.Minute.ToString("00");
+					planTimeText = planTimeText + " 结束：" + vStove.planSteelFurnace.PLAN_RH_ENT_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_RH_ENT_TIME.Minute.ToString("00");
 					timeSpan = vStove.planSteelFurnace.PLAN_RH_ENT_TIME - vStove.planSteelFurnace.PLAN_RH_STR_TIME;
-					num = Convert.ToInt32(timeSpan.TotalMinutes);
-					text += " 时长：";
-					text += num.ToString();
+					durationMinutes = Convert.ToInt32(timeSpan.TotalMinutes);
+					planTimeText += " 时长：";
+					planTimeText += durationMinutes.ToString();
 				}
-				else if (text2 == "G")
+				else if (strCode == "G")
 				{
-					text += vStove.planSteelFurnace.PLAN_CCM_STR_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_CCM_STR_TIME.Minute.ToString("00");
-					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_CCM_END_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_CCM_END_TIME.Minute.ToString("00");
+					planTimeText += vStove.planSteelFurnace.PLAN_CCM_STR_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_CCM_STR_TIME.Minute.ToString("00");
+					planTimeText = planTimeText + " 结束：" + vStove.planSteelFurnace.PLAN_CCM_END_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_CCM_END_TIME.Minute.ToString("00");
 					timeSpan = vStove.planSteelFurnace.PLAN_CCM_END_TIME - vStove.planSteelFurnace.PLAN_CCM_STR_TIME;
-					num = Convert.ToInt32(timeSpan.TotalMinutes);
-					text += " 时长：";
-					text += num.ToString();
+					durationMinutes = Convert.ToInt32(timeSpan.TotalMinutes);
+					planTimeText += " 时长：";
+					planTimeText += durationMinutes.ToString();
 				}
-				else if (text2 == "V")
+				else if (strCode == "V")
 				{
-					text += vStove.planSteelFurnace.PLAN_VDM_STR_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_VDM_STR_TIME.Minute.ToString("00");
-					text = text + " 结束：" + vStove.planSteelFurnace.PLAN_VDM_END_TIME.Hour.ToString("00");
-					text = text + ":" + vStove.planSteelFurnace.PLAN_VDM_END_TIME.Minute.ToString("00");
+					planTimeText += vStove.planSteelFurnace.PLAN_VDM_STR_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_VDM_STR_TIME.Minute.ToString("00");
+					planTimeText = planTimeText + " 结束：" + vStove.planSteelFurnace.PLAN_VDM_END_TIME.Hour.ToString("00");
+					planTimeText = planTimeText + ":" + vStove.planSteelFurnace.PLAN_VDM_END_TIME.Minute.ToString("00");
 					timeSpan = vStove.planSteelFurnace.PLAN_VDM_END_TIME - vStove.planSteelFurnace.PLAN_VDM_STR_TIME;
-					num = Convert.ToInt32(timeSpan.TotalMinutes);
-					text += " 时长：";
-					text += num.ToString();
+					durationMinutes = Convert.ToInt32(timeSpan.TotalMinutes);
+					planTimeText += " 时长：";
+					planTimeText += durationMinutes.ToString();
 				}
 			}
-			return text;
+			return planTimeText;
 		}
 
 		private void ShowDetailMessage(ref RectSelected selectedNode, ref PlanOfManage mgr)
 		{
-			int num = 0;
+			int nType = 0;
 			if (m_rectType == RECTSEL_TYPE.TASK)
-				num = 1;
+				nType = (int)RECTSEL_TYPE.TASK;
 			else if (m_rectType == RECTSEL_TYPE.PLAN)
-				num = 2;
+				nType = (int)RECTSEL_TYPE.PLAN;
 			else if (m_rectType == RECTSEL_TYPE.FIX)
-				num = 3;
-			if (num == 1)
+				nType = (int)RECTSEL_TYPE.FIX;
+			if (nType == (int)RECTSEL_TYPE.TASK)
 			{
-				string text = "";
-				if ((object)SelectedNode.strPlanID == null)
+				string detailText = "";
+				if (SelectedNode.strPlanID == null)
 				{
 					return;
 				}
 				PlanOfVStove planOfVStove = mgr.StoveVList[SelectedNode.strPlanID];
-				string text2 = "";
-				string text3 = "";
+				string castNo = "";
+				string planTimeText = "";
 				if (planOfVStove != null)
 				{
 					// CAST_SEQ is padded to two digits, so "3" is shown as "03".
-					text = text + " 浇注顺序：" + planOfVStove.planSteelFurnace.CAST_SEQ.PadLeft(2, '0') + "； 目标牌号：" + this.dataRead.GetSteelName(planOfVStove.planSteelFurnace.AIM_GRADE_CODE);
-					text += "；目标钢量：";
-					text = text + planOfVStove.planSteelFurnace.AIM_STEEL_QTY.ToString() + " 吨";
-					text2 = planOfVStove.planSteelFurnace.CAST_NO;
-					text3 = this.getPlanTime(ref planOfVStove, selectedNode.strID.Substring(0, 1));
+					detailText = detailText + " 浇注顺序：" + planOfVStove.planSteelFurnace.CAST_SEQ.PadLeft(2, '0') + "； 目标牌号：" + this.dataRead.GetSteelName(planOfVStove.planSteelFurnace.AIM_GRADE_CODE);
+					detailText += "；目标钢量：";
+					detailText = detailText + planOfVStove.planSteelFurnace.AIM_STEEL_QTY.ToString() + " 吨";
+					castNo = planOfVStove.planSteelFurnace.CAST_NO;
+					planTimeText = this.getPlanTime(ref planOfVStove, selectedNode.strID.Substring(0, 1));
 				}
 				PlanOfStoveFactDetail planOfStoveFactDetail = null;
 				// Ids that start with "V" have no fact-detail lookup.
@@ -561,43 +560,43 @@ namespace Core.Mes.Client.Plan
 				}
 				if (planOfStoveFactDetail != null)
 				{
-					int num2 = (int)planOfStoveFactDetail.heatRecord.FACTTIMEUSED;
+					int factMinutes = (int)planOfStoveFactDetail.heatRecord.FACTTIMEUSED;
 					// The actual end time is the start plus FACTTIMEUSED in whole minutes. The
 					// fractional part is dropped by the int cast, so 12.9 becomes 12 minutes.
-					DateTime dateTime = planOfStoveFactDetail.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, num2, 0, 0);
-					text = text + "     选中任务的时间-开始：" + planOfStoveFactDetail.heatRecord.FACTSTARTTIME.Hour.ToString("00");
-					text = text + ":" + planOfStoveFactDetail.heatRecord.FACTSTARTTIME.Minute.ToString("00");
-					text = text + " 结束：" + dateTime.Hour.ToString("00");
-					text = text + ":" + dateTime.Minute.ToString("00");
-					text = text + " 时长：" + num2.ToString();
+					DateTime factEndTime = planOfStoveFactDetail.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, factMinutes, 0, 0);
+					detailText = detailText + "     选中任务的时间-开始：" + planOfStoveFactDetail.heatRecord.FACTSTARTTIME.Hour.ToString("00");
+					detailText = detailText + ":" + planOfStoveFactDetail.heatRecord.FACTSTARTTIME.Minute.ToString("00");
+					detailText = detailText + " 结束：" + factEndTime.Hour.ToString("00");
+					detailText = detailText + ":" + factEndTime.Minute.ToString("00");
+					detailText = detailText + " 时长：" + factMinutes.ToString();
 				}
-				this.listHelp.AddMessage("详细信息", "浇次号：" + text2 + "，炉号：" + SelectedNode.strTaskID + "，虚拟炉号:" + SelectedNode.strPlanID + text3, text, "详细信息");
+				this.listHelp.AddMessage("详细信息", "浇次号：" + castNo + "，炉号：" + SelectedNode.strTaskID + "，虚拟炉号:" + SelectedNode.strPlanID + planTimeText, detailText, "详细信息");
 			}
-			else if (num == 2)
+			else if (nType == (int)RECTSEL_TYPE.PLAN)
 			{
-				string text = "";
+				string detailText = "";
 				PlanOFCast planOfCast = mgr.CastList[SelectedNode.strPlanID];
 				if (planOfCast != null)
 				{
-					text = "铸机号：" + planOfCast.planCast.CAST_ID + " ，计划浇注炉数：" + planOfCast.planCast.HEAT_NUM + " ，计划浇注重量：" + planOfCast.planCast.WEIGHT;
-					text += "，浇次描述：";
-					text = text + planOfCast.planCast.REMARK.ToString() + " ";
+					detailText = "铸机号：" + planOfCast.planCast.CAST_ID + " ，计划浇注炉数：" + planOfCast.planCast.HEAT_NUM + " ，计划浇注重量：" + planOfCast.planCast.WEIGHT;
+					detailText += "，浇次描述：";
+					detailText = detailText + planOfCast.planCast.REMARK.ToString() + " ";
 				}
-				this.listHelp.AddMessage("详细信息", "浇次号：" + SelectedNode.strPlanID, text, "详细信息");
+				this.listHelp.AddMessage("详细信息", "浇次号：" + SelectedNode.strPlanID, detailText, "详细信息");
 			}
-			else if (num == 3)
+			else if (nType == (int)RECTSEL_TYPE.FIX)
 			{
-				string text = "";
+				string detailText = "";
 				PlanOfFix planOfFix = mgr.FixList[SelectedNode.strID];
 				if (planOfFix != null)
 				{
-					text = planOfFix.fixPlan.DEVICENAME;
-					text = text + "     维修开始时间:" + planOfFix.fixPlan.EXEBEGINTIME.Hour.ToString("00");
-					text = text + ":" + planOfFix.fixPlan.EXEBEGINTIME.Minute.ToString("00");
-					text = text + "     维修结束时间:" + planOfFix.fixPlan.EXECLOSETIME.Hour.ToString("00");
-					text = text + ":" + planOfFix.fixPlan.EXECLOSETIME.Minute.ToString("00");
+					detailText = planOfFix.fixPlan.DEVICENAME;
+					detailText = detailText + "     维修开始时间:" + planOfFix.fixPlan.EXEBEGINTIME.Hour.ToString("00");
+					detailText = detailText + ":" + planOfFix.fixPlan.EXEBEGINTIME.Minute.ToString("00");
+					detailText = detailText + "     维修结束时间:" + planOfFix.fixPlan.EXECLOSETIME.Hour.ToString("00");
+					detailText = detailText + ":" + planOfFix.fixPlan.EXECLOSETIME.Minute.ToString("00");
 				}
-				this.listHelp.AddMessage("详细信息", "维修计划编号:" + SelectedNode.strID, "维修设备：" + text, "详细信息");
+				this.listHelp.AddMessage("详细信息", "维修计划编号:" + SelectedNode.strID, "维修设备：" + detailText, "详细信息");
 			}
 		}
 
