@@ -638,22 +638,22 @@ namespace Core.Mes.Client.Plan
 		/// </summary>
 		private string GetDeviceCode(string strDeviceName, int nHitIndex)
 		{
-			string text = "";
-			string result = "";
+			string suffix = "";
+			string deviceCode = "";
 			if (nHitIndex == 1)
 			{
 				if (strDeviceName.Contains("转炉"))
 				{
-					text = "_DEVICE";
+					suffix = "_DEVICE";
 				}
 				else
 				{
-					text = "_FRONT";
+					suffix = "_FRONT";
 				}
 			}
 			else if (nHitIndex == 2)
 			{
-				text = "_DEVICE";
+				suffix = "_DEVICE";
 			}
 			else
 			{
@@ -664,78 +664,77 @@ namespace Core.Mes.Client.Plan
 				{
 					if (nHitIndex == 0)
 					{
-						text = "_IDLE";
+						suffix = "_IDLE";
 					}
 					else
 					{
-						text = "_BACK";
+						suffix = "_BACK";
 					}
 				}
 				else if (nHitIndex == 0)
 				{
-					text = "_IDLE";
+					suffix = "_IDLE";
 				}
 				else
 				{
-					text = "_DEVICE";
+					suffix = "_DEVICE";
 				}
 			}
-			string text2 = strDeviceName;
-			switch (text2)
+			switch (strDeviceName)
 			{
 				case "1#铁水":
-					result = "HMP01";
+					deviceCode = "HMP01";
 					break;
 				case "2#铁水":
-					result = "HMP02";
+					deviceCode = "HMP02";
 					break;
 				case "1#转炉":
-					result = "BOF01";
+					deviceCode = "BOF01";
 					break;
 				case "2#转炉":
-					result = "BOF02";
+					deviceCode = "BOF02";
 					break;
 				case "3#转炉":
-					result = "BOF03";
+					deviceCode = "BOF03";
 					break;
 				case "1#氩站":
-					result = "CAS01";
+					deviceCode = "CAS01";
 					break;
 				case "2#氩站":
-					result = "CAS02";
+					deviceCode = "CAS02";
 					break;
 				case "3#氩站":
-					result = "CAS03";
+					deviceCode = "CAS03";
 					break;
 				case "1#精炼":
-					result = "LFS01";
+					deviceCode = "LFS01";
 					break;
 				case "2#精炼":
-					result = "LFS02";
+					deviceCode = "LFS02";
 					break;
 				case "3#精炼":
-					result = "LFS03";
+					deviceCode = "LFS03";
 					break;
 				case "1#RH炉":
-					result = "RHS01";
+					deviceCode = "RHS01";
 					break;
 				case "1#VD炉":
-					result = "VDS01";
+					deviceCode = "VDS01";
 					break;
 				case "1#铸机":
-					result = "CCM01";
+					deviceCode = "CCM01";
 					break;
 				case "2#铸机":
-					result = "CCM02";
+					deviceCode = "CCM02";
 					break;
 				case "3#铸机":
-					result = "CCM03";
+					deviceCode = "CCM03";
 					break;
 				case "4#铸机":
-					result = "CCM04";
+					deviceCode = "CCM04";
 					break;
 			}
-			return result + text;
+			return deviceCode + suffix;
 		}
 	}
 }
