@@ -113,7 +113,7 @@ namespace Core.Mes.Client.Plan
 
                     // Only the CAS task is removed here. Later tasks keep their current start
                     // times.
-                    DateTime dt1 = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
                 }
                 else //原来是false，改成true
@@ -173,13 +173,13 @@ namespace Core.Mes.Client.Plan
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "E");
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                    DateTime dt1 = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                     if (Core_Bos_DailyPlanDetailInfoG == null) return;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                 }
                 else //原来是false，改成true
                 {
@@ -231,7 +231,7 @@ namespace Core.Mes.Client.Plan
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "F");
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                    DateTime dt1 = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo1 = GetNextStoveTask(strSmeltingID, "E");
@@ -240,32 +240,32 @@ namespace Core.Mes.Client.Plan
                         PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                         if (Core_Bos_DailyPlanDetailInfoG == null) return;
 
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                        Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                        Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                     }
                     else
                     {
-                        DateTime dt2 = Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME;
-                        if (dt1 > dt2)
+                        DateTime dtLfStart = Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME;
+                        if (dtRemovedStart > dtLfStart)
                         {
                             PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                             if (Core_Bos_DailyPlanDetailInfoG == null) return;
 
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                         }
                         else
                         {
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME = dt1;
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.FACTSTARTTIME = dt1;
+                            Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            Core_Bos_DailyPlanDetailInfo1.heatRecord.FACTSTARTTIME = dtRemovedStart;
 
-                            int iTime = (int)Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANTIMEUSED;
+                            int iLfPlanTime = (int)Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANTIMEUSED;
                             PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                             if (Core_Bos_DailyPlanDetailInfoG == null) return;
 
-                            TimeSpan ts1 = new TimeSpan(0, 0, iTime, 0, 0);
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1 + ts1;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1 + ts1;
+                            TimeSpan tsLfUsed = new TimeSpan(0, 0, iLfPlanTime, 0, 0);
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart + tsLfUsed;
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart + tsLfUsed;
 
                         }
                     }
@@ -310,8 +310,8 @@ namespace Core.Mes.Client.Plan
 
                         // Read the LF durations before LF is moved. They place steelmaking after
                         // the shifted LF, so they must come from the same record.
-                        int iTime1 = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED;
-                        int iTime2 = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED;
+                        int iLfFactTime = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED;
+                        int iLfPlanTime = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED;
 
                         Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = dtFact;
                         Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = dtPlan;
@@ -319,8 +319,8 @@ namespace Core.Mes.Client.Plan
                         Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "G");
                         if (Core_Bos_DailyPlanDetailInfo != null)
                         {
-                            Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = dtFact + new TimeSpan(0, 0, iTime1 + 1, 0, 0);
-                            Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = dtPlan + new TimeSpan(0, 0, iTime2 + 1, 0, 0);
+                            Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = dtFact + new TimeSpan(0, 0, iLfFactTime + 1, 0, 0);
+                            Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = dtPlan + new TimeSpan(0, 0, iLfPlanTime + 1, 0, 0);
                         }
 
 
@@ -462,13 +462,13 @@ namespace Core.Mes.Client.Plan
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "E");
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                    DateTime dt1 = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                     if (Core_Bos_DailyPlanDetailInfoG == null) return;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                 }
                 else //原来是false，改成true
                 {
@@ -512,7 +512,7 @@ namespace Core.Mes.Client.Plan
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "F");
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                    DateTime dt1 = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo1 = GetNextStoveTask(strSmeltingID, "E");
@@ -521,32 +521,32 @@ namespace Core.Mes.Client.Plan
                         PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                         if (Core_Bos_DailyPlanDetailInfoG == null) return;
 
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                        Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                        Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                     }
                     else
                     {
-                        DateTime dt2 = Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME;
-                        if (dt1 > dt2)
+                        DateTime dtLfStart = Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME;
+                        if (dtRemovedStart > dtLfStart)
                         {
                             PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                             if (Core_Bos_DailyPlanDetailInfoG == null) return;
 
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                         }
                         else
                         {
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME = dt1;
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.FACTSTARTTIME = dt1;
+                            Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            Core_Bos_DailyPlanDetailInfo1.heatRecord.FACTSTARTTIME = dtRemovedStart;
 
-                            int iTime = (int)Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANTIMEUSED;
+                            int iLfPlanTime = (int)Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANTIMEUSED;
                             PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                             if (Core_Bos_DailyPlanDetailInfoG == null) return;
 
-                            TimeSpan ts1 = new TimeSpan(0, 0, iTime, 0, 0);
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1 + ts1;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1 + ts1;
+                            TimeSpan tsLfUsed = new TimeSpan(0, 0, iLfPlanTime, 0, 0);
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart + tsLfUsed;
+                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart + tsLfUsed;
 
                         }
                     }
@@ -578,8 +578,8 @@ namespace Core.Mes.Client.Plan
                         DateTime dtPlan = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                         dtPlan = dtPlan + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
 
-                        int iTime1 = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED;
-                        int iTime2 = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED;
+                        int iLfFactTime = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED;
+                        int iLfPlanTime = (int)Core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED;
 
                         Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = dtFact;
                         Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = dtPlan;
@@ -587,8 +587,8 @@ namespace Core.Mes.Client.Plan
                         Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "G");
                         if (Core_Bos_DailyPlanDetailInfo != null)
                         {
-                            Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = dtFact + new TimeSpan(0, 0, iTime1 + 1, 0, 0);
-                            Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = dtPlan + new TimeSpan(0, 0, iTime2 + 1, 0, 0);
+                            Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = dtFact + new TimeSpan(0, 0, iLfFactTime + 1, 0, 0);
+                            Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = dtPlan + new TimeSpan(0, 0, iLfPlanTime + 1, 0, 0);
                         }
 
 
@@ -672,13 +672,13 @@ namespace Core.Mes.Client.Plan
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "E");
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                    DateTime dt1 = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
                     if (Core_Bos_DailyPlanDetailInfoG == null) return;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dt1;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dt1;
+                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
                 }
                 else //原来是false，改成true
                 {
@@ -787,8 +787,8 @@ namespace Core.Mes.Client.Plan
                 PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = PlanScheduleManager.StoveDetailList[i];
                 if (Core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO == strSmeltingID)
                 {
-                    string string1 = Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID.Substring(0, 1);
-                    if (string1 == strCode)
+                    string strTaskCode = Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID.Substring(0, 1);
+                    if (strTaskCode == strCode)
                         return Core_Bos_DailyPlanDetailInfo;
                 }
             }
