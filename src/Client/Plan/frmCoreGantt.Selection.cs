@@ -156,7 +156,7 @@ namespace Core.Mes.Client.Plan
 		/// Toggles an id in the making-bill selection. A second click on a selected id removes it.
 		/// Null entries are skipped.
 		/// </summary>
-		private void AddNewSelectMakingBillInf(string Process)
+		private void AddNewSelectMakingBillInf(string strID)
 		{
 			bool isFound = false;
 			int itemNum = m_SelectMakingBillList.Count;
@@ -167,7 +167,7 @@ namespace Core.Mes.Client.Plan
 				{
 					continue;
 				}
-				if (tmpString.CompareTo(Process) == 0)
+				if (tmpString.CompareTo(strID) == 0)
 				{
 					isFound = true;
 					m_SelectMakingBillList.RemoveAt(i);
@@ -176,11 +176,11 @@ namespace Core.Mes.Client.Plan
 			}
 			if (!isFound)
 			{
-				m_SelectMakingBillList.Add(Process);
+				m_SelectMakingBillList.Add(strID);
 			}
 		}
 
-		private void AddNewSelectFixInf(string Process)
+		private void AddNewSelectFixInf(string strID)
 		{
 			bool isFound = false;
 			int itemNum = m_SelectFixList.Count;
@@ -191,7 +191,7 @@ namespace Core.Mes.Client.Plan
 				{
 					continue;
 				}
-				if (tmpString.CompareTo(Process) == 0)
+				if (tmpString.CompareTo(strID) == 0)
 				{
 					isFound = true;
 					m_SelectFixList.RemoveAt(i);
@@ -200,7 +200,7 @@ namespace Core.Mes.Client.Plan
 			}
 			if (!isFound)
 			{
-				m_SelectFixList.Add(Process);
+				m_SelectFixList.Add(strID);
 			}
 		}
 
@@ -208,21 +208,21 @@ namespace Core.Mes.Client.Plan
 		/// Unlike the other selectors, this only adds an id when it is absent. It never removes
 		/// one, so clicking again does not deselect.
 		/// </summary>
-		private void AddNewSelectIppInf(string Process)
+		private void AddNewSelectIppInf(string strID)
 		{
 			bool isFound = false;
 			int itemNum = m_SelectIppList.Count;
 			for (int i = 0; i < itemNum; i++)
 			{
 				string tmpString = (string)m_SelectIppList[i];
-				if (tmpString.CompareTo(Process) == 0)
+				if (tmpString.CompareTo(strID) == 0)
 				{
 					isFound = true;
 				}
 			}
 			if (!isFound)
 			{
-				m_SelectIppList.Add(Process);
+				m_SelectIppList.Add(strID);
 			}
 		}
 
@@ -230,7 +230,7 @@ namespace Core.Mes.Client.Plan
 		/// Before toggling a stove id, the making-bill selection is cut down to its first entry.
 		/// For example, a list of 3 ends with 1, and a list of 0 or 1 is left as it is.
 		/// </summary>
-		private void AddNewSelectStovePlanInf(string Process)
+		private void AddNewSelectStovePlanInf(string strID)
 		{
 			if (m_SelectMakingBillList.Count > 1)
 			{
@@ -245,7 +245,7 @@ namespace Core.Mes.Client.Plan
 			for (int i = 0; i < itemNum; i++)
 			{
 				string tmpString = (string)m_SelectStoveList[i];
-				if (tmpString.CompareTo(Process) == 0)
+				if (tmpString.CompareTo(strID) == 0)
 				{
 					isFound = true;
 					m_SelectStoveList.RemoveAt(i);
@@ -254,7 +254,7 @@ namespace Core.Mes.Client.Plan
 			}
 			if (!isFound)
 			{
-				m_SelectStoveList.Add(Process);
+				m_SelectStoveList.Add(strID);
 			}
 		}
 
