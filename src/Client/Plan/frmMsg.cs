@@ -23,23 +23,23 @@ namespace Core.Mes.Client.Plan
         {
             DialogResult = DialogResult.Yes;
 
-            frmCoreGantt tmp = Tag as frmCoreGantt;
-            tmp.setscheduleState(DialogResult.Yes);
+            frmCoreGantt ganttForm = Tag as frmCoreGantt;
+            ganttForm.setscheduleState(DialogResult.Yes);
             this.Close();
             
         }
 
         private void btnNO_Click(object sender, EventArgs e)
         {
-            frmCoreGantt tmp = Tag as frmCoreGantt;
-            tmp.setscheduleState(DialogResult.No);
+            frmCoreGantt ganttForm = Tag as frmCoreGantt;
+            ganttForm.setscheduleState(DialogResult.No);
             this.Close();
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
         {
-            frmCoreGantt tmp = Tag as frmCoreGantt;
-            tmp.setscheduleState(DialogResult.Cancel);
+            frmCoreGantt ganttForm = Tag as frmCoreGantt;
+            ganttForm.setscheduleState(DialogResult.Cancel);
             this.Close();
 
         }
