@@ -52,8 +52,8 @@ namespace Core.Mes.Client.Plan
 						{
 						// When saving fails, m_bNeedSaveDataToDB stays true and the next pass
 						// tries the save again.
-						bool bflage=SaveUpdateInfoToDB();//if the dataBase is not the latest ,then update it!
-						m_bNeedSaveDataToDB = !bflage;
+						bool bSaved=SaveUpdateInfoToDB();//if the dataBase is not the latest ,then update it!
+						m_bNeedSaveDataToDB = !bSaved;
 
 						// The in-memory copy is reloaded only after a save attempt, so it reflects
 						// whatever the database holds afterwards.
@@ -446,7 +446,7 @@ namespace Core.Mes.Client.Plan
 	
 		private bool SaveUpdateInfoToDB()
 		{
-			bool bflag = true;
+			bool bSaveOk = true;
 			string strErr="";
 			
 			// Queued SQL is kept, not dropped, while saving is switched off; the cancel-plan SQL
@@ -460,7 +460,7 @@ namespace Core.Mes.Client.Plan
 					m_SQLCollectionList.Clear();
 				else
 				{
-					bflag = false;
+					bSaveOk = false;
 					listHelp.AddMessage("保存数据错误","保存数据错误：" + strErr);
 				}
 
@@ -483,14 +483,14 @@ namespace Core.Mes.Client.Plan
 						}
 						else
 						{
-							bflag = false;
+							bSaveOk = false;
 							listHelp.AddMessage("保存数据错误","保存数据错误：" + strErr);
 						}
 					}
 				}
 			}
 
-			return bflag;
+			return bSaveOk;
 
 		}
 		#endregion
@@ -639,10 +639,10 @@ namespace Core.Mes.Client.Plan
 			m_btaskInfoNeedRefresh = true;
 		}
 
-		private void UpdateMakebuttonVisible(bool bl)
+		private void UpdateMakebuttonVisible(bool bVisible)
 		{
-			_btnMakeSchedul.Visible = bl;
-			_btnMakeSchedul.Enabled = bl;
+			_btnMakeSchedul.Visible = bVisible;
+			_btnMakeSchedul.Enabled = bVisible;
 		}
 
 		private void UpdateUI(bool IsDataLoaded)
@@ -767,7 +767,7 @@ namespace Core.Mes.Client.Plan
 			}
 		}
 
-		private delegate void UpdateCtrolMember(bool bl);
+		private delegate void UpdateCtrolMember(bool bVisible);
 
 		public delegate void UpdateUIDelegate(bool IsDataLoaded);
 
