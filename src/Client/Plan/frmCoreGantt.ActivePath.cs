@@ -122,11 +122,11 @@ namespace Core.Mes.Client.Plan
                     // 0. If the letter is the last character of the path, Substring throws.
                     int iFind = strActivePath.IndexOf("D");
                     string strCode = strActivePath.Substring(iFind + 1, 1);
-                    PlanOfStoveFactDetail core_Bos_DailyPlanDetailInfo = new PlanOfStoveFactDetail();
+                    PlanOfStoveFactDetail newTask = new PlanOfStoveFactDetail();
                     // New task keys are the station letter, "0", the one-character code from the
                     // path, "01", then the heat number. The renaming code elsewhere keeps
                     // everything from index 3 onward, so this layout must stay in step with it.
-                    core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "D0" + strCode + "01" + strSmeltingID;
+                    newTask.heatRecord.DETAILPLANROWID = "D0" + strCode + "01" + strSmeltingID;
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = null;
                     // The new CAS task goes before the first later station that exists: LF, then
@@ -145,22 +145,22 @@ namespace Core.Mes.Client.Plan
                     }
 
                     int intUseTime = 15;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                    newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                     Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
 
                     // Every added task starts with status "03" and zero delay and treatment
                     // number. Its plan and fact durations both equal the fixed station time.
-                    core_Bos_DailyPlanDetailInfo.heatRecord.STATUS = "03";
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO = strSmeltingID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.TIMEDELAYED = 0;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.TREAT_NO = 0;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
-                    PlanScheduleManager.StoveDetailList.Add(core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID, core_Bos_DailyPlanDetailInfo);
+                    newTask.heatRecord.STATUS = "03";
+                    newTask.heatRecord.HEATNO = strSmeltingID;
+                    newTask.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
+                    newTask.heatRecord.TIMEDELAYED = 0;
+                    newTask.heatRecord.TREAT_NO = 0;
+                    newTask.heatRecord.FACTTIMEUSED = intUseTime;
+                    newTask.heatRecord.PLANTIMEUSED = intUseTime;
+                    newTask.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
+                    PlanScheduleManager.StoveDetailList.Add(newTask.heatRecord.DETAILPLANROWID, newTask);
                 }
             }
             if (bOriginPassLf != bPassLfs)
@@ -185,8 +185,8 @@ namespace Core.Mes.Client.Plan
                 {
                     int iFind = strActivePath.IndexOf("E");
                     string strCode = strActivePath.Substring(iFind + 1, 1);
-                    PlanOfStoveFactDetail core_Bos_DailyPlanDetailInfo = new PlanOfStoveFactDetail();
-                    core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
+                    PlanOfStoveFactDetail newTask = new PlanOfStoveFactDetail();
+                    newTask.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = null;
                     // When RH is on the new route after LF, the new LF task goes before the RH task
@@ -208,20 +208,20 @@ namespace Core.Mes.Client.Plan
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
                     int intUseTime = 40;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                    newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                     Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
 
-                    core_Bos_DailyPlanDetailInfo.heatRecord.STATUS = "03";
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO = strSmeltingID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.TIMEDELAYED = 0;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.TREAT_NO = 0;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
-                    PlanScheduleManager.StoveDetailList.Add(core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID, core_Bos_DailyPlanDetailInfo);
+                    newTask.heatRecord.STATUS = "03";
+                    newTask.heatRecord.HEATNO = strSmeltingID;
+                    newTask.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
+                    newTask.heatRecord.TIMEDELAYED = 0;
+                    newTask.heatRecord.TREAT_NO = 0;
+                    newTask.heatRecord.FACTTIMEUSED = intUseTime;
+                    newTask.heatRecord.PLANTIMEUSED = intUseTime;
+                    newTask.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
+                    PlanScheduleManager.StoveDetailList.Add(newTask.heatRecord.DETAILPLANROWID, newTask);
                 }
             }
             if (bOriginPassRH != bPassRH)
@@ -275,8 +275,8 @@ namespace Core.Mes.Client.Plan
                 {
                     int iFind = strActivePath.IndexOf("F");
                     string strCode = strActivePath.Substring(iFind + 1, 1);
-                    PlanOfStoveFactDetail core_Bos_DailyPlanDetailInfo = new PlanOfStoveFactDetail();
-                    core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "F0" + strCode + "01" + strSmeltingID;
+                    PlanOfStoveFactDetail newTask = new PlanOfStoveFactDetail();
+                    newTask.heatRecord.DETAILPLANROWID = "F0" + strCode + "01" + strSmeltingID;
 
                     int intUseTime = 20;
                     // RH after LF: the new RH task takes the LF task's current start, and LF is
@@ -295,11 +295,11 @@ namespace Core.Mes.Client.Plan
                             return;
                         }
 
-                        core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                        core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                        newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                        newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
 
-                        core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
-                        core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
+                        newTask.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
+                        newTask.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
 
                         //LF到VD以后顺延
                         DateTime dtFact = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
@@ -333,24 +333,24 @@ namespace Core.Mes.Client.Plan
                         PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "G");
                         if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                        core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                        core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                        newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                        newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
 
-                        core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
-                        core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
+                        newTask.heatRecord.V_HEAT_ID = Core_Bos_DailyPlanDetailInfo.heatRecord.V_HEAT_ID;
+                        newTask.heatRecord.HEAT_SEQ = Core_Bos_DailyPlanDetailInfo.heatRecord.HEAT_SEQ;
 
                         Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                         Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                     }
 
-                    core_Bos_DailyPlanDetailInfo.heatRecord.STATUS = "03";
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO = strSmeltingID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.TIMEDELAYED = 0;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.TREAT_NO = 0;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED = intUseTime;
+                    newTask.heatRecord.STATUS = "03";
+                    newTask.heatRecord.HEATNO = strSmeltingID;
+                    newTask.heatRecord.TIMEDELAYED = 0;
+                    newTask.heatRecord.TREAT_NO = 0;
+                    newTask.heatRecord.FACTTIMEUSED = intUseTime;
+                    newTask.heatRecord.PLANTIMEUSED = intUseTime;
 
-                    PlanScheduleManager.StoveDetailList.Add(core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID, core_Bos_DailyPlanDetailInfo);
+                    PlanScheduleManager.StoveDetailList.Add(newTask.heatRecord.DETAILPLANROWID, newTask);
                 }
             }
             //所有预报炉次的路径都会被更改
@@ -474,8 +474,8 @@ namespace Core.Mes.Client.Plan
                 {
                     int iFind = strActivePath.IndexOf("E");
                     string strCode = strActivePath.Substring(iFind + 1, 1);
-                    PlanOfStoveFactDetail core_Bos_DailyPlanDetailInfo = new PlanOfStoveFactDetail();
-                    core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
+                    PlanOfStoveFactDetail newTask = new PlanOfStoveFactDetail();
+                    newTask.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
 
                     PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = null;
                     if (bPassRH)
@@ -492,16 +492,16 @@ namespace Core.Mes.Client.Plan
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
                     int intUseTime = 40;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                    newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                     Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
 
-                    core_Bos_DailyPlanDetailInfo.heatRecord.STATUS = "03";
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO = strSmeltingID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED = intUseTime;
-                    PlanScheduleManager.StoveDetailList.Add(core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID, core_Bos_DailyPlanDetailInfo);
+                    newTask.heatRecord.STATUS = "03";
+                    newTask.heatRecord.HEATNO = strSmeltingID;
+                    newTask.heatRecord.FACTTIMEUSED = intUseTime;
+                    newTask.heatRecord.PLANTIMEUSED = intUseTime;
+                    PlanScheduleManager.StoveDetailList.Add(newTask.heatRecord.DETAILPLANROWID, newTask);
                 }
             }
             //RH变化了，后面所有炉次都需要移动 
@@ -556,8 +556,8 @@ namespace Core.Mes.Client.Plan
                 {
                     int iFind = strActivePath.IndexOf("F");
                     string strCode = strActivePath.Substring(iFind + 1, 1);
-                    PlanOfStoveFactDetail core_Bos_DailyPlanDetailInfo = new PlanOfStoveFactDetail();
-                    core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "F0" + strCode + "01" + strSmeltingID;
+                    PlanOfStoveFactDetail newTask = new PlanOfStoveFactDetail();
+                    newTask.heatRecord.DETAILPLANROWID = "F0" + strCode + "01" + strSmeltingID;
 
                     int intUseTime = 20;
                     if (bRHAfterLF)
@@ -568,8 +568,8 @@ namespace Core.Mes.Client.Plan
                             return;
                         }
 
-                        core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                        core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                        newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                        newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
 
                         //LF到VD以后顺延
                         DateTime dtFact = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
@@ -598,20 +598,20 @@ namespace Core.Mes.Client.Plan
                         PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo = GetNextStoveTask(strSmeltingID, "G");
                         if (Core_Bos_DailyPlanDetailInfo == null) return;
 
-                        core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                        core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                        newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                        newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
 
 
                         Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                         Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                     }
 
-                    core_Bos_DailyPlanDetailInfo.heatRecord.STATUS = "03";
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO = strSmeltingID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED = intUseTime;
+                    newTask.heatRecord.STATUS = "03";
+                    newTask.heatRecord.HEATNO = strSmeltingID;
+                    newTask.heatRecord.FACTTIMEUSED = intUseTime;
+                    newTask.heatRecord.PLANTIMEUSED = intUseTime;
 
-                    PlanScheduleManager.StoveDetailList.Add(core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID, core_Bos_DailyPlanDetailInfo);
+                    PlanScheduleManager.StoveDetailList.Add(newTask.heatRecord.DETAILPLANROWID, newTask);
                 }
             }
             //所有预报炉次的路径都会被更改
@@ -685,8 +685,8 @@ namespace Core.Mes.Client.Plan
                     int iFind = strActivePath.IndexOf("E");
                     string strCode = strActivePath.Substring(iFind + 1, 1);
 
-                    PlanOfStoveFactDetail core_Bos_DailyPlanDetailInfo = new PlanOfStoveFactDetail();
-                    core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
+                    PlanOfStoveFactDetail newTask = new PlanOfStoveFactDetail();
+                    newTask.heatRecord.DETAILPLANROWID = "E0" + strCode + "01" + strSmeltingID;
 
                     // With no RH handling here, a new LF task always goes before steelmaking.
                     // Steelmaking moves 41 min later.
@@ -694,17 +694,17 @@ namespace Core.Mes.Client.Plan
                     if (Core_Bos_DailyPlanDetailInfo == null) return;
 
                     int intUseTime = 40;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
+                    newTask.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME;
+                    newTask.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.FACTSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
                     Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME + new TimeSpan(0, 0, intUseTime + 1, 0, 0);
 
-                    core_Bos_DailyPlanDetailInfo.heatRecord.STATUS = "03";
-                    core_Bos_DailyPlanDetailInfo.heatRecord.HEATNO = strSmeltingID;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.FACTTIMEUSED = intUseTime;
-                    core_Bos_DailyPlanDetailInfo.heatRecord.PLANTIMEUSED = intUseTime;
+                    newTask.heatRecord.STATUS = "03";
+                    newTask.heatRecord.HEATNO = strSmeltingID;
+                    newTask.heatRecord.FACTTIMEUSED = intUseTime;
+                    newTask.heatRecord.PLANTIMEUSED = intUseTime;
 
-                    PlanScheduleManager.StoveDetailList.Add(core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID, core_Bos_DailyPlanDetailInfo);
+                    PlanScheduleManager.StoveDetailList.Add(newTask.heatRecord.DETAILPLANROWID, newTask);
                 }
             }
             else
