@@ -176,10 +176,10 @@ namespace Core.Mes.Client.Plan
                     DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
-                    PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                    if (Core_Bos_DailyPlanDetailInfoG == null) return;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                    PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                    if (steelTask == null) return;
+                    steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                    steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                 }
                 else //原来是false，改成true
                 {
@@ -234,38 +234,38 @@ namespace Core.Mes.Client.Plan
                     DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
-                    PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo1 = GetNextStoveTask(strSmeltingID, "E");
-                    if (Core_Bos_DailyPlanDetailInfo1 == null)
+                    PlanOfStoveFactDetail lfTask = GetNextStoveTask(strSmeltingID, "E");
+                    if (lfTask == null)
                     {
-                        PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                        if (Core_Bos_DailyPlanDetailInfoG == null) return;
+                        PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                        if (steelTask == null) return;
 
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                        steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                        steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                     }
                     else
                     {
-                        DateTime dtLfStart = Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME;
+                        DateTime dtLfStart = lfTask.heatRecord.PLANSTARTTIME;
                         if (dtRemovedStart > dtLfStart)
                         {
-                            PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                            if (Core_Bos_DailyPlanDetailInfoG == null) return;
+                            PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                            if (steelTask == null) return;
 
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                            steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                         }
                         else
                         {
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                            lfTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            lfTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
 
-                            int iLfPlanTime = (int)Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANTIMEUSED;
-                            PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                            if (Core_Bos_DailyPlanDetailInfoG == null) return;
+                            int iLfPlanTime = (int)lfTask.heatRecord.PLANTIMEUSED;
+                            PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                            if (steelTask == null) return;
 
                             TimeSpan tsLfUsed = new TimeSpan(0, 0, iLfPlanTime, 0, 0);
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart + tsLfUsed;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart + tsLfUsed;
+                            steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart + tsLfUsed;
+                            steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart + tsLfUsed;
 
                         }
                     }
@@ -465,10 +465,10 @@ namespace Core.Mes.Client.Plan
                     DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
-                    PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                    if (Core_Bos_DailyPlanDetailInfoG == null) return;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                    PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                    if (steelTask == null) return;
+                    steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                    steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                 }
                 else //原来是false，改成true
                 {
@@ -515,38 +515,38 @@ namespace Core.Mes.Client.Plan
                     DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
-                    PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfo1 = GetNextStoveTask(strSmeltingID, "E");
-                    if (Core_Bos_DailyPlanDetailInfo1 == null)
+                    PlanOfStoveFactDetail lfTask = GetNextStoveTask(strSmeltingID, "E");
+                    if (lfTask == null)
                     {
-                        PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                        if (Core_Bos_DailyPlanDetailInfoG == null) return;
+                        PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                        if (steelTask == null) return;
 
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                        Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                        steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                        steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                     }
                     else
                     {
-                        DateTime dtLfStart = Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME;
+                        DateTime dtLfStart = lfTask.heatRecord.PLANSTARTTIME;
                         if (dtRemovedStart > dtLfStart)
                         {
-                            PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                            if (Core_Bos_DailyPlanDetailInfoG == null) return;
+                            PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                            if (steelTask == null) return;
 
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                            steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                         }
                         else
                         {
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                            Core_Bos_DailyPlanDetailInfo1.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                            lfTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                            lfTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
 
-                            int iLfPlanTime = (int)Core_Bos_DailyPlanDetailInfo1.heatRecord.PLANTIMEUSED;
-                            PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                            if (Core_Bos_DailyPlanDetailInfoG == null) return;
+                            int iLfPlanTime = (int)lfTask.heatRecord.PLANTIMEUSED;
+                            PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                            if (steelTask == null) return;
 
                             TimeSpan tsLfUsed = new TimeSpan(0, 0, iLfPlanTime, 0, 0);
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart + tsLfUsed;
-                            Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart + tsLfUsed;
+                            steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart + tsLfUsed;
+                            steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart + tsLfUsed;
 
                         }
                     }
@@ -675,10 +675,10 @@ namespace Core.Mes.Client.Plan
                     DateTime dtRemovedStart = Core_Bos_DailyPlanDetailInfo.heatRecord.PLANSTARTTIME;
                     PlanScheduleManager.StoveDetailList.Remove(Core_Bos_DailyPlanDetailInfo.heatRecord.DETAILPLANROWID);
 
-                    PlanOfStoveFactDetail Core_Bos_DailyPlanDetailInfoG = GetNextStoveTask(strSmeltingID, "G");
-                    if (Core_Bos_DailyPlanDetailInfoG == null) return;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.PLANSTARTTIME = dtRemovedStart;
-                    Core_Bos_DailyPlanDetailInfoG.heatRecord.FACTSTARTTIME = dtRemovedStart;
+                    PlanOfStoveFactDetail steelTask = GetNextStoveTask(strSmeltingID, "G");
+                    if (steelTask == null) return;
+                    steelTask.heatRecord.PLANSTARTTIME = dtRemovedStart;
+                    steelTask.heatRecord.FACTSTARTTIME = dtRemovedStart;
                 }
                 else //原来是false，改成true
                 {
