@@ -162,12 +162,12 @@ namespace Core.Mes.Client.Plan
 			int itemNum = m_SelectMakingBillList.Count;
 			for (int i = 0; i < itemNum; i++)
 			{
-				string tmpString = (string)m_SelectMakingBillList[i];
-				if (tmpString == null)
+				string strSelectedID = (string)m_SelectMakingBillList[i];
+				if (strSelectedID == null)
 				{
 					continue;
 				}
-				if (tmpString.CompareTo(strID) == 0)
+				if (strSelectedID.CompareTo(strID) == 0)
 				{
 					isFound = true;
 					m_SelectMakingBillList.RemoveAt(i);
@@ -186,12 +186,12 @@ namespace Core.Mes.Client.Plan
 			int itemNum = m_SelectFixList.Count;
 			for (int i = 0; i < itemNum; i++)
 			{
-				string tmpString = (string)m_SelectFixList[i];
-				if (tmpString == null)
+				string strSelectedID = (string)m_SelectFixList[i];
+				if (strSelectedID == null)
 				{
 					continue;
 				}
-				if (tmpString.CompareTo(strID) == 0)
+				if (strSelectedID.CompareTo(strID) == 0)
 				{
 					isFound = true;
 					m_SelectFixList.RemoveAt(i);
@@ -214,8 +214,8 @@ namespace Core.Mes.Client.Plan
 			int itemNum = m_SelectIppList.Count;
 			for (int i = 0; i < itemNum; i++)
 			{
-				string tmpString = (string)m_SelectIppList[i];
-				if (tmpString.CompareTo(strID) == 0)
+				string strSelectedID = (string)m_SelectIppList[i];
+				if (strSelectedID.CompareTo(strID) == 0)
 				{
 					isFound = true;
 				}
@@ -244,8 +244,8 @@ namespace Core.Mes.Client.Plan
 			int itemNum = m_SelectStoveList.Count;
 			for (int i = 0; i < itemNum; i++)
 			{
-				string tmpString = (string)m_SelectStoveList[i];
-				if (tmpString.CompareTo(strID) == 0)
+				string strSelectedID = (string)m_SelectStoveList[i];
+				if (strSelectedID.CompareTo(strID) == 0)
 				{
 					isFound = true;
 					m_SelectStoveList.RemoveAt(i);
