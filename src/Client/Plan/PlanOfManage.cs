@@ -78,10 +78,10 @@ namespace Core.Mes.Client.Plan
 			if(planOfVStove==null)
 				return false;
 			string strRoute=planOfVStove.planSteelFurnace.PLAN_ROUTE;
-			int nFE=strRoute.IndexOf("E",0);
-			int nFF=strRoute.IndexOf("F",0);
+			int nEPos=strRoute.IndexOf("E",0);
+			int nFPos=strRoute.IndexOf("F",0);
 
-			if(nFE>nFF)
+			if(nEPos>nFPos)
 				return true;
 			else
 				return false;
@@ -761,13 +761,13 @@ namespace Core.Mes.Client.Plan
 				// is dropped: "X05..." gives 5. The last 8 characters of strOldCode form the
 				// StoveVList key. FACT_ROUTE is cut before its first "G" and "G5" appended, so
 				// "BFG02" becomes "BFG5".
-				string strT=strNewHeatID.Substring(1,2);
-				int ST=int.Parse(strT);
+				string strCasterNo=strNewHeatID.Substring(1,2);
+				int nCasterNo=int.Parse(strCasterNo);
 				string strSmeltingID =strOldCode.Substring(strOldCode.Length-8,8 );
 				PlanOfVStove planOfStove=StoveVList[strSmeltingID];
-				int n=planOfStove.planSteelFurnace.FACT_ROUTE.IndexOf("G",0);
-				string strFact=planOfStove.planSteelFurnace.FACT_ROUTE.Substring(0,n);
-				strFact+="G"+ST.ToString("");
+				int nGPos=planOfStove.planSteelFurnace.FACT_ROUTE.IndexOf("G",0);
+				string strFact=planOfStove.planSteelFurnace.FACT_ROUTE.Substring(0,nGPos);
+				strFact+="G"+nCasterNo.ToString("");
 				planOfStove.planSteelFurnace.FACT_ROUTE =strFact;
 			}
 			catch
@@ -906,9 +906,9 @@ namespace Core.Mes.Client.Plan
 				CastList.Add(planOfcast.planCast.CAST_NO , planOfcast );
 			}else{
 				//have got
-				PlanOFCast planOfVStoveGetted=null;
-				planOfVStoveGetted=(PlanOFCast)CastList[ planOfcast.planCast.CAST_NO ];
-				planOfVStoveGetted.Copy( ref planOfcast );
+				PlanOFCast planOfCastGetted=null;
+				planOfCastGetted=(PlanOFCast)CastList[ planOfcast.planCast.CAST_NO ];
+				planOfCastGetted.Copy( ref planOfcast );
 			}
 		}
 		public bool IsExistPlanOfCast( string CastNo )
@@ -1414,25 +1414,23 @@ namespace Core.Mes.Client.Plan
 		{
 			int nCount = OriginPlanOfStoveDetailList.Count;
 
-			//ConvrtTemp=StoveNumber
-			int ConvrtTemp = StoveNumber ;
 			for( int j=0; j < nCount ; j++ )
 			{
-				PlanOfStoveFactDetail PlanOfStoveFactTmpG = OriginPlanOfStoveDetailList[j];
-				if( PlanOfStoveFactTmpG != null )
+				PlanOfStoveFactDetail originDetail = OriginPlanOfStoveDetailList[j];
+				if( originDetail != null )
 				{
 					// The prefix is Type plus the number padded to two digits: "C" and 2 give
 					// "C02", matched against the first three characters of DETAILPLANROWID, which
 					// must be at least 3 long. A number of 100 or more gives four characters and
 					// never matches. Details of every status are copied; the callers pick the
 					// status they look for.
-					string fff=Type + ConvrtTemp.ToString("00");
-					string ggg=PlanOfStoveFactTmpG.heatRecord.DETAILPLANROWID.Substring(0,3);
+					string strPrefix=Type + StoveNumber.ToString("00");
+					string strRowPrefix=originDetail.heatRecord.DETAILPLANROWID.Substring(0,3);
 					//由计划任务细节里含有查找的转炉项目
-					if( fff == ggg )
+					if( strPrefix == strRowPrefix )
 					{
 						PlanOfStoveFactDetail newPlanOfStoveDetail = new PlanOfStoveFactDetail();
-						newPlanOfStoveDetail.Copy( ref PlanOfStoveFactTmpG );
+						newPlanOfStoveDetail.Copy( ref originDetail );
 						ResultPlanOfStoveDetailList.Add( newPlanOfStoveDetail.heatRecord.DETAILPLANROWID , newPlanOfStoveDetail );
 					}
 				}
@@ -1478,15 +1476,15 @@ namespace Core.Mes.Client.Plan
 
 			for(int i=0 ; i < nCount ; i++ )
 			{
-				PlanOfStoveFactDetail Obj1 = new PlanOfStoveFactDetail();
-				PlanOfStoveFactDetail Obj2 = OriginPlanOfStoveDetailList[i];
-				Obj1.Copy( ref Obj2 );
-				arrryList.Add( Obj1 );
+				PlanOfStoveFactDetail detailCopy = new PlanOfStoveFactDetail();
+				PlanOfStoveFactDetail sourceDetail = OriginPlanOfStoveDetailList[i];
+				detailCopy.Copy( ref sourceDetail );
+				arrryList.Add( detailCopy );
 			}
 			if( arrryList.Count > 0 )
 			{
-				StovePlanTimeComparer ST = new StovePlanTimeComparer();
-				arrryList.Sort( ST );
+				StovePlanTimeComparer comparer = new StovePlanTimeComparer();
+				arrryList.Sort( comparer );
 			}
 		}
 		/// <summary>
@@ -1500,15 +1498,15 @@ namespace Core.Mes.Client.Plan
 
 			for(int i=0 ; i < nCount ; i++ )
 			{
-				PlanOfStoveFactDetail Obj1 = new PlanOfStoveFactDetail();
-				PlanOfStoveFactDetail Obj2 = OriginPlanOfStoveDetailList[i];
-				Obj1.Copy( ref Obj2 );
-				arrryList.Add( Obj1 );
+				PlanOfStoveFactDetail detailCopy = new PlanOfStoveFactDetail();
+				PlanOfStoveFactDetail sourceDetail = OriginPlanOfStoveDetailList[i];
+				detailCopy.Copy( ref sourceDetail );
+				arrryList.Add( detailCopy );
 			}
 			if( arrryList.Count > 0 )
 			{
-				StovePlanTimeComparer ST = new StovePlanTimeComparer();
-				arrryList.Sort( ST );
+				StovePlanTimeComparer comparer = new StovePlanTimeComparer();
+				arrryList.Sort( comparer );
 			}
 		}
 
@@ -1627,10 +1625,10 @@ namespace Core.Mes.Client.Plan
 			int nCountRow = planVstove.Count ;
 			for(int j=0; j < nCountRow ; j++ )
 			{
-				PlanOfVStove Tmp = planVstove[j];
-				if( Tmp.planSteelFurnace.HEATNO == HeatID )
+				PlanOfVStove planOfVStove = planVstove[j];
+				if( planOfVStove.planSteelFurnace.HEATNO == HeatID )
 				{
-					return Tmp.planSteelFurnace.V_HEAT_ID ;
+					return planOfVStove.planSteelFurnace.V_HEAT_ID ;
 				}
 			}
 			return "";
@@ -1670,18 +1668,18 @@ namespace Core.Mes.Client.Plan
 			nCount = arrayList.Count ;
 			for( int j = 0 ; j < nCount ; j ++ )
 			{
-				PlanOfStoveFactDetail Tmp = ( PlanOfStoveFactDetail )arrayList[j] ;
-				if( Tmp != null )
+				PlanOfStoveFactDetail detail = ( PlanOfStoveFactDetail )arrayList[j] ;
+				if( detail != null )
 				{
 					// Returns the id of the step right after ProcessNo in start-time order.
 					// Example: steps starting at 08:00, 08:40 and 09:30 with ProcessNo at 08:40
 					// give the 09:30 id; the last step, or an id not found, gives "".
-					if( Tmp.heatRecord.DETAILPLANROWID == ProcessNo )
+					if( detail.heatRecord.DETAILPLANROWID == ProcessNo )
 					{
 						if( j + 1 < nCount )
 						{
-							PlanOfStoveFactDetail rObj = ( PlanOfStoveFactDetail )arrayList[ j + 1 ] ;
-							if( rObj != null ) return rObj.heatRecord.DETAILPLANROWID ;
+							PlanOfStoveFactDetail nextDetail = ( PlanOfStoveFactDetail )arrayList[ j + 1 ] ;
+							if( nextDetail != null ) return nextDetail.heatRecord.DETAILPLANROWID ;
 						}
 					}
 				}
