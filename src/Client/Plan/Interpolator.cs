@@ -124,7 +124,7 @@ namespace Core.Mes.Client.Plan
 			// The result is 1 when any record's status sorts strictly between "03" and "10". The
 			// level then comes from the first letter of DETAILPLANROWID on the last such record in
 			// the array's current order, and an unknown letter leaves the level unchanged.
-			int iRet = 0;
+			int nNodeType = 0;
             
 			foreach( Object o in StoreArray )
 			{
@@ -133,9 +133,9 @@ namespace Core.Mes.Client.Plan
 				{
 					if (node.heatRecord.STATUS.CompareTo("03") > 0 && node.heatRecord.STATUS.CompareTo("10") < 0)
 					{
-						iRet = 1;
-						string strTmp = node.heatRecord.DETAILPLANROWID.Substring(0, 1);
-						switch (strTmp)
+						nNodeType = 1;
+						string strStage = node.heatRecord.DETAILPLANROWID.Substring(0, 1);
+						switch (strStage)
 						{
 							case "C":
 								_nWorkLevel = 1;//转炉工序
@@ -158,24 +158,24 @@ namespace Core.Mes.Client.Plan
 					}
 				}
 			}
-			if (iRet == 0)
+			if (nNodeType == 0)
 			{
 				// With no record in progress, the result becomes 2 when every record's status is
 				// exactly "10".
-				bool bRet = true;
+				bool bAllFinished = true;
 				foreach( Object o in StoreArray )
 				{
 					PlanOfStoveFactDetail node = (PlanOfStoveFactDetail)o;
 					if (node.heatRecord.STATUS != "10")
 					{
-						bRet = false;	//查询到还有没有完成的c点
+						bAllFinished = false;	//查询到还有没有完成的c点
 					}
 				}
-				if( bRet )
-					iRet = 2;
+				if( bAllFinished )
+					nNodeType = 2;
 			}
 
-			return iRet;
+			return nNodeType;
 		}
 		/// <summary>
 		/// 对计划进行排序
@@ -244,11 +244,11 @@ namespace Core.Mes.Client.Plan
 								// 40, so dtTemp is 08:41. A plan start of 09:00 (gap 19) moves to
 								// 08:41, while 08:42 (gap 1) stays and sets dtTemp to 08:42 plus
 								// its duration plus 1.
-								TimeSpan t = dtPlanTime - dtTemp;
-								int nTime = Convert.ToInt32(t.TotalMinutes);
+								TimeSpan gap = dtPlanTime - dtTemp;
+								int nGapMinutes = Convert.ToInt32(gap.TotalMinutes);
 								//判断是否超出动态计划时间范围
 
-								if (nTime > 2)
+								if (nGapMinutes > 2)
 								{
 									PlanOfStoveFactDetail node = (PlanOfStoveFactDetail)StoreArray[i];
 									node.heatRecord.PLANSTARTTIME = (dtTemp);
@@ -341,11 +341,11 @@ namespace Core.Mes.Client.Plan
 			/// </summary>
 			public int Compare(Object x, Object y) 
 			{ 
-				PlanOfStoveFactDetail temp1 = (PlanOfStoveFactDetail)x;
-				PlanOfStoveFactDetail temp2 = (PlanOfStoveFactDetail)y;
-				string str1 = temp1.heatRecord.DETAILPLANROWID.Substring(0, 1);
-				string str2 = temp2.heatRecord.DETAILPLANROWID.Substring(0, 1);
-				return str1.CompareTo(str2);
+				PlanOfStoveFactDetail detail1 = (PlanOfStoveFactDetail)x;
+				PlanOfStoveFactDetail detail2 = (PlanOfStoveFactDetail)y;
+				string strStage1 = detail1.heatRecord.DETAILPLANROWID.Substring(0, 1);
+				string strStage2 = detail2.heatRecord.DETAILPLANROWID.Substring(0, 1);
+				return strStage1.CompareTo(strStage2);
 			}
 		}
 		#endregion
@@ -382,11 +382,11 @@ namespace Core.Mes.Client.Plan
 		private Staple FindstapleList(string strSmeltingID)
 		{
 			// Linear search that returns the first heat with that number, or null.
-			foreach( Object temp in stapleList )
+			foreach( Object obj in stapleList )
 			{
-				Staple t = (Staple)temp;
-				if(t.SmeltingID == strSmeltingID)
-					return t;
+				Staple staple = (Staple)obj;
+				if(staple.SmeltingID == strSmeltingID)
+					return staple;
 			}
 			return null;
 		}
@@ -401,9 +401,9 @@ namespace Core.Mes.Client.Plan
 			// skipped.
 			if( node.heatRecord.STATUS.CompareTo("03") > 0 )
 			{
-				PlanOfStoveFactDetail temp = new PlanOfStoveFactDetail();
-				temp.Copy(ref node);
-				m_RecordList.Add(temp);
+				PlanOfStoveFactDetail detailCopy = new PlanOfStoveFactDetail();
+				detailCopy.Copy(ref node);
+				m_RecordList.Add(detailCopy);
 			}
 		}
 		/// <summary>
@@ -477,8 +477,8 @@ namespace Core.Mes.Client.Plan
 					// start moved to now; other stages keep a future start.
 					if (temp.heatRecord.FACTSTARTTIME > DateTime.Now )
 					{
-						string strTmp = temp.heatRecord.DETAILPLANROWID.Substring(0, 1);
-						if( strTmp == "C" || strTmp == "D" )
+						string strStage = temp.heatRecord.DETAILPLANROWID.Substring(0, 1);
+						if( strStage == "C" || strStage == "D" )
 							temp.heatRecord.FACTSTARTTIME = DateTime .Now ;
 					}
 
@@ -491,8 +491,8 @@ namespace Core.Mes.Client.Plan
 						// The rounded overrun minutes are added to the duration so the bar reaches
 						// now. Example: start 09:00, 30 minutes, now 09:45: the end is 09:30, so
 						// 15 minutes are added and the duration becomes 45.
-						int nTime = Convert.ToInt32(ts.TotalMinutes);
-						temp.heatRecord.FACTTIMEUSED  = temp.heatRecord.FACTTIMEUSED + nTime;
+						int nOverMinutes = Convert.ToInt32(ts.TotalMinutes);
+						temp.heatRecord.FACTTIMEUSED  = temp.heatRecord.FACTTIMEUSED + nOverMinutes;
 					}						
 				}
 
@@ -565,15 +565,15 @@ namespace Core.Mes.Client.Plan
 		{
 			public int Compare(Object x, Object y) 
 			{ 
-				PlanOfStoveFactDetail temp1 = (PlanOfStoveFactDetail)x;
-				PlanOfStoveFactDetail temp2 = (PlanOfStoveFactDetail)y;
+				PlanOfStoveFactDetail detail1 = (PlanOfStoveFactDetail)x;
+				PlanOfStoveFactDetail detail2 = (PlanOfStoveFactDetail)y;
 				// Throws if DETAILPLANROWID has fewer than three characters.
-				string str1 = temp1.heatRecord.DETAILPLANROWID.Substring(0, 3);
-				string str2 = temp2.heatRecord.DETAILPLANROWID.Substring(0, 3);
-				if( str1 != str2 )
-					return str1.CompareTo(str2);
+				string strDevice1 = detail1.heatRecord.DETAILPLANROWID.Substring(0, 3);
+				string strDevice2 = detail2.heatRecord.DETAILPLANROWID.Substring(0, 3);
+				if( strDevice1 != strDevice2 )
+					return strDevice1.CompareTo(strDevice2);
 				else
-					return temp1.heatRecord.FACTSTARTTIME.CompareTo(temp2.heatRecord.FACTSTARTTIME);
+					return detail1.heatRecord.FACTSTARTTIME.CompareTo(detail2.heatRecord.FACTSTARTTIME);
 			}
 		}
 		/// <summary>
@@ -583,9 +583,9 @@ namespace Core.Mes.Client.Plan
 		{
 			public int Compare(Object x, Object y) 
 			{ 
-				Staple temp1 = (Staple)x;
-				Staple temp2 = (Staple)y;
-				return temp1.BeginTime.CompareTo(temp2.BeginTime);
+				Staple staple1 = (Staple)x;
+				Staple staple2 = (Staple)y;
+				return staple1.BeginTime.CompareTo(staple2.BeginTime);
 			}
 		}
 		#endregion
@@ -614,28 +614,28 @@ namespace Core.Mes.Client.Plan
 
 			// This runs before the absence check, so a heat number shorter than three characters
 			// throws here even when it is not in the list.
-			int v = GetCVTStoveNumber(strSmeltingID);
+			int nStoveNo = GetCVTStoveNumber(strSmeltingID);
 			if( nIndex == -1 )
 				return null;
 			
-			int temp = nCount - nIndex - 1;
-			if( temp <= 0 )
+			int nAfterCount = nCount - nIndex - 1;
+			if( nAfterCount <= 0 )
 				return null;
-			ArrayList l = new ArrayList();
+			ArrayList afterList = new ArrayList();
 			for( int i = nIndex + 1; i < nCount; i++ )
 			{
 				Staple staple = (Staple)stapleList[i];
-				int v2 = GetCVTStoveNumber(staple.SmeltingID);
+				int nOtherStoveNo = GetCVTStoveNumber(staple.SmeltingID);
 				// Heats whose third character is not a digit never match. If the given heat has no
-				// digit there either, v is -1 and the result is empty.
-				if( v2 == -1 )
+				// digit there either, nStoveNo is -1 and the result is empty.
+				if( nOtherStoveNo == -1 )
 					continue;
-				if( v == v2 )
+				if( nStoveNo == nOtherStoveNo )
 				{
-					l.Add(staple.SmeltingID);
+					afterList.Add(staple.SmeltingID);
 				}
 			}
-			return l;
+			return afterList;
 		}
 		/// <summary>
 		/// 获取给定炉次的CVT号，约定炉次号的第三位为CVT号
@@ -648,10 +648,10 @@ namespace Core.Mes.Client.Plan
 			// Takes the third character. Substring is outside the try, so a heat number under
 			// three characters throws instead of returning -1. Example: a number whose third
 			// character is 2 gives 2; a letter there gives -1.
-			string str = strSmeltingID.Substring(2, 1);
+			string strStoveDigit = strSmeltingID.Substring(2, 1);
 			try
 			{
-				nRet = Convert.ToInt32(str);
+				nRet = Convert.ToInt32(strStoveDigit);
 			}
 			catch
 			{
