@@ -408,17 +408,17 @@ namespace Core.Mes.Client.Plan
 		{
 			try
 			{
-				int intBof01=int.Parse(strBofID.Substring(2,1));
+				int intBofNo=int.Parse(strBofID.Substring(2,1));
 				string strLastBofID="";
-				if (intBof01 ==1)
+				if (intBofNo ==1)
 				{
 					strLastBofID = _BofID01;
 				}
-				else if (intBof01 ==2)
+				else if (intBofNo ==2)
 				{
 					strLastBofID = _BofID02;
 				}
-				else if (intBof01 ==3)
+				else if (intBofNo ==3)
 				{
 					strLastBofID = _BofID03;
 				} 
@@ -426,20 +426,20 @@ namespace Core.Mes.Client.Plan
 				if(strLastBofID =="") return;
 
 				int intRecent = int.Parse(strLastBofID.Substring(strLastBofID.Length-5,5));
-				int i = int.Parse(strBofID.Substring(strBofID.Length-5,5));
-				if (i+1==intRecent)
+				int intGiven = int.Parse(strBofID.Substring(strBofID.Length-5,5));
+				if (intGiven+1==intRecent)
 				{
-					if (intBof01 ==1)
+					if (intBofNo ==1)
 					{
 						_BofID01=strBofID;
 						_IsBof01Changed=true;
 					}
-					else if (intBof01 ==2)
+					else if (intBofNo ==2)
 					{
 						_BofID02=strBofID;
 						_IsBof02Changed=true;
 					}
-					else if (intBof01 ==3)
+					else if (intBofNo ==3)
 					{
 						_BofID03=strBofID;	
 						_IsBof03Changed=true;
@@ -448,7 +448,7 @@ namespace Core.Mes.Client.Plan
 			}
 			catch (Exception e)
 			{
-				string str= e.Message;
+				string strError= e.Message;
 			}
 		}
         /// <summary>
@@ -459,37 +459,37 @@ namespace Core.Mes.Client.Plan
         {
             try
             {
-                int intBof01 = int.Parse(strFixID.Substring(3, 1));
+                int intBofNo = int.Parse(strFixID.Substring(3, 1));
                 string strLastBofID = "";
-                if (intBof01 == 1)
+                if (intBofNo == 1)
                 {
                     strLastBofID = _FixID01;
                 }
-                else if (intBof01 == 2)
+                else if (intBofNo == 2)
                 {
                     strLastBofID = _FixID02;
                 }
-                else if (intBof01 == 3)
+                else if (intBofNo == 3)
                 {
                     strLastBofID = _FixID03;
                 }
                 if (strLastBofID == "") return;
 
                 int intRecent = int.Parse(strLastBofID.Substring(strLastBofID.Length - 6, 6));
-                int i = int.Parse(strFixID.Substring(strFixID.Length - 6, 6));
-                if (i + 1 == intRecent)
+                int intGiven = int.Parse(strFixID.Substring(strFixID.Length - 6, 6));
+                if (intGiven + 1 == intRecent)
                 {
-                    if (intBof01 == 1)
+                    if (intBofNo == 1)
                     {
                         _FixID01 = strFixID;
                         _blFix01 = true;
                     }
-                    else if (intBof01 == 2)
+                    else if (intBofNo == 2)
                     {
                         _FixID02 = strFixID;
                         _blFix02 = true;
                     }
-                    else if (intBof01 == 3)
+                    else if (intBofNo == 3)
                     {
                         _FixID03 = strFixID;
                         _blFix03 = true;
@@ -498,7 +498,7 @@ namespace Core.Mes.Client.Plan
             }
             catch (Exception e)
             {
-                string str = e.Message;
+                string strError = e.Message;
             }
         }
 
