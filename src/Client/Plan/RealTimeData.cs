@@ -219,12 +219,12 @@ namespace Core.Mes.Client.Plan
         /// <returns></returns>
         private bool RefreshTrackList()
         {
-            bool bValue = false;
+            bool bChanged = false;
 
             ArrayList trackObjs = null;
             trackObjs = GetTrackList();
             if (trackObjs == null)
-                return bValue;
+                return bChanged;
 
             foreach (object o in trackObjs)
             {
@@ -236,35 +236,35 @@ namespace Core.Mes.Client.Plan
                     // Positions ending in OVER, IDLE, BILL or STER keep IDLE. For example, "CCM01"
                     // has suffix "CM01", which is not listed, and prefix "CCM", so its state
                     // becomes MOULDING.
-                    string strTemp = rt.OBJECTPOS.Substring(rt.OBJECTPOS.Length - 4, 4);
-                    if (strTemp == "OVER" || strTemp == "IDLE" || strTemp == "BILL" || strTemp == "STER" )
+                    string strSuffix = rt.OBJECTPOS.Substring(rt.OBJECTPOS.Length - 4, 4);
+                    if (strSuffix == "OVER" || strSuffix == "IDLE" || strSuffix == "BILL" || strSuffix == "STER" )
                     {
                         continue;
                     }
 
-                    string strTempCompare = rt.OBJECTPOS.Substring(0, 3);
+                    string strPrefix = rt.OBJECTPOS.Substring(0, 3);
                     // A prefix not listed below leaves the row IDLE.
-                    if (strTempCompare == "CCM")
+                    if (strPrefix == "CCM")
                     {
                         rt.DEVICESTATES = "MOULDING";
                     }
-                    else if (strTempCompare == "BOF")
+                    else if (strPrefix == "BOF")
                     {
                         rt.DEVICESTATES = "SPRAYSLAG";
                     }
-                    else if (strTempCompare == "LFS")
+                    else if (strPrefix == "LFS")
                     {
                         rt.DEVICESTATES = "WORK";
                     }
-                    else if (strTempCompare == "RHS")
+                    else if (strPrefix == "RHS")
                     {
                         rt.DEVICESTATES = "WORK";
                     }
-                    else if (strTempCompare == "VDS")
+                    else if (strPrefix == "VDS")
                     {
                         rt.DEVICESTATES = "WORK";
                     }
-                    else if (strTempCompare == "CAS")
+                    else if (strPrefix == "CAS")
                     {
                         rt.DEVICESTATES = "WORK";
                     }
@@ -281,9 +281,9 @@ namespace Core.Mes.Client.Plan
                 EntileSectionNode entrleSec = ArrEntrleSection[((RealDataTrackObjectInfor)o).OBJECTPOS];
                 if (entrleSec == null)
                 {
-                    RealDataTrackObjectInfor po = (RealDataTrackObjectInfor)o;
-                    // The node keeps its own object, filled by Copy from po.
-                    EntileSectionNode posNode = new EntileSectionNode(po);
+                    RealDataTrackObjectInfor newTrack = (RealDataTrackObjectInfor)o;
+                    // The node keeps its own object, filled by Copy from newTrack.
+                    EntileSectionNode posNode = new EntileSectionNode(newTrack);
                     lock (ArrEntrleSection)
                     {
                         ArrEntrleSection.Add(posNode.TrackNode.OBJECTPOS, posNode);
@@ -304,14 +304,14 @@ namespace Core.Mes.Client.Plan
                         entrleSec.TrackNode.Copy(posTarget);
                         entrleSec.bTrackNodeChange = true;
                     }
-                    bValue = true;
+                    bChanged = true;
                 }
             }
             trackObjs.Clear();
 
             // Returns true only when an existing node changed. Adding a node for a new position
-            // does not set bValue.
-            return bValue;
+            // does not set bChanged.
+            return bChanged;
         }
     }
 }
