@@ -31,8 +31,7 @@ namespace Core.Mes.Client.Plan
         {
             get 
             {
-                object b = base[Index];
-                return ((EntileSectionNode)(b));
+                return ((EntileSectionNode)base[Index]);
             }
 
         }

@@ -28,8 +28,7 @@ namespace Core.Mes.Client.Plan
         {
             get
             {
-                object Cast = (object)base[Index];
-                return (PlanOFCast)Cast;
+                return (PlanOFCast)base[Index];
             }
         }
     }

@@ -26,8 +26,7 @@ namespace Core.Mes.Client.Plan
         {
             get
             {
-                object Fix = (object)base[Index];
-                return (PlanOfFix)Fix;
+                return (PlanOfFix)base[Index];
             }
         }
     }

@@ -20,8 +20,7 @@ namespace Core.Mes.Client.Plan
         {
             get
             {
-                object VStove = (object)base[Index];
-                return (PlanOfStoveFactDetail)VStove;
+                return (PlanOfStoveFactDetail)base[Index];
             }
         }
 

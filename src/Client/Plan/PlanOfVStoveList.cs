@@ -26,8 +26,7 @@ namespace Core.Mes.Client.Plan
         {
             get
             {
-                object VStove = (object)base[Index];
-                return (PlanOfVStove)VStove;
+                return (PlanOfVStove)base[Index];
             }
         }
     }
