@@ -421,8 +421,8 @@ namespace Core.Mes.Client.Plan
 
 			while(i < nCount)
 			{
-				PlanOfStoveFactDetail temp = list[i];
-				if(temp == null)
+				PlanOfStoveFactDetail detail = list[i];
+				if(detail == null)
 				{
 					i++;	
 					continue;
@@ -430,25 +430,25 @@ namespace Core.Mes.Client.Plan
                 
 				// Outside status "1", a differing actual start replaces the plan start, so the
 				// later steps work from one time.
-				if(temp.heatRecord.FACTSTARTTIME != temp.heatRecord.PLANSTARTTIME)
+				if(detail.heatRecord.FACTSTARTTIME != detail.heatRecord.PLANSTARTTIME)
 				{
-					if(temp.heatRecord.STATUS != "1")
-						temp.heatRecord.PLANSTARTTIME = temp.heatRecord.FACTSTARTTIME;
+					if(detail.heatRecord.STATUS != "1")
+						detail.heatRecord.PLANSTARTTIME = detail.heatRecord.FACTSTARTTIME;
 				}
 
-				if(temp.heatRecord.STATUS == "10")//已经完工的
+				if(detail.heatRecord.STATUS == "10")//已经完工的
 				{
-					int nTimeUseed = Convert.ToInt32(temp.heatRecord.FACTTIMEUSED);
+					int nTimeUseed = Convert.ToInt32(detail.heatRecord.FACTTIMEUSED);
 
 					// A finished record that starts in the future is moved back so that it ends
 					// exactly now.
-					if (temp.heatRecord.FACTSTARTTIME > DateTime.Now )
+					if (detail.heatRecord.FACTSTARTTIME > DateTime.Now )
 					{
 						//改变炉次开始时间到当前时间之前
-						temp.heatRecord.FACTSTARTTIME = DateTime .Now + new TimeSpan(0,0,-nTimeUseed,0,0);
+						detail.heatRecord.FACTSTARTTIME = DateTime .Now + new TimeSpan(0,0,-nTimeUseed,0,0);
 					}
 						
-					DateTime  dtEnd = temp.heatRecord.FACTSTARTTIME  + new TimeSpan (0,0,nTimeUseed,0,0);
+					DateTime  dtEnd = detail.heatRecord.FACTSTARTTIME  + new TimeSpan (0,0,nTimeUseed,0,0);
 
 					//设置执行工序的工作结束时间大于当前时间，则正在进行执行工序
 					if (dtEnd > DateTime .Now )
@@ -458,33 +458,33 @@ namespace Core.Mes.Client.Plan
 						// 09:00, 40 minutes, now 09:30: the end is 09:40 and 10 minutes remain, so
 						// the duration becomes 30.
 						TimeSpan ts = dtEnd - System.DateTime.Now;
-						if(temp.heatRecord.STATUS != "1")
+						if(detail.heatRecord.STATUS != "1")
 						{
 							if (nTimeUseed > ts.TotalMinutes)
 							{
-								temp.heatRecord.FACTTIMEUSED  =(decimal)(nTimeUseed - ts.TotalMinutes);
+								detail.heatRecord.FACTTIMEUSED  =(decimal)(nTimeUseed - ts.TotalMinutes);
 							}
 							else
 							{
-								temp.heatRecord.FACTTIMEUSED  = 1;
+								detail.heatRecord.FACTTIMEUSED  = 1;
 							}
 						}
 					}
 				}
-				else if(temp.heatRecord.STATUS.CompareTo("03") > 0)
+				else if(detail.heatRecord.STATUS.CompareTo("03") > 0)
 				{
 					// An in-progress converter (C) or RH (D) stage dated in the future has its
 					// start moved to now; other stages keep a future start.
-					if (temp.heatRecord.FACTSTARTTIME > DateTime.Now )
+					if (detail.heatRecord.FACTSTARTTIME > DateTime.Now )
 					{
-						string strStage = temp.heatRecord.DETAILPLANROWID.Substring(0, 1);
+						string strStage = detail.heatRecord.DETAILPLANROWID.Substring(0, 1);
 						if( strStage == "C" || strStage == "D" )
-							temp.heatRecord.FACTSTARTTIME = DateTime .Now ;
+							detail.heatRecord.FACTSTARTTIME = DateTime .Now ;
 					}
 
-					int nTimeUseed = Convert.ToInt32(temp.heatRecord.FACTTIMEUSED);
-					DateTime dtEnd = temp.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,nTimeUseed,0,0);
-					if (temp.heatRecord.FACTSTARTTIME < DateTime .Now && dtEnd <DateTime .Now  )//已开始，但超出预计结束时间
+					int nTimeUseed = Convert.ToInt32(detail.heatRecord.FACTTIMEUSED);
+					DateTime dtEnd = detail.heatRecord.FACTSTARTTIME + new TimeSpan(0,0,nTimeUseed,0,0);
+					if (detail.heatRecord.FACTSTARTTIME < DateTime .Now && dtEnd <DateTime .Now  )//已开始，但超出预计结束时间
 					{
 						//实绩时间延长到当前时间
 						TimeSpan ts = DateTime .Now- dtEnd;
@@ -492,31 +492,31 @@ namespace Core.Mes.Client.Plan
 						// now. Example: start 09:00, 30 minutes, now 09:45: the end is 09:30, so
 						// 15 minutes are added and the duration becomes 45.
 						int nOverMinutes = Convert.ToInt32(ts.TotalMinutes);
-						temp.heatRecord.FACTTIMEUSED  = temp.heatRecord.FACTTIMEUSED + nOverMinutes;
+						detail.heatRecord.FACTTIMEUSED  = detail.heatRecord.FACTTIMEUSED + nOverMinutes;
 					}						
 				}
 
-				RecordExecuteFinishNode(ref temp);
+				RecordExecuteFinishNode(ref detail);
 
 				//先在炉次实绩集中查找炉次记录
-				Staple staple = FindstapleList(temp.heatRecord.HEATNO);
+				Staple staple = FindstapleList(detail.heatRecord.HEATNO);
 				// Each staple stores its own new detail built by Copy from the record. A heat's
 				// first record also supplies its SmeltingID and strVHeatID.
 				if (staple == null)
 					//不存在则创建新的炉次记录并加入到炉次实绩集集合
 				{
 					staple = new Staple();
-					staple.SmeltingID = temp.heatRecord.HEATNO;
-					staple.strVHeatID  = temp.heatRecord.V_HEAT_ID;
+					staple.SmeltingID = detail.heatRecord.HEATNO;
+					staple.strVHeatID  = detail.heatRecord.V_HEAT_ID;
 					PlanOfStoveFactDetail newNode = new PlanOfStoveFactDetail();
-					newNode.Copy(ref temp);
+					newNode.Copy(ref detail);
 					staple.StoreArray.Add(newNode);
 					stapleList.Add(staple);
 				}
 				else
 				{
 					PlanOfStoveFactDetail newNode = new PlanOfStoveFactDetail();
-					newNode.Copy(ref temp);
+					newNode.Copy(ref detail);
 					staple.StoreArray.Add(newNode);
 				}
 				i++;
