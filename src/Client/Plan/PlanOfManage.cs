@@ -1200,17 +1200,17 @@ namespace Core.Mes.Client.Plan
 			
 			nNewCount= this.StoveDetailList.Count;
 			i=0;
-			PlanOfStoveFactDetail nullPlanOfStoveDetail ;
+			PlanOfStoveFactDetail localPlanOfStoveDetail ;
 			for( i=0 ; i<nNewCount ; i++ )
 			{
-				nullPlanOfStoveDetail=StoveDetailList[i];
-				if( nullPlanOfStoveDetail !=null )
+				localPlanOfStoveDetail=StoveDetailList[i];
+				if( localPlanOfStoveDetail !=null )
 				{
-					if( planOfMgrRead.StoveDetailList[nullPlanOfStoveDetail.heatRecord.DETAILPLANROWID ] == null )
+					if( planOfMgrRead.StoveDetailList[localPlanOfStoveDetail.heatRecord.DETAILPLANROWID ] == null )
 					{
-						this.StoveDetailList.Remove( nullPlanOfStoveDetail.heatRecord.DETAILPLANROWID );
+						this.StoveDetailList.Remove( localPlanOfStoveDetail.heatRecord.DETAILPLANROWID );
 						nNewCount--;
-						nullPlanOfStoveDetail=null;
+						localPlanOfStoveDetail=null;
 						i--;
 					}
 				}
@@ -1255,17 +1255,17 @@ namespace Core.Mes.Client.Plan
 			
 			nNewCount= this.CastList.Count;
 			i=0;
-			PlanOFCast nullPlanOfCast;
+			PlanOFCast localPlanOfCast;
 			for( i=0 ; i<nNewCount ; i++ )
 			{
-				nullPlanOfCast=this.CastList[i];
-				if( nullPlanOfCast!=null )
+				localPlanOfCast=this.CastList[i];
+				if( localPlanOfCast!=null )
 				{
-					if( planOfMgrRead.CastList[nullPlanOfCast.planCast.CAST_NO]==null )
+					if( planOfMgrRead.CastList[localPlanOfCast.planCast.CAST_NO]==null )
 					{
-						this.CastList.Remove( nullPlanOfCast.planCast.CAST_NO );
+						this.CastList.Remove( localPlanOfCast.planCast.CAST_NO );
 						nNewCount--;
-						nullPlanOfCast=null;
+						localPlanOfCast=null;
 						i--;
 					}
 				}
@@ -1307,17 +1307,17 @@ namespace Core.Mes.Client.Plan
 			
 			nNewCount=this.FixList.Count;
 			i=0;
-			PlanOfFix nullPlanOfFix;
+			PlanOfFix localPlanOfFix;
 			for( i=0 ; i < nNewCount ; i++ )
 			{
-				nullPlanOfFix=this.FixList[i];
-				if( nullPlanOfFix!= null )
+				localPlanOfFix=this.FixList[i];
+				if( localPlanOfFix!= null )
 				{
-					if( planOfMgrRead.FixList[ nullPlanOfFix.fixPlan.STOPPINGID ] == null )
+					if( planOfMgrRead.FixList[ localPlanOfFix.fixPlan.STOPPINGID ] == null )
 					{
-						this.FixList.Remove( nullPlanOfFix.fixPlan.STOPPINGID );
+						this.FixList.Remove( localPlanOfFix.fixPlan.STOPPINGID );
 						nNewCount --;
-						nullPlanOfFix=null;
+						localPlanOfFix=null;
 						i--;
 					}
 				}
