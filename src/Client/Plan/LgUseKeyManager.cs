@@ -234,8 +234,8 @@ namespace Core.Mes.Client.Plan
         /// </summary>
         public void AddBofID(string strTaskType, string strMode, string strDevice,int addNum)
         {
-            int num = 0;
-            string strID = "";
+            int nNextNo = 0;
+            string strPrefix = "";
             if (strMode == "CODE")
             {
                 switch (strDevice)
@@ -243,48 +243,48 @@ namespace Core.Mes.Client.Plan
                     case "BOF01":
                         if (strTaskType == "FIX")
                         {
-                            strID = _FixID01.Substring(0, 3);
-                            num = (int.Parse(_FixID01.Substring(3, 6)) + addNum);
-                            _FixID01 = strID + num.ToString("000000");
+                            strPrefix = _FixID01.Substring(0, 3);
+                            nNextNo = (int.Parse(_FixID01.Substring(3, 6)) + addNum);
+                            _FixID01 = strPrefix + nNextNo.ToString("000000");
                             _blFix01 = true;
                         }
                         else
                         {
-                            strID = _BofID01.Substring(0, 3);
-                            num = (int.Parse(_BofID01.Substring(3, 5)) + addNum);
-                            _BofID01 = strID + num.ToString("00000");
+                            strPrefix = _BofID01.Substring(0, 3);
+                            nNextNo = (int.Parse(_BofID01.Substring(3, 5)) + addNum);
+                            _BofID01 = strPrefix + nNextNo.ToString("00000");
                             _IsBof01Changed = true;
                         }
                         break;
                     case "BOF02":
                         if (strTaskType == "FIX")
                         {
-                            strID = _FixID02.Substring(0, 3);
-                            num = (int.Parse(_FixID02.Substring(3, 6)) + addNum);
-                            _FixID02 = strID + num.ToString("000000");
+                            strPrefix = _FixID02.Substring(0, 3);
+                            nNextNo = (int.Parse(_FixID02.Substring(3, 6)) + addNum);
+                            _FixID02 = strPrefix + nNextNo.ToString("000000");
                             _blFix02 = true;
                         }
                         else
                         {
-                            strID = _BofID02.Substring(0, 3);
-                            num = (int.Parse(_BofID02.Substring(3, 5)) + addNum);
-                            _BofID02 = strID + num.ToString("00000");
+                            strPrefix = _BofID02.Substring(0, 3);
+                            nNextNo = (int.Parse(_BofID02.Substring(3, 5)) + addNum);
+                            _BofID02 = strPrefix + nNextNo.ToString("00000");
                             _IsBof02Changed = true;
                         }
                         break;
                     case "BOF03":
                         if (strTaskType == "FIX")
                         {
-                            strID = _FixID03.Substring(0, 3);
-                            num = (int.Parse(_FixID03.Substring(3, 6)) + addNum);
-                            _FixID03 = strID + num.ToString("000000");
+                            strPrefix = _FixID03.Substring(0, 3);
+                            nNextNo = (int.Parse(_FixID03.Substring(3, 6)) + addNum);
+                            _FixID03 = strPrefix + nNextNo.ToString("000000");
                             _blFix03 = true;
                         }
                         else
                         {
-                            strID = _BofID03.Substring(0, 3);
-                            num = (int.Parse(_BofID03.Substring(3, 5)) + addNum);
-                            _BofID03 = strID + num.ToString("00000");
+                            strPrefix = _BofID03.Substring(0, 3);
+                            nNextNo = (int.Parse(_BofID03.Substring(3, 5)) + addNum);
+                            _BofID03 = strPrefix + nNextNo.ToString("00000");
                             _IsBof03Changed = true;
                         }
                         break;
@@ -297,48 +297,48 @@ namespace Core.Mes.Client.Plan
                     case "1#转炉":
                         if (strTaskType == "FIX")
                         {
-                            strID = _FixID01.Substring(0, 3);
-                            num = (int.Parse(_FixID01.Substring(3, 6)) + addNum);
-                            _FixID01 = strID + num.ToString("000000");
+                            strPrefix = _FixID01.Substring(0, 3);
+                            nNextNo = (int.Parse(_FixID01.Substring(3, 6)) + addNum);
+                            _FixID01 = strPrefix + nNextNo.ToString("000000");
                             _blFix01 = true;
                         }
                         else
                         {
-                            strID = _BofID01.Substring(0, 3);
-                            num = (int.Parse(_BofID01.Substring(3, 5)) + addNum);
-                            _BofID01 = strID + num.ToString("00000");
+                            strPrefix = _BofID01.Substring(0, 3);
+                            nNextNo = (int.Parse(_BofID01.Substring(3, 5)) + addNum);
+                            _BofID01 = strPrefix + nNextNo.ToString("00000");
                             _IsBof01Changed = true;
                         }
                         break;
                     case "2#转炉":
                         if (strTaskType == "FIX")
                         {
-                            strID = _FixID02.Substring(0, 3);
-                            num = (int.Parse(_FixID02.Substring(3, 6)) + addNum);
-                            _FixID02 = strID + num.ToString("000000");
+                            strPrefix = _FixID02.Substring(0, 3);
+                            nNextNo = (int.Parse(_FixID02.Substring(3, 6)) + addNum);
+                            _FixID02 = strPrefix + nNextNo.ToString("000000");
                             _blFix02 = true;
                         }
                         else
                         {
-                            strID = _BofID02.Substring(0, 3);
-                            num = (int.Parse(_BofID02.Substring(3, 5)) + addNum);
-                            _BofID02 = strID + num.ToString("00000");
+                            strPrefix = _BofID02.Substring(0, 3);
+                            nNextNo = (int.Parse(_BofID02.Substring(3, 5)) + addNum);
+                            _BofID02 = strPrefix + nNextNo.ToString("00000");
                             _IsBof02Changed = true;
                         }
                         break;
                     case "3#转炉":
                         if (strTaskType == "FIX")
                         {
-                            strID = _FixID03.Substring(0, 3);
-                            num = (int.Parse(_FixID03.Substring(3, 6)) + addNum);
-                            _FixID03 = strID + num.ToString("000000");
+                            strPrefix = _FixID03.Substring(0, 3);
+                            nNextNo = (int.Parse(_FixID03.Substring(3, 6)) + addNum);
+                            _FixID03 = strPrefix + nNextNo.ToString("000000");
                             _blFix03 = true;
                         }
                         else
                         {
-                            strID = _BofID03.Substring(0, 3);
-                            num = (int.Parse(_BofID03.Substring(3, 5)) + addNum);
-                            _BofID03 = strID + num.ToString("00000");
+                            strPrefix = _BofID03.Substring(0, 3);
+                            nNextNo = (int.Parse(_BofID03.Substring(3, 5)) + addNum);
+                            _BofID03 = strPrefix + nNextNo.ToString("00000");
                             _IsBof03Changed = true;
                         }
                         break;
