@@ -324,7 +324,7 @@ namespace Core.Mes.Client.Plan
             PlanOfFix objFix;
             string strName;
             int index;
-            RectEqtHalt rectTemp;
+            RectEqtHalt fixBar;
             Core.Mes.Gantt.Common.EquipmentLine line = null;
 
             lock (objLock)
@@ -343,24 +343,24 @@ namespace Core.Mes.Client.Plan
                         // line is fetched; the bar is created through the line from GetDevice.
                         if (index < 0) continue;
                         line = eqtsMgt.GetDevice(index);
-                        rectTemp = line.CreateFixPlan(objFix.fixPlan.STOPPINGID, objFix.fixPlan.STOPPINGID);
+                        fixBar = line.CreateFixPlan(objFix.fixPlan.STOPPINGID, objFix.fixPlan.STOPPINGID);
                         //方式1：用后台数据
                         if (objFix.fixPlan.STOPPSTATE == "03")
                         {
-                            rectTemp.BeginTime = Convert.ToDateTime(objFix.fixPlan.PLANBEGINTIME);
-                            rectTemp.EndTime = Convert.ToDateTime(objFix.fixPlan.PLANCLOSETIME);
+                            fixBar.BeginTime = Convert.ToDateTime(objFix.fixPlan.PLANBEGINTIME);
+                            fixBar.EndTime = Convert.ToDateTime(objFix.fixPlan.PLANCLOSETIME);
                         }
                         else
                         {
-                            rectTemp.BeginTime = Convert.ToDateTime(objFix.fixPlan.EXEBEGINTIME);
-                            rectTemp.EndTime = Convert.ToDateTime(objFix.fixPlan.EXECLOSETIME);
+                            fixBar.BeginTime = Convert.ToDateTime(objFix.fixPlan.EXEBEGINTIME);
+                            fixBar.EndTime = Convert.ToDateTime(objFix.fixPlan.EXECLOSETIME);
                         }
 
                         //从时间转换为位置
-                        eqtsMgt.TimeConvertToPos(ref rectTemp);
+                        eqtsMgt.TimeConvertToPos(ref fixBar);
                         if (index >= 0)
                         {
-                            eqtsMgt.AddFix(index, rectTemp);
+                            eqtsMgt.AddFix(index, fixBar);
                         }
                     }
                 }
@@ -410,7 +410,7 @@ namespace Core.Mes.Client.Plan
             int iCount = planRealDataInf.CastList.Count;
             int i;
             PlanOFCast objCast;
-            RectAssigned planTemp;
+            RectAssigned castBar;
             int index;
             string strError;
             lock (objLock)
@@ -420,12 +420,12 @@ namespace Core.Mes.Client.Plan
                 for (i = 0; i < iCount; i++)
                 {
                     objCast = planRealDataInf.CastList[i];
-                    planTemp = GetPlanInfoBarStruct(ref objCast.planCast, ref eqtsMgt);
+                    castBar = GetPlanInfoBarStruct(ref objCast.planCast, ref eqtsMgt);
                     // If the name lookup throws, index stays 0, so the bar goes on the first line.
                     index = 0;
                     try
                     {
-                        index = eqtsMgt.GetDeviceByName(planTemp.UiName);
+                        index = eqtsMgt.GetDeviceByName(castBar.UiName);
                     }
                     catch ( Exception e)
                     {
@@ -433,7 +433,7 @@ namespace Core.Mes.Client.Plan
                     }                   
                     if (index < 0)
                         continue;
-                    eqtsMgt.AddPlan(index, planTemp);
+                    eqtsMgt.AddPlan(index, castBar);
                 }
             }
         }
@@ -443,18 +443,18 @@ namespace Core.Mes.Client.Plan
         private static Core.Mes.Gantt.Common.RectAssigned GetPlanInfoBarStruct(
             ref PLAN_STEEL_CAST CastPlan, ref EquipmentsMgt eqtsMgt)
         {
-            Core.Mes.Gantt.Common.RectAssigned PlanTemp = new RectAssigned();
-            PlanTemp.m_strPlanID = CastPlan.CAST_NO;
-            PlanTemp.BeginTime = CastPlan.STR_TIME;
-            PlanTemp.EndTime = CastPlan.END_TIME;
-            PlanTemp.m_strID = CastPlan.CAST_NO;
-            PlanTemp.m_SteelName = CastPlan.REMARK;
-            PlanTemp.m_ColorBK = ColorMgt.GetMBColor(CastPlan.CAST_NO);
+            Core.Mes.Gantt.Common.RectAssigned castBar = new RectAssigned();
+            castBar.m_strPlanID = CastPlan.CAST_NO;
+            castBar.BeginTime = CastPlan.STR_TIME;
+            castBar.EndTime = CastPlan.END_TIME;
+            castBar.m_strID = CastPlan.CAST_NO;
+            castBar.m_SteelName = CastPlan.REMARK;
+            castBar.m_ColorBK = ColorMgt.GetMBColor(CastPlan.CAST_NO);
             // The line name is built from the caster ID, e.g. CAST_ID 2 gives "2#铸机".
-            PlanTemp.UiName = CastPlan.CAST_ID.ToString()+"#铸机";
-            PlanTemp.Visible = true;
-            eqtsMgt.TimeConvertToPos(ref PlanTemp);
-            return PlanTemp;
+            castBar.UiName = CastPlan.CAST_ID.ToString()+"#铸机";
+            castBar.Visible = true;
+            eqtsMgt.TimeConvertToPos(ref castBar);
+            return castBar;
         }
     }
 }
