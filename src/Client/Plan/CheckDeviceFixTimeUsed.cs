@@ -339,9 +339,9 @@ namespace Core.Mes.Client.Plan
 
 			public int Compare(object x, object y)
 			{
-				FixTimeRange obj_x = (FixTimeRange)x;
-				FixTimeRange obj_y = (FixTimeRange)y;
-				return obj_x.dtBegin.CompareTo(obj_y.dtBegin);
+				FixTimeRange rangeX = (FixTimeRange)x;
+				FixTimeRange rangeY = (FixTimeRange)y;
+				return rangeX.dtBegin.CompareTo(rangeY.dtBegin);
 			}
 			#endregion
 		}
