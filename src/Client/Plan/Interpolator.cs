@@ -194,9 +194,9 @@ namespace Core.Mes.Client.Plan
 				//设置满炉情况
 				nType = GetNodeType();
 				int nNumber = StoreArray.Count;
-				// dtTemp is the running end of the previous stage plus nRestLen minutes; MinValue
+				// dtNextStart is the running end of the previous stage plus nRestLen minutes; MinValue
 				// means no stage has been placed yet.
-				DateTime dtTemp = DateTime.MinValue;
+				DateTime dtNextStart = DateTime.MinValue;
 				int nRestLen = nResetLen;
 				for (int i = 0; i < nNumber; i++)
 				{
@@ -204,19 +204,19 @@ namespace Core.Mes.Client.Plan
 					// The first stage anchors the chain and is never moved. A not-started "03"
 					// record uses its plan start and plan duration; any other record uses its
 					// actual start and duration.
-					if (dtTemp == DateTime.MinValue)
+					if (dtNextStart == DateTime.MinValue)
 					{
 						if( ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.STATUS == "03" )
 						{
-							dtTemp = ((PlanOfStoveFactDetail)(StoreArray[i])).heatRecord.PLANSTARTTIME;			//按照计划时间为起点
+							dtNextStart = ((PlanOfStoveFactDetail)(StoreArray[i])).heatRecord.PLANSTARTTIME;			//按照计划时间为起点
 							nTimeUseed = Convert.ToInt32(((PlanOfStoveFactDetail)(StoreArray[i])).heatRecord.PLANTIMEUSED);
-							dtTemp = dtTemp + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
+							dtNextStart = dtNextStart + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 						}
 						else
 						{
-                            dtTemp = ((PlanOfStoveFactDetail)(StoreArray[i])).heatRecord.FACTSTARTTIME;			//按照实绩时间为起点
+                            dtNextStart = ((PlanOfStoveFactDetail)(StoreArray[i])).heatRecord.FACTSTARTTIME;			//按照实绩时间为起点
 							nTimeUseed = Convert.ToInt32(((PlanOfStoveFactDetail)(StoreArray[i])).heatRecord.FACTTIMEUSED);
-							dtTemp = dtTemp + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
+							dtNextStart = dtNextStart + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 						}
 					}
 					else
@@ -226,41 +226,41 @@ namespace Core.Mes.Client.Plan
 
 							DateTime dtPlanTime = ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME;
 							// A planned stage that would start before the previous stage ends is
-							// pushed to dtTemp. Both the plan start and the actual start are
+							// pushed to dtNextStart. Both the plan start and the actual start are
 							// overwritten, so whichever one the chart draws agrees.
-							if (dtPlanTime < dtTemp)
+							if (dtPlanTime < dtNextStart)
 							{
 								//计划与实绩重合时以前一工序结束时间为准进行重排
-								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME = dtTemp;		
-								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME = dtTemp;
+								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME = dtNextStart;		
+								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME = dtNextStart;
 								nTimeUseed = Convert.ToInt32(((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANTIMEUSED);
-								dtTemp = dtTemp + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
+								dtNextStart = dtNextStart + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 							}
 							else
 							{
 								// Rounded minutes of gap. A gap over 2 minutes is closed by
-								// pulling the stage back to dtTemp; a gap of 2 or less keeps the
+								// pulling the stage back to dtNextStart; a gap of 2 or less keeps the
 								// plan start. Example: the previous stage starts 08:00 and lasts
-								// 40, so dtTemp is 08:41. A plan start of 09:00 (gap 19) moves to
-								// 08:41, while 08:42 (gap 1) stays and sets dtTemp to 08:42 plus
+								// 40, so dtNextStart is 08:41. A plan start of 09:00 (gap 19) moves to
+								// 08:41, while 08:42 (gap 1) stays and sets dtNextStart to 08:42 plus
 								// its duration plus 1.
-								TimeSpan gap = dtPlanTime - dtTemp;
+								TimeSpan gap = dtPlanTime - dtNextStart;
 								int nGapMinutes = Convert.ToInt32(gap.TotalMinutes);
 								//判断是否超出动态计划时间范围
 
 								if (nGapMinutes > 2)
 								{
 									PlanOfStoveFactDetail node = (PlanOfStoveFactDetail)StoreArray[i];
-									node.heatRecord.PLANSTARTTIME = (dtTemp);
-									node.heatRecord.FACTSTARTTIME = (dtTemp);
+									node.heatRecord.PLANSTARTTIME = (dtNextStart);
+									node.heatRecord.FACTSTARTTIME = (dtNextStart);
 									nTimeUseed = Convert.ToInt32(node.heatRecord.PLANTIMEUSED);
-									dtTemp = dtTemp + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
+									dtNextStart = dtNextStart + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 								}
 								else 
 								{
-									dtTemp = ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME;		
+									dtNextStart = ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME;		
 									nTimeUseed = Convert.ToInt32(((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANTIMEUSED);
-									dtTemp = dtTemp + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
+									dtNextStart = dtNextStart + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 								}
 							}
 						}
@@ -268,21 +268,21 @@ namespace Core.Mes.Client.Plan
 						{
 							DateTime dtFactTime = ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME;
 							// An actual stage is only ever pushed later, never pulled forward: an
-							// overlap moves it to dtTemp, and a gap is kept as recorded.
-							if (dtFactTime < dtTemp)
+							// overlap moves it to dtNextStart, and a gap is kept as recorded.
+							if (dtFactTime < dtNextStart)
 							{
-								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME = dtTemp;
-								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME = dtTemp;
+								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME = dtNextStart;
+								((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.PLANSTARTTIME = dtNextStart;
 								nTimeUseed = Convert.ToInt32(((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTTIMEUSED);
-								dtTemp =
+								dtNextStart =
 									((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME +
 									new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 							}
 							else
 							{
-								dtTemp = ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME;		
+								dtNextStart = ((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTSTARTTIME;		
 								nTimeUseed = Convert.ToInt32(((PlanOfStoveFactDetail)StoreArray[i]).heatRecord.FACTTIMEUSED);
-								dtTemp = dtTemp + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
+								dtNextStart = dtNextStart + new TimeSpan(0, 0, nTimeUseed + nRestLen, 0, 0);
 							}
 						}
 					}
