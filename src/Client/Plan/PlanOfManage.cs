@@ -1662,13 +1662,13 @@ namespace Core.Mes.Client.Plan
 			// FACTSTARTTIME.
 			if( ProcessNo.Length < 10 ) return Smelting_Id ;
 			Smelting_Id = ProcessNo.Substring( ProcessNo.Length - 10 , 10 ) ;
-			ArrayList arrayList = new ArrayList();
+			ArrayList orderedList = new ArrayList();
 			FormStoveDetailInfBySmeltId(ref StoveDetailList , ref FilterList , Smelting_Id );
-			FormStoveDetailOrder ( ref FilterList ,ref arrayList);
-			nCount = arrayList.Count ;
+			FormStoveDetailOrder ( ref FilterList ,ref orderedList);
+			nCount = orderedList.Count ;
 			for( int j = 0 ; j < nCount ; j ++ )
 			{
-				PlanOfStoveFactDetail detail = ( PlanOfStoveFactDetail )arrayList[j] ;
+				PlanOfStoveFactDetail detail = ( PlanOfStoveFactDetail )orderedList[j] ;
 				if( detail != null )
 				{
 					// Returns the id of the step right after ProcessNo in start-time order.
@@ -1678,7 +1678,7 @@ namespace Core.Mes.Client.Plan
 					{
 						if( j + 1 < nCount )
 						{
-							PlanOfStoveFactDetail nextDetail = ( PlanOfStoveFactDetail )arrayList[ j + 1 ] ;
+							PlanOfStoveFactDetail nextDetail = ( PlanOfStoveFactDetail )orderedList[ j + 1 ] ;
 							if( nextDetail != null ) return nextDetail.heatRecord.DETAILPLANROWID ;
 						}
 					}
