@@ -186,11 +186,11 @@ namespace Core.Mes.Client.Plan
 			// DateTime.MinValue.
 			if ( StoreArray.Count > 0)
 			{
-				StovePlanTimeComparer SortByTime = new StovePlanTimeComparer();
+				StageLetterComparer sortByStage = new StageLetterComparer();
 				// Orders stages only by the first letter of DETAILPLANROWID (C, D, E, F, G), so
 				// the chain below follows that letter order. ArrayList.Sort is not stable, so
 				// records that share a letter may swap.
-				StoreArray.Sort(SortByTime);				
+				StoreArray.Sort(sortByStage);				
 				//设置满炉情况
 				nType = GetNodeType();
 				int nNumber = StoreArray.Count;
@@ -333,7 +333,7 @@ namespace Core.Mes.Client.Plan
 		/// <summary>
 		/// 排序类
 		/// </summary>
-		private sealed class StovePlanTimeComparer : IComparer
+		private sealed class StageLetterComparer : IComparer
 		{
 			/// <summary>
 			/// Compares only the first character of DETAILPLANROWID, never any time; an empty
