@@ -933,7 +933,7 @@ namespace Core.Mes.Client.Plan
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmCoreGantt_FormClosed);
 			this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmCoreGantt_Paint);
 			this.Resize += new System.EventHandler(this.frmCoreGantt_Resize);
-			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Form1_KeyDown);
+			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmCoreGantt_KeyDown);
 			this.Load += new System.EventHandler(this.frmCoreGantt_Load);
 			this.ResumeLayout(false);
 

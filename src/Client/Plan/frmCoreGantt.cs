@@ -657,7 +657,7 @@ namespace Core.Mes.Client.Plan
             RePaintForm();
         }
 
-        private void Form1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void frmCoreGantt_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.Shift == true)
             {
